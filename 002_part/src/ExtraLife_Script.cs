@@ -1,0 +1,85 @@
+using UnityEngine;
+
+[System.Serializable]
+public class ExtraLife_Script : MonoBehaviour {
+
+	public Texture repair_yes;
+	public Texture repair_no;
+	public string gametype;
+	public GameObject unityAds_GO;
+	public GameObject gameover_GO;
+	public GameObject adsStatus_GO;
+
+	public GameObject unityAdObject_Temp;
+
+	public GameObject transparent_back;
+	public GameObject transparent_backTemp;
+
+	public void Awake () {
+		this.unityAdObject_Temp = Instantiate(unityAds_GO,Vector3.zero,Quaternion.identity) as GameObject;
+		Instantiate(adsStatus_GO,Vector3.zero,Quaternion.identity);
+		this.transparent_backTemp = Instantiate(transparent_back,Vector3.zero,Quaternion.identity) as GameObject;
+	}
+	
+	/// <summary>
+	/// Checked every frame. Once no object tagged AdShown_Pending exists, the car and traffic are
+	/// reset and the ad object, backdrop and this offer are destroyed, so the reset runs at most
+	/// once.
+	/// </summary>
+	public void LateUpdate (){
+		if(GameObject.FindGameObjectWithTag("AdShown_Pending") == null){
+			this.recreateAllObjects();
+			Destroy(this.unityAdObject_Temp);
+			Destroy(this.transparent_backTemp);
+			Destroy(this.gameObject);
+		}
+	}
+
+	public void recreateAllObjects (){
+		
+		GameObject car = GameObject.FindGameObjectWithTag("Car");
+		CarControl_MyScript carScript = car.GetComponent("CarControl_MyScript") as CarControl_MyScript;
+		carScript.releaseCar();
+		carScript.resetGame();
+		
+		// Destroy takes effect at frame end, so the old traffic still exists while the first new
+		// cars are created.
+		GameObject[] gos = GameObject.FindGameObjectsWithTag("Traffic");
+		for (  var i = 0; i < gos.Length; i++ )
+			Destroy(gos[i]);
+			
+		GameObject create_traffic_object = GameObject.FindGameObjectWithTag("CreateTraffic");
+		CreateNewTrafficObject traffic_script = create_traffic_object.GetComponent("CreateNewTrafficObject") as CreateNewTrafficObject;
+		traffic_script.createFirstTrafficCars();
+	}
+
+	public void showGameOverScreen (){
+		GameObject gos = Instantiate(gameover_GO,new Vector3(66,0.4761617f,8.419454f),Quaternion.identity) as GameObject;
+		GameOver_ScoreBoard scriptTemp = null;
+		scriptTemp = gos.GetComponent("GameOver_ScoreBoard") as GameOver_ScoreBoard;
+		scriptTemp.GetAndShowResult(gametype);
+		
+		GameObject player_object = GameObject.FindGameObjectWithTag("Player");
+		PlayerCar_MyScript playerScriptTemp = null;
+		playerScriptTemp = player_object.GetComponent("PlayerCar_MyScript") as PlayerCar_MyScript;
+		playerScriptTemp.createCameraAndShareGameObject();
+		Destroy(this.transparent_backTemp);
+		Destroy(this.gameObject);
+	}
+
+	public void showAd (){}
+
+	
+	public void OnGUI (){
+		GUI.backgroundColor = Color.clear;
+		
+		// Buttons are squares one eighth of the screen wide, a quarter unit either side of centre.
+		// Width 800 gives unit 100, yes at x=275, no at x=425.
+		var unit = Screen.width/8;
+		if(GUI.Button(new Rect(Screen.width/2 - unit - unit/4,Screen.height/2 - unit/2,unit,unit), repair_yes))
+		showAd();
+		
+		if(GUI.Button(new Rect(Screen.width/2 + unit/4,Screen.height/2 - unit/2,unit,unit), repair_no))
+		showGameOverScreen();
+	}
+}

@@ -1,0 +1,28 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+
+[Serializable]
+public class GameOver_TotalCoins : MonoBehaviour {
+
+public GameOver_TotalCoins ()
+{
+}
+
+public virtual void Start ()
+{
+	// Integer division, so a 1080 px height gives 520. This puts the text 20 px short of the
+	// centre on each axis.
+	int height = Screen.height/2 - 20;
+	Vector2 offset = GetComponent<GUIText>().pixelOffset;
+	offset.y = height;
+	GetComponent<GUIText>().pixelOffset = offset;
+
+	int width = Screen.width/2 - 20;
+	offset = GetComponent<GUIText>().pixelOffset;
+	offset.x = width;
+	GetComponent<GUIText>().pixelOffset = offset;
+
+}
+
+}

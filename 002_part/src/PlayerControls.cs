@@ -1,0 +1,57 @@
+using System;
+using UnityScript.Lang;
+using UnityEngine;
+using Boo.Lang.Runtime;
+
+[Serializable]
+public class PlayerControls : MonoBehaviour
+{
+    public GameObject car;
+    public Texture leftTurn_Img;
+    public Texture rightTurn_Img;
+    public Rect leftTurn_Rect;
+    public Rect rightTurn_Rect;
+
+    public virtual void Start()
+    {
+        // Bottom eighth of the screen, half its width. For example, a 1080-high screen gives y 945
+        // and height 135.
+        int screenY = Screen.height - (int)(Screen.height / (int)8);
+        int screenHeight = (int)(Screen.height / (int)8);
+        int screenWidth = (int)(Screen.width / (int)2);
+        this.leftTurn_Rect = new Rect(0, screenY, screenWidth, screenHeight);
+        this.rightTurn_Rect = new Rect(0, screenY, screenWidth, screenHeight);
+    }
+
+    /// <summary>
+    /// Two buttons span the bottom 100 pixels, one per half. A press moves the car 2 units on X by
+    /// setting its transform, with no lane limit applied.
+    /// </summary>
+    public virtual void OnGUI()
+    {
+        float xpos;
+        Vector3 leftPosition;
+        float xpos1;
+        Vector3 rightPosition;
+        if (GUI.Button(new Rect(0, Screen.height - 100,
+            Screen.width / 2, 100), "Left"))
+        {
+            xpos = this.car.transform.position.x - 2;
+            leftPosition = this.car.transform.position;
+            leftPosition.x = xpos;
+            this.car.transform.position = leftPosition;
+        }
+        if (GUI.Button(new Rect(Screen.width / 2, Screen.height - 100,
+            Screen.width / 2, 100), "Right"))
+        {
+            xpos1 = this.car.transform.position.x + 2;
+            rightPosition = this.car.transform.position;
+            rightPosition.x = xpos1;
+            this.car.transform.position = rightPosition;
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+}

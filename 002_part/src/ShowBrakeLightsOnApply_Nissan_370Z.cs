@@ -1,0 +1,47 @@
+using UnityEngine;
+
+[System.Serializable]
+public class ShowBrakeLightsOnApply_Nissan_370Z : MonoBehaviour {
+	
+	public Material brakeON;
+	public Material brakeOFF;
+	public Renderer carBody_Renderer;
+	public Renderer carBodyTemp_Renderer;
+	public Renderer carBrakes_Renderer;
+	public GameObject brakeLightShaft_GO;
+	public Material[] carPaints;
+	
+	private bool brakeLights;
+	
+	void Start (){
+		setBodyPaint();
+	}
+	
+	void Update (){
+		checkBrakeLight();	
+	}
+	
+	virtual public void setBodyPaint (){
+		string carName=PlayerPrefs.GetString ("SelectedCar", "Cenzo_CR200");
+		// The saved colour index goes straight into carPaints, so it must stay below
+		// carPaints.Length for the selected car; an unsaved key falls back to index 0.
+		int bodyColor=PlayerPrefs.GetInt (carName+"_color", 0);
+		carBody_Renderer.material = carPaints[bodyColor];
+		carBodyTemp_Renderer.material = carPaints[bodyColor];
+	}
+	
+	virtual public void checkBrakeLight (){
+		// Materials and the light shaft change only when brakeApplied flips, not every frame.
+		if(brakeLights != CarControl_MyScript.carControl_Instance.brakeApplied){
+			brakeLights = CarControl_MyScript.carControl_Instance.brakeApplied;
+			if(brakeLights){
+				carBrakes_Renderer.material = brakeON;
+				brakeLightShaft_GO.SetActive(true);
+			}else{
+				carBrakes_Renderer.material = brakeOFF;
+				brakeLightShaft_GO.SetActive(false);
+			}
+		}
+	}
+	
+}

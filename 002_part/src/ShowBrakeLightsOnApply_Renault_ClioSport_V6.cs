@@ -1,0 +1,48 @@
+using UnityEngine;
+
+[System.Serializable]
+public class ShowBrakeLightsOnApply_Renault_ClioSport_V6 : MonoBehaviour {
+	
+	public Material brakeON;
+	public Material brakeOFF;
+	public Renderer carBody_Renderer;
+	public Renderer carBodyTemp_Renderer;
+	public Renderer carBrakes_Renderer;
+	public GameObject brakeLightShaft_GO;
+	public Material[] carPaints;
+	
+	private bool brakeLights;
+	
+	void Start (){
+		setBodyPaint();
+	}
+	
+	void Update (){
+		checkBrakeLight();	
+	}
+	
+	virtual public void setBodyPaint (){
+		string carName=PlayerPrefs.GetString ("SelectedCar", "Cenzo_CR200");
+		// Both body renderers get the same paint, taken by the unchecked saved index, so carPaints
+		// must cover every saved colour.
+		int bodyColor=PlayerPrefs.GetInt (carName+"_color", 0);
+		carBody_Renderer.material = carPaints[bodyColor];
+		carBodyTemp_Renderer.material = carPaints[bodyColor];
+	}
+	
+	virtual public void checkBrakeLight (){
+		// Work happens only on a change of brake state; brakeLights starts false, so nothing
+		// changes until braking first begins.
+		if(brakeLights != CarControl_MyScript.carControl_Instance.brakeApplied){
+			brakeLights = CarControl_MyScript.carControl_Instance.brakeApplied;
+			if(brakeLights){
+				carBrakes_Renderer.material = brakeON;
+				brakeLightShaft_GO.SetActive(true);
+			}else{
+				carBrakes_Renderer.material = brakeOFF;
+				brakeLightShaft_GO.SetActive(false);
+			}
+		}
+	}
+	
+}

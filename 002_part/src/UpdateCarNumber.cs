@@ -1,0 +1,21 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+
+[Serializable]
+public class UpdateCarNumber : MonoBehaviour
+{
+    private string selectedNumber;
+    public virtual void updateNumber(string number)
+    {
+        // Skips the Text write when the same string arrives again.
+        if (selectedNumber != number)
+        {
+            selectedNumber = number;
+            (((UnityEngine.UI.Text)(this.gameObject.GetComponent(typeof(UnityEngine.UI.Text))))).text = number;
+        }
+    }
+    public virtual void Main()
+    {
+    }
+}
