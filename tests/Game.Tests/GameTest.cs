@@ -1,0 +1,20 @@
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Each test starts from a fresh engine: no scene, no saved preferences, the start's scenes.
+public abstract class GameTest
+{
+	protected GameTest()
+	{
+		Host.Reset();
+		Host.sceneBuilder = Scenes.Build;
+	}
+
+	// Runs frames until the scene has loaded; fails after a simulated minute.
+	protected static void RunUntilLoaded(string scene)
+	{
+		Assert.True(Host.RunUntil(() => Application.loadedLevelName == scene, 3600), "never reached " + scene + ", at " + Application.loadedLevelName);
+	}
+}
