@@ -1,19 +1,17 @@
 // The game's scenes as the host builds them: each holds the scripts the engine would load with it,
-// with blank placeholders for the art. Scenes not listed here load empty.
+// with blank placeholders for the art. A scene with no method here loads empty.
 using System;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
-public static class Scenes
+public static partial class Scenes
 {
+	// Builds the scene of that name: each scene is the method of the same name in this class.
 	public static void Build(string scene)
 	{
-		switch (scene)
-		{
-			case "Splash": Splash(); break;
-			case "Loading": Loading(); break;
-			case "HomeScreen": HomeScreen(); break;
-		}
+		MethodInfo builder = typeof(Scenes).GetMethod(scene, BindingFlags.Public | BindingFlags.Static, Type.EmptyTypes);
+		if (builder != null) builder.Invoke(null, null);
 	}
 
 	public static void Splash()
