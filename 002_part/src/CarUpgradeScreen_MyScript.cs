@@ -218,10 +218,9 @@ public class CarUpgradeScreen_MyScript : MonoBehaviour {
 
 	public virtual void checkAndShowAd(){
 
-		// The integer division makes this true only while TotalGamesPlayed is 0, 1 or 2 (for
-		// example 2/3 == 0 but 3/3 == 1), so ads are created only in that window and only when
-		// "ShowAds" is the string "true".
-		if(PlayerPrefs.GetString("ShowAds","true")=="true" && PlayerPrefs.GetInt("TotalGamesPlayed",0)/3==0){
+		// Ads are created every third game (TotalGamesPlayed 0, 3, 6...) and only when "ShowAds"
+		// is the string "true".
+		if(PlayerPrefs.GetString("ShowAds","true")=="true" && PlayerPrefs.GetInt("TotalGamesPlayed",0)%3==0){
 
 			if(Application.platform==RuntimePlatform.Android){
 				createAndroidAd();
@@ -840,11 +839,10 @@ public class CarUpgradeScreen_MyScript : MonoBehaviour {
 	}
 
 	public virtual void checkAndShowPaintAndWheelsTab(){
-		//hide paint and wheels tab
+		//show paint and wheels tab only for an owned car
 
-		wheelsTabButton.SetActive(false);
-		// Both tabs are hidden after every car change, whatever the car's state.
-		paintTabButton.SetActive(false);
+		wheelsTabButton.SetActive(carpurchased);
+		paintTabButton.SetActive(carpurchased);
 	}
 
 	public virtual void nextCarButtonClicked(){
@@ -957,7 +955,7 @@ public class CarUpgradeScreen_MyScript : MonoBehaviour {
 			setRedRampNeon();
 			upgrade_GameObjects.gameObject.SetActive(false);
 		}
-		
+		checkAndShowPaintAndWheelsTab();
 		
 		
 	}

@@ -83,11 +83,12 @@ public class ConfirmPopUp_Script : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The confirm call runs before hidePopUp, so a confirm method that opens a new pop-up has it
-	/// closed and its type cleared straight after.
+	/// The confirm call runs first; the pop-up is hidden after it unless the confirm opened another
+	/// one (the insufficient-cash "BuyCash" pop-up), which stays up.
 	/// </summary>
 	public virtual void yesButtonClicked ()
 	{
+		string shownType = typeOfPopUp;
 		this.playClickSound ();
 		if (typeOfPopUp == "SellCar") {
 			this.carupgrade_script.sellCarConfirm ();
@@ -128,7 +129,8 @@ public class ConfirmPopUp_Script : MonoBehaviour
 		} else if (typeOfPopUp == "UpgradePaint8") {
 			this.paint_script.unlockPaint8Confirm ();
 		}
-		this.hidePopUp ();
+		if (typeOfPopUp == shownType)
+			this.hidePopUp ();
 	}
 
 	public virtual void noButtonClicked ()

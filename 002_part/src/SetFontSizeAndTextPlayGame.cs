@@ -25,8 +25,7 @@ public class SetFontSizeAndTextPlayGame : MonoBehaviour {
 		musictext.text = Language.Get("MUSIC");
 		resume_text.text = Language.Get("RESUME");
 		restart_text.text = Language.Get("RESTART");
-		// The options button shows the MUSIC label and the title uses OPTIONS.
-		options_text.text = Language.Get("MUSIC");
+		options_text.text = Language.Get("OPTIONS");
 		quit_text.text = Language.Get("QUIT");
 		pauseTitle_text.text = Language.Get("OPTIONS");
 		
