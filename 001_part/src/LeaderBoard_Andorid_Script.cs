@@ -60,9 +60,9 @@ public class LeaderBoard_Andorid_Script : MonoBehaviour {
 		int driveDir = PlayerPrefs.GetInt ("DriveDirections", 1);
 		string Atmosphere = PlayerPrefs.GetString ("Atmosphere", "Day");
 
-		// Builds the pref prefix. GameMode "Endless" gives "Endless_Highscore", which matches
-		// ENDLESS_HIGHSCORE.
-		this.gameMode = gameMode+"_"+"Highscore";
+		// Builds the pref prefix GameOver_ScoreBoard saves the run's score under, e.g.
+		// "Endless_2_Day_Highscore"; the board is chosen by GameMode alone.
+		this.gameMode = gameMode+"_"+driveDir+"_"+Atmosphere+"_"+"Highscore";
 
 		updateCurrentGameScore ();
 	}
@@ -73,9 +73,9 @@ public class LeaderBoard_Andorid_Script : MonoBehaviour {
 		if (Application.platform == RuntimePlatform.Android) {
 
 			if(GooglePlayConnection.state == GPConnectionState.STATE_CONNECTED){
-					if (gameMode == ENDLESS_HIGHSCORE) {
+					if (PlayerPrefs.GetString ("GameMode", "Endless")+"_"+"Highscore" == ENDLESS_HIGHSCORE) {
 						uploadEndlessScore();
-					} else if(gameMode == TIMETRIAL_HIGHSCORE) {
+					} else if(PlayerPrefs.GetString ("GameMode", "Endless")+"_"+"Highscore" == TIMETRIAL_HIGHSCORE) {
 						uploadTimeTrialScore();
 					}
 			}

@@ -100,9 +100,10 @@ public class Leaderboard_IOS_Script : MonoBehaviour {
 		
 		string gameMode = PlayerPrefs.GetString ("GameMode", "Endless");
 
-		// Only GameMode values "Endless" and "TimeTrail" match a leaderboard. Any other value
-		// uploads nothing but still clears its key.
-		this.gameMode = gameMode+"_"+"Highscore";
+		// The pref prefix GameOver_ScoreBoard saves the run's score under. Only GameMode values
+		// "Endless" and "TimeTrail" match a leaderboard. Any other value uploads nothing but still
+		// clears its key.
+		this.gameMode = gameMode+"_"+PlayerPrefs.GetInt ("DriveDirections", 2)+"_"+PlayerPrefs.GetString ("Atmosphere", "Day")+"_"+"Highscore";
 		
 		updateCurrentGameScore ();
 
@@ -114,9 +115,9 @@ public class Leaderboard_IOS_Script : MonoBehaviour {
 		if (Application.platform == RuntimePlatform.IPhonePlayer) {
 			if(status == true)
 			{
-				if (gameMode == ENDLESS_ONEWAY_RAIN) {
+				if (PlayerPrefs.GetString ("GameMode", "Endless")+"_"+"Highscore" == ENDLESS_ONEWAY_RAIN) {
 					uploadEndlessScore();
-				} else if(gameMode == TIMETRIAL_ONEWAY_RAIN) {
+				} else if(PlayerPrefs.GetString ("GameMode", "Endless")+"_"+"Highscore" == TIMETRIAL_ONEWAY_RAIN) {
 					uploadTimeTrialScore();
 				}
 			}

@@ -63,5 +63,11 @@ public static partial class Scenes
 		SceneKit.Fill(homeScript);
 		SceneKit.Fill(optionsScript);
 		optionsScript.gPlusIcon_GO = homeScript.gPlusIcon_GO;
+		homeScript.gPlusIcon_GO.AddComponent<GooglePlusIcon_Script>();
+		homeScript.playerIcon_GO.AddComponent<Image>();
+		Leaderboard_Avatar_Script avatar = homeScript.playerIcon_GO.AddComponent<Leaderboard_Avatar_Script>();
+		avatar.leaderboard_androidScript = SceneKit.Script<LeaderBoard_Andorid_Script_Home>(homeScript.leaderboard_acheivements_android);
+		avatar.leaderboard_iosScript = SceneKit.Script<Leaderboard_IOS_Script_Home>(homeScript.leaderboard_acheivements_ios);
+		SceneKit.Fill(avatar);
 	}
 }

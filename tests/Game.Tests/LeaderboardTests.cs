@@ -1,0 +1,127 @@
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+// Sign-in, leaderboards and avatars on the home screen and after a run, the rate-us dialog, the +1 button.
+public class LeaderboardTests : GameTest
+{
+	public LeaderboardTests()
+	{
+		// A new launch: the iOS scripts' once-per-launch flags start unset.
+		foreach (System.Type t in new[] { typeof(Leaderboard_IOS_Script), typeof(Leaderboard_IOS_Script_Home) })
+			t.GetField("IsInited", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+	}
+
+	// The end of a run: GameOver_ScoreBoard saves its score (here a time trial, one way, in snow), then
+	// PlayerCar_MyScript instantiates the leaderboard prefab.
+	static void RunEnds(System.Type script, int score = 0)
+	{
+		Host.LoadScene("PlayGame", () => { });
+		PlayerPrefs.SetInt("TimeTrail_1_Snow_Highscore_CurrentGame", score);
+		Object.Instantiate(SceneKit.Prefab("leaderboard_acheivements", null, script));
+		Host.Frames(3);
+	}
+
+	[Fact]
+	public void AndroidHomeScreenSignsInSavesThePlayerAndShowsHimOnTheNextVisit()
+	{
+		Application.platform = RuntimePlatform.Android;
+		Host.LoadScene("HomeScreen");
+		Host.Frames(2);
+		LeaderBoard_Andorid_Script_Home board = SceneKit.Find<LeaderBoard_Andorid_Script_Home>();
+		Assert.Same(board.leaderboard_img_enabled, board.leaderboard_img.sprite);
+		Assert.Equal("Player", PlayerPrefs.GetString("PlayerDisplayName", ""));
+
+		Host.LoadScene("HomeScreen");
+		Host.Frames(2);
+		Leaderboard_Avatar_Script avatar = SceneKit.Find<Leaderboard_Avatar_Script>();
+		Assert.Equal("Player", avatar.avatar_Name.text);
+		Assert.Equal(96, avatar.GetComponent<Image>().sprite.texture.width);
+		SceneKit.Find<LeaderBoard_Andorid_Script_Home>().leaderboardButtonClicked();
+		Assert.Equal(1, SA_Singleton<GooglePlayManager>.instance.leaderBoardsShown);
+		Assert.Empty(Debug.errors);
+	}
+
+	[Fact]
+	public void IOSHomeScreenSignsInSavesThePlayerAndShowsHimOnTheNextVisit()
+	{
+		Application.platform = RuntimePlatform.IPhonePlayer;
+		Host.LoadScene("HomeScreen");
+		Host.Frame();
+		Leaderboard_IOS_Script_Home board = SceneKit.Find<Leaderboard_IOS_Script_Home>();
+		Assert.Same(board.leaderboard_img_enabled, board.leaderboard_img.sprite);
+		Assert.Equal(GameCenterManager.Player.PlayerId, PlayerPrefs.GetString("IOSGameCenterPlayerId", ""));
+
+		Host.LoadScene("HomeScreen");
+		Host.Frames(2);
+		Leaderboard_Avatar_Script avatar = SceneKit.Find<Leaderboard_Avatar_Script>();
+		Assert.Equal("Player", avatar.avatar_Name.text);
+		Assert.Same(GameCenterManager.Player.Avatar, avatar.GetComponent<Image>().sprite.texture);
+		SceneKit.Find<Leaderboard_IOS_Script_Home>().showLeaderBoardUI();
+		Assert.Equal(1, GameCenterManager.instance.leaderboardsShown);
+		Assert.Empty(Debug.errors);
+	}
+
+	[Fact]
+	public void ARunsScoreGoesOnceToItsBoardAndNotWhenZero()
+	{
+		PlayerPrefs.SetInt("leaderboard_enabled", 1);
+		PlayerPrefs.SetString("GameMode", "TimeTrail");
+		PlayerPrefs.SetInt("DriveDirections", 1);
+		PlayerPrefs.SetString("Atmosphere", "Snow");
+		Application.platform = RuntimePlatform.Android;
+		RunEnds(typeof(LeaderBoard_Andorid_Script), 4200);
+		RunEnds(typeof(LeaderBoard_Andorid_Script), 0);
+		Assert.Equal(new[] { ("leaderboard_time_trial", 4200L) }, SA_Singleton<GooglePlayManager>.instance.submitted);
+
+		Application.platform = RuntimePlatform.IPhonePlayer;
+		RunEnds(typeof(Leaderboard_IOS_Script), 4200);
+		Assert.Equal(new[] { ("YOUR_TIMETRIAL_LEADERBOARD_ID", 4200L) }, GameCenterManager.instance.reported);
+	}
+
+	[Fact]
+	public void RunLeaderboardButtonFirstOptsInThenOpensTheBoards()
+	{
+		Application.platform = RuntimePlatform.Android;
+		for (int run = 0; run < 2; run++)
+		{
+			RunEnds(typeof(LeaderBoard_Andorid_Script));
+			Host.Click(640, 690); // the square centred on the bottom edge
+			Host.Frame();
+			Assert.Equal(1, PlayerPrefs.GetInt("leaderboard_enabled", 0));
+			Assert.Equal(run, SA_Singleton<GooglePlayManager>.instance.leaderBoardsShown);
+		}
+	}
+
+	[Fact]
+	public void RateUsDialogRatedOpensTheStoreRemindRaisesTheThreshold()
+	{
+		PlayerPrefs.SetInt("TotalCoins", 15000);
+		GameObject prefab = SceneKit.Prefab("RateUsPopUp_IOS", null, typeof(IOSRateUs_Script));
+		Object.Instantiate(prefab);
+		Host.Frame();
+		IOSRateUsPopUp dialog = SceneKit.Find<IOSRateUsPopUp>();
+		Assert.Equal(Language.Get("RATEUS_MESSAGE"), dialog.message);
+		dialog.Answer(IOSDialogResult.REMIND);
+		Assert.Equal(17000, PlayerPrefs.GetInt("RateUsCashRequired", 0));
+		Assert.Empty(Application.openedURLs);
+
+		Object.Instantiate(prefab);
+		Host.Frame();
+		SceneKit.Find<IOSRateUsPopUp>().Answer(IOSDialogResult.RATED);
+		Assert.Equal(1, PlayerPrefs.GetInt("RateUs", 0));
+		Assert.Single(Application.openedURLs);
+	}
+
+	[Fact]
+	public void PlusOneButtonIsShownWithTheHomeScreenAndHiddenWhenOptionsOpen()
+	{
+		Application.platform = RuntimePlatform.Android;
+		Host.LoadScene("HomeScreen");
+		Host.Frames(2);
+		Assert.Equal(new Vector3(120, 504, 0), GameObject.Find("AN_PlusButton").transform.position);
+		SceneKit.Find<HomeScreen_MyScript>().optionsButtonClicked();
+		Assert.Null(GameObject.Find("AN_PlusButton"));
+	}
+}
