@@ -98,7 +98,12 @@ public class OnlineGame_Script : MonoBehaviour
 		pauseMenu_Obj.SetActive(false);
 		showOptionsMenu = false;
 		optionsMenu_Obj.SetActive(false);		
-		
+		// Undo what pause hid and froze.
+		speed_GO.SetActive(true);
+		inputController_GO.transform.localScale = Vector3.one;
+		inputController_GO.SetActive(true);
+		pauseBtn_GO.SetActive(true);
+		Time.timeScale = 1.0f;
 	}
 	public void optionsButtonClicked(){
 		showPauseMenu = false;

@@ -5,7 +5,7 @@ public class RotateCarSteeringWheel_Script : MonoBehaviour {
     private Vector3 handRotation;
     private float inputAcceleration_X;
     private float rotateSpeed;
-    public VehicleController_MyScript vehicleScript;
+    public VehicleController_OnlineScript vehicleScript;
 
     private float horiz;
 

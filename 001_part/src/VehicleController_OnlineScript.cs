@@ -14,7 +14,7 @@ public class VehicleController_OnlineScript : MonoBehaviour {
     /// </summary>
     public static VehicleController_OnlineScript vehicleControl_Instance; 
 
-    public CarPropertiesGetter_Script carProperties;
+    public CarUpgradeLevel_SetandGet carProperties;
     bool mobileDevice;
 
     Transform playerCar_Transform;                  //Player(Car) transform
@@ -375,9 +375,8 @@ public class VehicleController_OnlineScript : MonoBehaviour {
             {
                 leading = false;
             }
-            // A gap in the 501..519 window ends the race as a win for this player; a gap that
-            // jumps past the window in one frame does not trigger it.
-            if (opponentDistance > 500 && opponentDistance < 520 )
+            // A gap over 500 ends the race as a win for this player.
+            if (opponentDistance > 500)
             {
                 showGameOverWindow(true, false, true, false);
             }
@@ -606,9 +605,8 @@ public class VehicleController_OnlineScript : MonoBehaviour {
 
 
 
-        // Lerp clamps t to 0..1, so turning left (negative input) gives the slowest speed of 2 and
-        // only right turns speed the blend up toward 30.
-        rotation_speed = Mathf.Lerp(2f, 30f, horizontal);
+        // The blend speeds up from 2 toward 30 as the steering input grows, either way.
+        rotation_speed = Mathf.Lerp(2f, 30f, Mathf.Abs(horizontal));
 
         // At or past a lane edge the body eases back to upright and resting height.
         if (transform.position.x >= rightBoundAxis || transform.position.x <= leftBoundAxis)

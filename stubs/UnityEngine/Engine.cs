@@ -19,7 +19,8 @@ namespace UnityEngine
 		// objects (their Awake and OnEnable run once it returns).
 		public static Action<string> sceneBuilder;
 
-		// Clears the whole engine state: scene, kept objects, PlayerPrefs, time, input and records.
+		// Clears the whole engine state: scene, kept objects, PlayerPrefs, time, input and records,
+		// and the plug-ins' stand-ins.
 		public static void Reset()
 		{
 			Engine.Reset();
@@ -31,6 +32,8 @@ namespace UnityEngine
 			Application.Reset();
 			Debug.Reset();
 			QualitySettings.Reset();
+			PhotonNetwork.Reset();
+			TouchControlsKit.TCKInput.Reset();
 		}
 
 		// Loads a scene now, as at the end of a frame: the objects of the current scene go (except

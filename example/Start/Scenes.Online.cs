@@ -1,0 +1,56 @@
+// The online race scene: the waiting text, the race HUD (OnlineGame_Script, shown once in a room)
+// and the car prefab that PhotonNetwork.Instantiate makes for either player. RandomMatchmaker, which
+// runs the scene, and its "you against your opponent" panel are not here yet: it waits on
+// OnlineOpponentIcon, which waits on the native plug-ins' stand-ins.
+using UnityEngine;
+using UnityEngine.UI;
+
+public static partial class Scenes
+{
+	public const string OnlineCar = "PlayerCar_Cenzo_CR200";
+
+	public static void PlayGame_Online()
+	{
+		SceneKit.Camera();
+		Transform canvas = SceneKit.Object("PlayCanvas", "Play_CanvasGO").transform;
+		SceneKit.Object("Waiting", "Waiting_GO", true, canvas).AddComponent<Text>();
+		GameObject topBack = SceneKit.Object("TopBack", null, true, canvas);
+		GameObject inputControls = SceneKit.Object("InputControls", null, true, canvas);
+		SceneKit.Object("NitroBar", "NitroBar", true, inputControls.transform).AddComponent<Image>();
+		GameObject speed = SceneKit.Object("Speed", null, true, canvas);
+
+		GameObject screen = SceneKit.Object("OnlineScreen", "OnlineGame_GO", false, canvas);
+		OnlineGame_Script hud = screen.AddComponent<OnlineGame_Script>();
+		hud.pauseBtn_GO = SceneKit.Object("PauseButton", "PauseButton", true, topBack.transform);
+		hud.inputController_GO = inputControls;
+		hud.speed_GO = speed;
+		hud.speed_text = speed.AddComponent<Text>();
+		hud.pauseMenu_Obj = SceneKit.Object("PauseMenu", null, false, canvas);
+		hud.optionsMenu_Obj = SceneKit.Object("OptionsMenu", null, false, canvas);
+		hud.transparent_back = SceneKit.Object("TransparentBack");
+		hud.transparent_back.AddComponent<GUITexture>();
+		hud.menu_music = SceneKit.Prefab("MenuMusic", "MenuMusic", typeof(AudioSource), typeof(MenuMusic));
+		SceneKit.Fill(hud);
+
+		GameObject car = SceneKit.Prefab(OnlineCar, null, typeof(Rigidbody), typeof(PhotonView), typeof(CarUpgradeLevel_SetandGet), typeof(NetworkPlayerMove));
+		VehicleController_OnlineScript vehicle = car.AddComponent<VehicleController_OnlineScript>();
+		vehicle.myPhotonView = car.GetComponent<PhotonView>();
+		vehicle.carProperties = car.GetComponent<CarUpgradeLevel_SetandGet>();
+		vehicle.carbody = CarPart(car, "CarBody");
+		vehicle.tempBody_GO = CarPart(car, "TempBody");
+		vehicle.mainBody_GO = CarPart(car, "MainBody");
+		vehicle.oneOnOneGameOver_GO = SceneKit.Prefab("OneOnOneGameOver", "GameOver", typeof(RectTransform), typeof(OneOnOne_OnlineScript));
+		car.AddComponent<showBrakeLightsOnApply_Online>().vehicleControl_script = vehicle;
+		car.AddComponent<RotateCarSteeringWheel_Script>().vehicleScript = vehicle;
+		foreach (MonoBehaviour script in car.GetComponents<MonoBehaviour>()) SceneKit.Fill(script);
+		PhotonNetwork.prefabs[OnlineCar] = car;
+	}
+
+	// A part of the car prefab, copied with it.
+	static GameObject CarPart(GameObject car, string name)
+	{
+		GameObject part = Host.Prefab(name);
+		part.transform.SetParent(car.transform);
+		return part;
+	}
+}
