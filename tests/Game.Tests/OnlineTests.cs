@@ -1,3 +1,4 @@
+using TouchControlsKit;
 using UnityEngine;
 using Xunit;
 
@@ -38,8 +39,9 @@ public class OnlineTests : GameTest
 	public void TheRaceRunsAndThePlayerWinsOnceFarEnoughAhead()
 	{
 		VehicleController_OnlineScript car = Race();
+		TCKInput.SetAxis("DPad_TILTING_ACCELRATION", AxisType.Y, 1f);
 		Host.RunFor(1);
-		Assert.True(car.currentSpeed > 50);
+		Assert.True(car.currentSpeed >= car.topSpeed - 3);
 		Assert.Equal(car.currentSpeed + "Kmph", SceneKit.Find<OnlineGame_Script>().speed_text.text);
 		Assert.False(GameObject.Find("Waiting"));
 		Assert.Null(GameObject.FindWithTag("GameOver"));
