@@ -1,0 +1,136 @@
+using TouchControlsKit;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+// The online race over the Photon stand-in: matchmaking, the race and its result, pause.
+public class OnlineTests : GameTest
+{
+	// The scene as the engine starts it on a phone, after a bet of 100 out of 1000 coins.
+	static void Load()
+	{
+		Application.platform = RuntimePlatform.Android;
+		PlayerPrefs.SetString("GameType", "Online");
+		PlayerPrefs.SetInt("TotalCoins", 1000);
+		PlayerPrefs.SetInt("BetAmount", 100);
+		Host.LoadScene("PlayGame_Online");
+	}
+
+	// A second player comes into the room; runs until the race starts and gives the player's car.
+	static VehicleController_OnlineScript Race()
+	{
+		Load();
+		Assert.True(Host.RunUntil(() => GameObject.FindWithTag("Car") != null));
+		PhotonNetwork.OtherPlayerJoins(Scenes.OnlineCar);
+		OpponentAt(0);
+		Assert.True(Host.RunUntil(() => GameObject.Find("DistanceBar") != null));
+		return GameObject.FindWithTag("Car").GetComponent<VehicleController_OnlineScript>();
+	}
+
+	// The opponent's car sends where it is and who drives it.
+	static void OpponentAt(float z)
+	{
+		PhotonNetwork.OtherPlayerSends(new Vector3(54.74f, -1.33f, z), Quaternion.identity, "Rival", "None", "Google");
+	}
+
+	static OneOnOne_OnlineScript Result()
+	{
+		Assert.True(Host.RunUntil(() => SceneKit.Find<OneOnOne_OnlineScript>() != null, 10));
+		return SceneKit.Find<OneOnOne_OnlineScript>();
+	}
+
+	[Fact]
+	public void WithNoOpponentTheRaceFallsBackToTheOfflineOneOnOne()
+	{
+		Load();
+		Text waiting = GameObject.Find("Waiting").GetComponent<Text>();
+		Host.Frame();
+		Assert.Equal("CONNECTING ...", waiting.text);
+		Assert.StartsWith("asia", PhotonNetwork.ServerAddress);
+		Assert.True(Host.RunUntil(() => waiting.text.StartsWith("SEARCHING"), 20));
+		Assert.Equal("SEARCHING FOR OPPONENT ...  ( v1.0 )", waiting.text);
+		Assert.StartsWith("us", PhotonNetwork.ServerAddress);
+		Assert.NotNull(GameObject.FindWithTag("Car"));
+
+		Host.RunFor(24);
+		Assert.True(PhotonNetwork.connected);
+		Host.RunFor(1);
+		Assert.False(PhotonNetwork.connected);
+		Assert.Equal("WAITING FOR OPPONENT ...", waiting.text);
+		Assert.Empty(Debug.errors);
+		RunUntilLoaded("PlayGame");
+		Assert.Equal("OneOnOne", PlayerPrefs.GetString("GameMode", ""));
+		Assert.Equal("Offline", PlayerPrefs.GetString("GameType", ""));
+	}
+
+	[Fact]
+	public void AnOpponentJoinsTheBetIsTakenAndThePlayerWinsOnceFarEnoughAhead()
+	{
+		VehicleController_OnlineScript car = Race();
+		Assert.Equal("Rival", SceneKit.Find<PlayerAndOpponentDetails_Script>().opponentName_text.text);
+		Assert.Equal(900, PlayerPrefs.GetInt("TotalCoins", 0));
+		TCKInput.SetAxis("DPad_TILTING_ACCELRATION", AxisType.Y, 1f);
+		Host.RunFor(1);
+		Assert.True(car.currentSpeed >= car.topSpeed - 3);
+		Assert.Equal(car.currentSpeed + "Kmph", SceneKit.Find<OnlineGame_Script>().speed_text.text);
+		Assert.Null(GameObject.FindWithTag("GameOver"));
+
+		// The gap grows from under 500 to 600 between two checks.
+		OpponentAt(car.transform.position.z - 300);
+		OneOnOne_OnlineScript result = Result();
+		Assert.Equal("YOU WON !!!", result.OneOnOneStatus_titile.text);
+		Assert.Equal("200", result.OneOnOne_cash.text);
+		Assert.Equal(1100, PlayerPrefs.GetInt("TotalCoins", 0));
+		Assert.Empty(Debug.errors);
+	}
+
+	[Fact]
+	public void ACrashLosesTheBetAndTheOpponentLeavingWinsIt()
+	{
+		VehicleController_OnlineScript car = Race();
+		car.SendMessage("OnTriggerEnter", SceneKit.Object("TrafficCar", "Traffic").AddComponent<Collider>());
+		OneOnOne_OnlineScript result = Result();
+		Assert.Equal("YOU LOSE !!!", result.OneOnOneStatus_titile.text);
+		Assert.Equal("YOU CRASHED", result.OneOnOne_mess.text);
+		Assert.Equal(900, PlayerPrefs.GetInt("TotalCoins", 0));
+		result.menuButtonClicked();
+		Host.Frame();
+		Assert.Equal("Loading", Application.loadedLevelName);
+
+		Race();
+		PhotonNetwork.OtherPlayerLeaves();
+		result = Result();
+		Assert.Equal("YOU WON !!!", result.OneOnOneStatus_titile.text);
+		Assert.Equal("OPPONENT LEFT THE RACE", result.OneOnOne_mess.text);
+		Assert.Equal(1100, PlayerPrefs.GetInt("TotalCoins", 0));
+		Assert.Empty(Debug.errors);
+	}
+
+	[Fact]
+	public void PauseFreezesTheRaceResumeRestartsItAndMenuLeavesForTheGarage()
+	{
+		VehicleController_OnlineScript car = Race();
+		OnlineGame_Script hud = SceneKit.Find<OnlineGame_Script>();
+		hud.pauseButtonClicked();
+		float z = car.transform.position.z;
+		Host.RunFor(1);
+		Assert.Equal(z, car.transform.position.z);
+		hud.optionsButtonClicked();
+		Assert.True(hud.optionsMenu_Obj.activeSelf);
+		Assert.False(hud.pauseMenu_Obj.activeSelf);
+
+		hud.resumeButtonClicked();
+		Host.RunFor(1);
+		Assert.True(car.transform.position.z > z + 10);
+		Assert.False(hud.optionsMenu_Obj.activeSelf);
+		Assert.True(hud.pauseBtn_GO.activeInHierarchy && hud.speed_GO.activeSelf);
+		Assert.Equal(Vector3.one, hud.inputController_GO.transform.localScale);
+
+		hud.pauseButtonClicked();
+		hud.menuButtonClicked();
+		Host.Frame();
+		Assert.Equal(1f, Time.timeScale);
+		Assert.Equal("Loading", Application.loadedLevelName);
+		Assert.Equal("CarUpgrade", PlayerPrefs.GetString("LoadLevel", ""));
+	}
+}
