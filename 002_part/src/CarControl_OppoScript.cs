@@ -29,7 +29,7 @@ public class CarControl_OppoScript : MonoBehaviour
 	public float maxTorque;
 	public float topSpeed;
 	public float brakeFactor;
-	private string selectedCar;
+	public string selectedCar;
 	public bool death;
 	public bool timeTrailEnded;
 	public string gameMode;
@@ -49,7 +49,7 @@ public class CarControl_OppoScript : MonoBehaviour
 	public bool turnRight;
 	public string turnDirection;
 	public float ALLCAR_MAXSPEED;
-	private float OPPOSITEDIRECTION_MAX;
+	public float OPPOSITEDIRECTION_MAX;
 	public bool gamePaused;
 	public int driveDirection;
 	public string atmosphereName;

@@ -73,8 +73,10 @@ public class CreateTerrian_MyScript : MonoBehaviour
 
 	public virtual void Start()
 	{
-		// Only "Day", "Desert" and "Snow" are handled here and in createDefaultTerrian.
+		// Only "Day", "Desert" and "Snow" have sets here and in createDefaultTerrian; Rain and
+		// Night use the Day set, whose junction DestroyTerrianOnCarPass darkens at Night.
 		gameAtmosphere = PlayerPrefs.GetString("Atmosphere", "Day");
+		if (gameAtmosphere == "Rain" || gameAtmosphere == "Night") gameAtmosphere = "Day";
 
 		borderlength = 90;
 		// newpos always holds the next free slot. After the three pieces below it is at z =

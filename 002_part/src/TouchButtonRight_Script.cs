@@ -78,6 +78,25 @@ public class TouchButtonRight_Script : MonoBehaviour
 	
 	public virtual void  checkTouches ()
 	{
+		carSpeed = CarControl_MyScript.carControl_Instance.currentSpeed;
+		// As on the brake pedal, a press only counts while the finger is held still on the
+		// button. Lifting the finger, or having no touches at all, lets the car slow down.
+		if (Input.touches.Length > 0) {
+			int i = 0;
+			while (i < Input.touchCount) {
+				if (GetComponent<GUITexture>().HitTest (Input.GetTouch(i).position)) {
+					if (Input.GetTouch(i).phase == TouchPhase.Stationary) {
+						addAcceleration ();
+					}
+					if (Input.GetTouch(i).phase == TouchPhase.Ended) {
+						decreaseSpeedSlowly ();
+					}
+				}
+				i++;
+			}
+		} else {
+			decreaseSpeedSlowly ();
+		}
 	}
 	
 	
@@ -193,5 +212,13 @@ public class TouchButtonRight_Script : MonoBehaviour
 	
 	public virtual void  addAcceleration ()
 	{
+		// The push fades from five times the torque at rest to the torque itself at top speed, as
+		// the car controller's own acceleration does, and stops at top speed.
+		if (carSpeed < topSpeed) {
+			accel_factor = Mathf.Lerp (maxTorque * 5, maxTorque, CarControl_MyScript.carControl_Instance.speed_factor);
+			addForce = Vector3.forward * accel_factor;
+		} else {
+			addForce = Vector3.zero;
+		}
 	}
 }

@@ -1,0 +1,254 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// The player's car. CarControl_OppoScript was cloned from it and keeps its driving core (car
+/// properties, gears, speed from the wheel rpm, lane limits, brake, crash respawn, stopCar,
+/// wheels, number plate); this class adds what only the player's car has: the player's steering
+/// and accelerator, the run's distance, times and score, the HUD texts it owns, the engine sound,
+/// the in-car objects of the camera angles and the end of the run.
+/// </summary>
+[Serializable]
+[AddComponentMenu("Assests/Scripts/CarControl_MyScript")]
+public class CarControl_MyScript : CarControl_OppoScript
+{
+	public static CarControl_MyScript carControl_Instance;
+	public Transform playerCar_Transform;
+	public float highSpeedTime;
+	public int policeCar_Killed;
+	public AudioClip engineSound_Clip;
+	public GameObject playerLeftHand_GO;
+	public GameObject playerRightHand_GO;
+	public GameObject playerBody_GO;
+	public GameObject steeringWheel_GO;
+	public GameObject interir_GO;
+	private AudioSource engineSound;
+	private bool runEnded;
+
+	public override void Awake()
+	{
+		// Set in Awake: the pedals, the arrows, the traffic and PlayerCar_MyScript use the car, its
+		// mode, its scoreboard and its HUD texts in their own Start, which runs before this car's.
+		carControl_Instance = this;
+		playerCar_Transform = transform;
+		turnDirection = "Straight";
+		base.Awake();
+		gameMode = PlayerPrefs.GetString("GameMode", "Endless");
+		playercar_Script = (PlayerCar_MyScript) GameObject.FindGameObjectWithTag("Player").GetComponent("PlayerCar_MyScript");
+		mainScoreBoard_Script = (MainScoreBoard_MyScript) GameObject.FindGameObjectWithTag("ScoreBoard").GetComponent("MainScoreBoard_MyScript");
+	}
+
+	public override void Start()
+	{
+		base.Start();
+		OppoTraffic = PlayerPrefs.GetString("OppositeTraffic", "LeftSide");
+	}
+
+	public override void Update()
+	{
+		// Nothing is driven until PlayerCar_MyScript's 3-2-1 countdown has shown GO.
+		if (playercar_Script.gameStarted) base.Update();
+	}
+
+	public override void carControls()
+	{
+		// The arrow buttons win; otherwise the tilt on a phone and the keyboard axis elsewhere. The
+		// online twin's handling is a tenth of this one's (x1.4 against x14), so the input is
+		// scaled to a tenth to steer as fast. The touch accelerator pushes the car itself.
+		float input = 0;
+		if (turnDirection == "Left") input = -1;
+		else if (turnDirection == "Right") input = 1;
+		else if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer) input = Mathf.Clamp(inputAcceleration_X + Input.acceleration.x, -1, 1);
+		else input = Input.GetAxis("Horizontal");
+		InputAxis = 0.1f * input;
+		turnLeft = InputAxis < 0;
+		turnRight = InputAxis > 0;
+		accelerationPressed = Input.GetKey("up");
+		testingControls();
+	}
+
+	public override void checkDirectionsToTurn()
+	{
+		// The opponent weaves while braking; the player steers.
+	}
+
+	public override void FixedUpdate()
+	{
+		base.FixedUpdate();
+		if (death)
+		{
+			if (!runEnded) endRun();
+		}
+		else if (playercar_Script.gameStarted && !gamePaused) updateRunValues();
+	}
+
+	public virtual void updateRunValues()
+	{
+		// Distance in km from the speed in km/h. Within 3 of top speed counts as high speed, as in
+		// the online twin. Two-way runs count the time in the oncoming lanes, x below 53 with the
+		// traffic on the left side, above it on the right, and score it double.
+		distance += currentSpeed * Time.deltaTime / 3600;
+		bool highspeedReached = currentSpeed >= topSpeed - 3;
+		if (highspeedReached) highSpeedTime += Time.deltaTime;
+		mainScoreBoard_Script.AddNormalScore(currentSpeed, highspeedReached, 1);
+		mainScoreBoard_Script.resetOvertakeCombo((int) currentSpeed);
+		if (driveDirection == 2 && (OppoTraffic == "LeftSide" ? transform.position.x < OPPOSITEDIRECTION_MAX : transform.position.x > OPPOSITEDIRECTION_MAX))
+		{
+			oppositeDistanceTime += Time.deltaTime;
+			mainScoreBoard_Script.AddDoubleScore();
+			playercar_Script.oppositeTime_GO.GetComponent<GUIText>().text = Language.Get("OPPOSITE_TIME") + "\n" + oppositeDistanceTime.ToString("F1");
+		}
+	}
+
+	public override void OnCollisionEnter(Collision theCollision)
+	{
+		// TimeTrail and Challenge respawn the car as the opponent's does. Elsewhere hitting traffic
+		// ends the run, and in PoliceChase catching the thief counts and sends a new one.
+		if (gameMode == "TimeTrail" || gameMode == "Challenge") base.OnCollisionEnter(theCollision);
+		else if (death) return;
+		else if (theCollision.gameObject.tag == "Traffic") death = true;
+		else if (theCollision.gameObject.tag == "TheifCar")
+		{
+			theCollision.gameObject.SetActive(false);
+			policeCar_Killed++;
+			playercar_Script.updatePoliceKilledCount(policeCar_Killed);
+		}
+	}
+
+	public virtual void endRun()
+	{
+		// The car stops, the camera glides on, the engine falls silent and the mode's result board
+		// opens a second later. Time keeps running: the game-over board saves the coins after half
+		// a second of game time.
+		runEnded = true;
+		stopCar();
+		playercar_Script.playerdeath = true;
+		((MainCamera_MyScript) Camera.main.GetComponent("MainCamera_MyScript")).playerDeath = true;
+		destroyGameSound();
+		Invoke("showResult", 1);
+	}
+
+	public virtual void showResult()
+	{
+		if (gameMode == "Challenge") playercar_Script.showChallenge_GO(challengeCompleted);
+		else if (gameMode == "PoliceChase") playercar_Script.showPoliceChase_GO(policeCar_Killed);
+		else if (gameMode != "OneOnOne") showGameOver_GO();
+	}
+
+	public virtual void showGameOver_GO()
+	{
+		// The high score is kept per mode, direction and location, e.g. Endless_2_Day_Highscore.
+		playercar_Script.showGameOver_GO(gameMode + "_" + driveDirection + "_" + atmosphereName + "_Highscore");
+	}
+
+	public virtual void releaseCar()
+	{
+		// Undoes stopCar.
+		GetComponent<Rigidbody>().isKinematic = false;
+		frontLeft_wheel.brakeTorque = 0;
+		frontRight_wheel.brakeTorque = 0;
+	}
+
+	public virtual void resetGame()
+	{
+		// The run goes on: the car comes back ahead of the camera, which follows it again.
+		death = false;
+		runEnded = false;
+		playercar_Script.playerdeath = false;
+		((MainCamera_MyScript) Camera.main.GetComponent("MainCamera_MyScript")).playerDeath = false;
+		setNewTimeTrialPosition();
+		checkAndCreateGameSound();
+	}
+
+	public virtual void addPowerUpBlastScore()
+	{
+		mainScoreBoard_Script.addPowerUpBlastScore();
+	}
+
+	public virtual void checkAndCreateGameSound()
+	{
+		// One looping engine source on the main camera while sound is on.
+		if (PlayerPrefs.GetInt("GameSound", 1) == 0) gameSound = 0;
+		else if (engineSound == null)
+		{
+			gameSound = 1;
+			engineSound = Camera.main.gameObject.AddComponent<AudioSource>();
+			engineSound.clip = engineSound_Clip;
+			engineSound.loop = true;
+			engineSound.volume = 0.45f;
+			engineSound.Play();
+		}
+	}
+
+	public virtual void destroyGameSound()
+	{
+		if (engineSound != null) Destroy(engineSound);
+	}
+
+	public virtual void cameraAngleOneSelected()
+	{
+		setInteriorShown(true, true);
+	}
+
+	public virtual void cameraAngleTwoSelected()
+	{
+		setInteriorShown(true, false);
+	}
+
+	public virtual void cameraAngleThreeSelected()
+	{
+		setInteriorShown(false, false);
+	}
+
+	public virtual void setInteriorShown(bool interior, bool body)
+	{
+		// Angle 1 shows the driver's hands, body, wheel and interior; 2 leaves the body out; 3 none.
+		playerLeftHand_GO.SetActive(interior);
+		playerRightHand_GO.SetActive(interior);
+		playerBody_GO.SetActive(body);
+		steeringWheel_GO.SetActive(interior);
+		interir_GO.SetActive(interior);
+	}
+
+	public virtual void showScoreText()
+	{
+		mainScoreBoard_Script.scoretext_Text.enabled = true;
+	}
+
+	public virtual void hideScoreText()
+	{
+		mainScoreBoard_Script.scoretext_Text.enabled = false;
+	}
+
+	// The texts live on PlayerCar_MyScript's objects, which it switches on per mode; these only
+	// show or hide the text while the run is shown or paused.
+	public virtual void showOppositeTimeText()
+	{
+		playercar_Script.oppositeTime_GO.GetComponent<GUIText>().enabled = true;
+	}
+
+	public virtual void hideOppositeTimeText()
+	{
+		playercar_Script.oppositeTime_GO.GetComponent<GUIText>().enabled = false;
+	}
+
+	public virtual void showBonusText()
+	{
+		playercar_Script.speedCash_GO.GetComponent<GUIText>().enabled = true;
+	}
+
+	public virtual void hideBonusText()
+	{
+		playercar_Script.speedCash_GO.GetComponent<GUIText>().enabled = false;
+	}
+
+	public virtual void showOpponentCarDistanceText()
+	{
+		playercar_Script.opponentDist_GO.GetComponent<GUIText>().enabled = true;
+	}
+
+	public virtual void hideOpponentCarDistanceText()
+	{
+		playercar_Script.opponentDist_GO.GetComponent<GUIText>().enabled = false;
+	}
+}
