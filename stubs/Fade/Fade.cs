@@ -1,16 +1,24 @@
-// Stands in for the community "Fade" script that Fade_Script calls: a scene object whose Awake
-// makes it Fade.use, and Alpha, a coroutine that moves a material's colour alpha from one value
-// to another over the given seconds of game time.
+// Stands in for the community "Fade" script that Fade_Script calls: a component put on a scene
+// object, reached through Fade.use, whose Alpha coroutine moves a material's colour alpha from one
+// value to another over the given seconds of game time.
 using System.Collections;
 using UnityEngine;
 
 public class Fade : MonoBehaviour
 {
-	public static Fade use;
-
-	void Awake()
+	// The live instance in the scene (the engine calls no callbacks on the stand-ins' own
+	// components, so it is looked up rather than set in Awake).
+	public static Fade use
 	{
-		use = this;
+		get
+		{
+			foreach (GameObject go in Host.SceneObjects())
+			{
+				Fade fade = go.GetComponent<Fade>();
+				if (fade != null && go.activeInHierarchy) return fade;
+			}
+			return null;
+		}
 	}
 
 	public IEnumerator Alpha(Material material, float start, float end, float timer)
