@@ -73,8 +73,8 @@ public class CreateTerrian_MyScript : MonoBehaviour
 
 	public virtual void Start()
 	{
-		// Only "Day", "Desert" and "Snow" have sets here and in createDefaultTerrian; Rain and
-		// Night use the Day set, whose junction DestroyTerrianOnCarPass darkens at Night.
+		// Only "Day", "Desert" and "Snow" have sets here and in createDefaultTerrian. Rain and
+		// Night use the Day set, as DestroyTerrianOnCarPass expects of its junction at Night.
 		gameAtmosphere = PlayerPrefs.GetString("Atmosphere", "Day");
 		if (gameAtmosphere == "Rain" || gameAtmosphere == "Night") gameAtmosphere = "Day";
 
