@@ -1,0 +1,36 @@
+// Stands in for the community "Fade" script that Fade_Script calls: a component put on a scene
+// object, reached through Fade.use, whose Alpha coroutine moves a material's colour alpha from one
+// value to another over the given seconds of game time.
+using System.Collections;
+using UnityEngine;
+
+public class Fade : MonoBehaviour
+{
+	// The live instance in the scene (the engine calls no callbacks on the stand-ins' own
+	// components, so it is looked up rather than set in Awake).
+	public static Fade use
+	{
+		get
+		{
+			foreach (GameObject go in Host.SceneObjects())
+			{
+				Fade fade = go.GetComponent<Fade>();
+				if (fade != null && go.activeInHierarchy) return fade;
+			}
+			return null;
+		}
+	}
+
+	public IEnumerator Alpha(Material material, float start, float end, float timer)
+	{
+		float t = 0;
+		while (t < 1)
+		{
+			t = timer > 0 ? Mathf.Min(1, t + Time.deltaTime / timer) : 1;
+			Color color = material.color;
+			color.a = Mathf.Lerp(start, end, t);
+			material.color = color;
+			yield return null;
+		}
+	}
+}
