@@ -4,7 +4,7 @@ public class GooglePlusIcon_Script : MonoBehaviour {
 
 	private AN_PlusButton PlusButton;
 
-	void Start () {
+	void OnEnable () {
 		PlusButton = new AN_PlusButton("https://social.example/profile/000000000000000000000", AN_PlusBtnSize.SIZE_TALL, AN_PlusBtnAnnotation.ANNOTATION_BUBBLE);
 
 		// Position scales with screen size: on a 1920x1080 screen x is 180 and y is 756.

@@ -115,7 +115,7 @@ public class LeaderboardTests : GameTest
 	}
 
 	[Fact]
-	public void PlusOneButtonIsShownWithTheHomeScreenAndHiddenWhenOptionsOpen()
+	public void PlusOneButtonIsShownWithTheHomeScreenAndHiddenWhileOptionsAreOpen()
 	{
 		Application.platform = RuntimePlatform.Android;
 		Host.LoadScene("HomeScreen");
@@ -123,5 +123,8 @@ public class LeaderboardTests : GameTest
 		Assert.Equal(new Vector3(120, 504, 0), GameObject.Find("AN_PlusButton").transform.position);
 		SceneKit.Find<HomeScreen_MyScript>().optionsButtonClicked();
 		Assert.Null(GameObject.Find("AN_PlusButton"));
+		Host.Frame();
+		GameObject.Find("OptionsPopUp").GetComponent<Options_MyScript>().hideOptionsPopUp();
+		Assert.NotNull(GameObject.Find("AN_PlusButton"));
 	}
 }
