@@ -102,6 +102,8 @@ public static partial class Scenes
 		player.challengeScreen_GO = Board<Challenge_ScoreBoard>("ChallengeBoard", transparent, menuMusic);
 		player.policeChaseScreen_GO = Board<PoliceChase_Screen>("PoliceChaseBoard", transparent, menuMusic);
 		player.oneOnOne_GO = Board<OneOnOne_Script>("OneOnOneBoard", transparent, menuMusic);
+		player.leaderboard_acheivements_android = SceneKit.Prefab("Leaderboard_Android", null, typeof(LeaderBoard_Andorid_Script));
+		player.leaderboard_acheivements_ios = SceneKit.Prefab("Leaderboard_IOS", null, typeof(Leaderboard_IOS_Script));
 		SceneKit.Fill(player);
 
 		GameObject coins = SceneKit.Object("Coins");

@@ -13,12 +13,10 @@ public class LeaderboardTests : GameTest
 			t.GetField("IsInited", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
 	}
 
-	// The end of a run: GameOver_ScoreBoard saves its score (here a time trial, one way, in snow), then
-	// PlayerCar_MyScript instantiates the leaderboard prefab.
-	static void RunEnds(System.Type script, int score = 0)
+	// The end of a run: PlayerCar_MyScript instantiates the leaderboard prefab.
+	static void RunEnds(System.Type script)
 	{
 		Host.LoadScene("PlayGame", () => { });
-		PlayerPrefs.SetInt("TimeTrail_1_Snow_Highscore_CurrentGame", score);
 		Object.Instantiate(SceneKit.Prefab("leaderboard_acheivements", null, script));
 		Host.Frames(3);
 	}
@@ -63,21 +61,34 @@ public class LeaderboardTests : GameTest
 		Assert.Empty(Debug.errors);
 	}
 
+	// An endless run driven for some seconds, then crashed into traffic: the game-over board opens
+	// and brings in the leaderboard. Returns the run's score.
+	static int CrashedRun(float seconds)
+	{
+		Host.LoadScene("PlayGame");
+		PlayerCar_MyScript player = SceneKit.Find<PlayerCar_MyScript>();
+		Assert.True(Host.RunUntil(() => player.gameStarted));
+		Input.HoldKey("up", true);
+		Host.RunFor(seconds);
+		CarControl_MyScript.carControl_Instance.gameObject.SendMessage("OnCollisionEnter", new Collision(GameObject.FindGameObjectsWithTag("Traffic")[0]));
+		Assert.True(Host.RunUntil(() => player.gameOverScreen_GO.activeSelf));
+		Host.RunFor(1);
+		return Mathf.RoundToInt(SceneKit.Find<MainScoreBoard_MyScript>().score);
+	}
+
 	[Fact]
 	public void ARunsScoreGoesOnceToItsBoardAndNotWhenZero()
 	{
 		PlayerPrefs.SetInt("leaderboard_enabled", 1);
-		PlayerPrefs.SetString("GameMode", "TimeTrail");
 		PlayerPrefs.SetInt("DriveDirections", 1);
-		PlayerPrefs.SetString("Atmosphere", "Snow");
 		Application.platform = RuntimePlatform.Android;
-		RunEnds(typeof(LeaderBoard_Andorid_Script), 4200);
-		RunEnds(typeof(LeaderBoard_Andorid_Script), 0);
-		Assert.Equal(new[] { ("leaderboard_time_trial", 4200L) }, SA_Singleton<GooglePlayManager>.instance.submitted);
+		long score = CrashedRun(3);
+		Assert.Equal(0, CrashedRun(0));
+		Assert.Equal(new[] { ("leaderboard_endless", score) }, SA_Singleton<GooglePlayManager>.instance.submitted);
 
 		Application.platform = RuntimePlatform.IPhonePlayer;
-		RunEnds(typeof(Leaderboard_IOS_Script), 4200);
-		Assert.Equal(new[] { ("YOUR_TIMETRIAL_LEADERBOARD_ID", 4200L) }, GameCenterManager.instance.reported);
+		Assert.Equal(new[] { ("YOUR_ENDLESS_LEADERBOARD_ID", (long) CrashedRun(3)) }, GameCenterManager.instance.reported);
+		Assert.Empty(Debug.errors);
 	}
 
 	[Fact]
