@@ -51,7 +51,8 @@ public class CreateNewTrafficObject : MonoBehaviour
 		if (oppositeTrafficSide == "RightSide") {
 			this.swapTrackPositions ();
 		}
-		if (CarControl_MyScript.carControl_Instance.gameMode == "PoliceChase") {
+		// Online there is no CarControl_MyScript: the road barriers follow the online car.
+		if (this.gameType == "Offline" && CarControl_MyScript.carControl_Instance.gameMode == "PoliceChase") {
 			this.theifCar_Script = (TheifCar_Script)this.theifCar_GO.GetComponent ("TheifCar_Script");
 			// The getaway car gets three quarters of the player's top speed but twice the torque.
 			this.theifCar_Script.topSpeed = 0.75f * CarControl_MyScript.carControl_Instance.topSpeed;

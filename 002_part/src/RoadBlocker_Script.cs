@@ -67,13 +67,15 @@ public class RoadBlocker_Script : MonoBehaviour
   public virtual void roadBarrierCheck()
   {
     // Traffic ahead of the barrier is requested once, when the player comes within 600 units. The
-    // flag stops repeats until the barrier is hidden.
-    if ((CarControl_MyScript.carControl_Instance.playerCar_Transform.position.z + 600 > barrierTransform.position.z) && (createNewTrafficFront == false))
+    // flag stops repeats until the barrier is hidden. Barriers are online only: the player's car is
+    // the one RandomMatchmaker tags Car.
+    var playerCar_Transform = GameObject.FindGameObjectWithTag("Car").transform;
+    if ((playerCar_Transform.position.z + 600 > barrierTransform.position.z) && (createNewTrafficFront == false))
     {
       createNewTraffic();
       createNewTrafficFront = true;
     }
-    else if (CarControl_MyScript.carControl_Instance.playerCar_Transform.position.z > (barrierTransform.position.z + 600))
+    else if (playerCar_Transform.position.z > (barrierTransform.position.z + 600))
       hideTrafficCar();
   }
 

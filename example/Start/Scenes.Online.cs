@@ -1,6 +1,6 @@
 // The online race scene: RandomMatchmaker with its waiting text, the race HUD (OnlineGame_Script,
-// shown once in a room), the "you against your opponent" panel, and the car prefab that
-// PhotonNetwork.Instantiate makes for either player.
+// shown once in a room), the "you against your opponent" panel, the road blocks it starts with the
+// race, and the car prefab that PhotonNetwork.Instantiate makes for either player.
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -42,7 +42,9 @@ public static partial class Scenes
 		rm.topBack_GO = topBack;
 		rm.back_Btn = SceneKit.Object("BackButton", null, true, topBack.transform);
 		rm.ditanceBar_GO = SceneKit.Object("DistanceBar", null, false, screen.transform);
-		rm.createRoadBlocks_GO = SceneKit.Object("CreateRoadBlocks", null, false);
+		rm.createRoadBlocks_GO = SceneKit.Object("CreateRoadBlocks", "CreateTraffic", false);
+		CreateNewTrafficObject blocks = rm.createRoadBlocks_GO.AddComponent<CreateNewTrafficObject>();
+		blocks.roadBarrier_Prefabs = SceneKit.Prefab("RoadBlock", "Traffic", typeof(BoxCollider), typeof(Rigidbody), typeof(RoadBlocker_Script));
 		rm.playerAndOpponentDetails_GO = SceneKit.Object("PlayerAndOpponentDetails", null, false, canvas);
 		rm.playerAndOpponentScript = SceneKit.Script<PlayerAndOpponentDetails_Script>(rm.playerAndOpponentDetails_GO);
 		rm.playerAndOpponentScript.randomMatchmaker_GO = matchmaker;

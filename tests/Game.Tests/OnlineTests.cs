@@ -16,14 +16,15 @@ public class OnlineTests : GameTest
 		Host.LoadScene("PlayGame_Online");
 	}
 
-	// A second player comes into the room; runs until the race starts and gives the player's car.
+	// A second player comes into the room; runs until the race starts (its road blocks are placed)
+	// and gives the player's car.
 	static VehicleController_OnlineScript Race()
 	{
 		Load();
 		Assert.True(Host.RunUntil(() => GameObject.FindWithTag("Car") != null));
 		PhotonNetwork.OtherPlayerJoins(Scenes.OnlineCar);
 		OpponentAt(0);
-		Assert.True(Host.RunUntil(() => GameObject.Find("DistanceBar") != null));
+		Assert.True(Host.RunUntil(() => GameObject.FindWithTag("Traffic") != null));
 		return GameObject.FindWithTag("Car").GetComponent<VehicleController_OnlineScript>();
 	}
 
@@ -88,7 +89,7 @@ public class OnlineTests : GameTest
 	public void ACrashLosesTheBetAndTheOpponentLeavingWinsIt()
 	{
 		VehicleController_OnlineScript car = Race();
-		car.SendMessage("OnTriggerEnter", SceneKit.Object("TrafficCar", "Traffic").AddComponent<Collider>());
+		car.SendMessage("OnTriggerEnter", GameObject.FindWithTag("Traffic").GetComponent<Collider>());
 		OneOnOne_OnlineScript result = Result();
 		Assert.Equal("YOU LOSE !!!", result.OneOnOneStatus_titile.text);
 		Assert.Equal("YOU CRASHED", result.OneOnOne_mess.text);
