@@ -29,24 +29,11 @@ namespace UnityEngine
 		public static Vector3 forward { get { return new Vector3(0f, 0f, 1f); } }
 		public static Vector3 back { get { return new Vector3(0f, 0f, -1f); } }
 		public static Vector3 up { get { return new Vector3(0f, 1f, 0f); } }
-		public static Vector3 down { get { return new Vector3(0f, -1f, 0f); } }
-		public static Vector3 left { get { return new Vector3(-1f, 0f, 0f); } }
 		public static Vector3 right { get { return new Vector3(1f, 0f, 0f); } }
 
 		public float sqrMagnitude { get { return x * x + y * y + z * z; } }
 
 		public float magnitude { get { return (float)Math.Sqrt((double)x * x + (double)y * y + (double)z * z); } }
-
-		public Vector3 normalized
-		{
-			get
-			{
-				float m = magnitude;
-				if (m > 1E-05f)
-					return new Vector3(x / m, y / m, z / m);
-				return zero;
-			}
-		}
 
 		public static float Distance(Vector3 a, Vector3 b)
 		{
@@ -74,14 +61,6 @@ namespace UnityEngine
 			return a.x * b.x + a.y * b.y + a.z * b.z;
 		}
 
-		public static Vector3 Cross(Vector3 a, Vector3 b)
-		{
-			return new Vector3(
-				a.y * b.z - a.z * b.y,
-				a.z * b.x - a.x * b.z,
-				a.x * b.y - a.y * b.x);
-		}
-
 		public static Vector3 Scale(Vector3 a, Vector3 b)
 		{
 			return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
@@ -100,11 +79,6 @@ namespace UnityEngine
 		public static Vector3 operator -(Vector3 a)
 		{
 			return new Vector3(-a.x, -a.y, -a.z);
-		}
-
-		public static Vector3 operator +(Vector3 a)
-		{
-			return a;
 		}
 
 		public static Vector3 operator *(Vector3 a, float d)
@@ -175,7 +149,6 @@ namespace UnityEngine
 		}
 
 		public static Vector2 zero { get { return new Vector2(0f, 0f); } }
-		public static Vector2 one { get { return new Vector2(1f, 1f); } }
 
 		public float magnitude { get { return (float)Math.Sqrt((double)x * x + (double)y * y); } }
 
@@ -375,44 +348,6 @@ namespace UnityEngine
 				a.w * s + b.w * u);
 		}
 
-		public static Quaternion Slerp(Quaternion a, Quaternion b, float t)
-		{
-			t = Mathf.Clamp01(t);
-			double dot = (double)a.x * b.x + (double)a.y * b.y + (double)a.z * b.z + (double)a.w * b.w;
-			double bx = b.x, by = b.y, bz = b.z, bw = b.w;
-			if (dot < 0.0)
-			{
-				dot = -dot;
-				bx = -bx; by = -by; bz = -bz; bw = -bw;
-			}
-			double s0, s1;
-			if (dot > 0.9995)
-			{
-				s0 = 1.0 - t;
-				s1 = t;
-			}
-			else
-			{
-				double theta = Math.Acos(dot);
-				double sinTheta = Math.Sin(theta);
-				s0 = Math.Sin((1.0 - t) * theta) / sinTheta;
-				s1 = Math.Sin(t * theta) / sinTheta;
-			}
-			return NormalizeSafe(
-				a.x * s0 + bx * s1,
-				a.y * s0 + by * s1,
-				a.z * s0 + bz * s1,
-				a.w * s0 + bw * s1);
-		}
-
-		public static float Angle(Quaternion a, Quaternion b)
-		{
-			float dot = Math.Min(Math.Abs(Dot(a, b)), 1f);
-			if (dot > 0.999999f)
-				return 0f;
-			return (float)(Math.Acos(dot) * 2.0 * 180.0 / Math.PI);
-		}
-
 		public static Quaternion Inverse(Quaternion q)
 		{
 			float n = q.x * q.x + q.y * q.y + q.z * q.z + q.w * q.w;
@@ -501,14 +436,7 @@ namespace UnityEngine
 		}
 
 		public static Color white { get { return new Color(1f, 1f, 1f, 1f); } }
-		public static Color black { get { return new Color(0f, 0f, 0f, 1f); } }
 		public static Color clear { get { return new Color(0f, 0f, 0f, 0f); } }
-		public static Color red { get { return new Color(1f, 0f, 0f, 1f); } }
-		public static Color green { get { return new Color(0f, 1f, 0f, 1f); } }
-		public static Color blue { get { return new Color(0f, 0f, 1f, 1f); } }
-		public static Color yellow { get { return new Color(1f, 0.92156863f, 0.015686275f, 1f); } }
-		public static Color gray { get { return new Color(0.5f, 0.5f, 0.5f, 1f); } }
-		public static Color grey { get { return new Color(0.5f, 0.5f, 0.5f, 1f); } }
 
 		public static bool operator ==(Color lhs, Color rhs)
 		{
@@ -595,8 +523,6 @@ namespace UnityEngine
 	public static class Mathf
 	{
 		public const float PI = 3.14159274f;
-		public const float Infinity = float.PositiveInfinity;
-		public const float Epsilon = float.Epsilon;
 		public const float Deg2Rad = PI / 180f;
 		public const float Rad2Deg = 180f / PI;
 
@@ -630,36 +556,18 @@ namespace UnityEngine
 		}
 
 		public static float Floor(float f) { return (float)Math.Floor(f); }
-		public static float Ceil(float f) { return (float)Math.Ceiling(f); }
-		public static int FloorToInt(float f) { return (int)Math.Floor(f); }
 		public static int CeilToInt(float f) { return (int)Math.Ceiling(f); }
 		public static float Round(float f) { return (float)Math.Round(f); }
 		public static int RoundToInt(float f) { return (int)Math.Round(f); }
 
-		public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
-		public static float Sin(float f) { return (float)Math.Sin(f); }
-		public static float Cos(float f) { return (float)Math.Cos(f); }
 		public static float Tan(float f) { return (float)Math.Tan(f); }
 		public static float Atan2(float y, float x) { return (float)Math.Atan2(y, x); }
-		public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
 
 		public static float Sign(float f) { return f >= 0f ? 1f : -1f; }
 
 		public static float Lerp(float a, float b, float t)
 		{
 			return a + (b - a) * Clamp01(t);
-		}
-
-		public static float LerpUnclamped(float a, float b, float t)
-		{
-			return a + (b - a) * t;
-		}
-
-		public static float InverseLerp(float a, float b, float value)
-		{
-			if (a != b)
-				return Clamp01((value - a) / (b - a));
-			return 0f;
 		}
 
 		public static float Repeat(float t, float length)
@@ -675,35 +583,11 @@ namespace UnityEngine
 			return a + delta * Clamp01(t);
 		}
 
-		public static float DeltaAngle(float current, float target)
-		{
-			float delta = Repeat(target - current, 360f);
-			if (delta > 180f)
-				delta -= 360f;
-			return delta;
-		}
-
-		public static float MoveTowards(float current, float target, float maxDelta)
-		{
-			if (Math.Abs(target - current) <= maxDelta)
-				return target;
-			return current + Sign(target - current) * maxDelta;
-		}
-
-		public static bool Approximately(float a, float b)
-		{
-			return Math.Abs(b - a) < Math.Max(1E-06f * Math.Max(Math.Abs(a), Math.Abs(b)), Epsilon * 8f);
-		}
 	}
 
 	public static class Random
 	{
 		private static System.Random s_rng = new System.Random();
-
-		public static void InitState(int seed)
-		{
-			s_rng = new System.Random(seed);
-		}
 
 		// Uniform in [0, 1], both ends included.
 		public static float value
@@ -751,10 +635,8 @@ namespace UnityEngine
 	{
 		private Vector2 m_position;
 		private TouchPhase m_phase;
-		private int m_fingerId;
 
 		public Vector2 position { get { return m_position; } set { m_position = value; } }
 		public TouchPhase phase { get { return m_phase; } set { m_phase = value; } }
-		public int fingerId { get { return m_fingerId; } set { m_fingerId = value; } }
 	}
 }
