@@ -22,8 +22,14 @@ public class CarControl_MyScript : CarControl_OppoScript
 	public GameObject playerBody_GO;
 	public GameObject steeringWheel_GO;
 	public GameObject interir_GO;
+	public GameObject extraLife_GO;
+	public GameObject opponentCar_GO;
+	public int opponentDistance;
+	public bool leading;
 	private AudioSource engineSound;
 	private bool runEnded;
+	private bool extraLifeOffered;
+	private Transform opponentCar_Transform;
 
 	public override void Awake()
 	{
@@ -42,6 +48,8 @@ public class CarControl_MyScript : CarControl_OppoScript
 	{
 		base.Start();
 		OppoTraffic = PlayerPrefs.GetString("OppositeTraffic", "LeftSide");
+		// The one-on-one opponent starts in the right lane beside the car.
+		if (gameMode == "OneOnOne") opponentCar_Transform = ((GameObject) Instantiate(opponentCar_GO, new Vector3(55.55f, -1.45f, transform.position.z), Quaternion.identity)).transform;
 	}
 
 	public override void Update()
@@ -98,28 +106,43 @@ public class CarControl_MyScript : CarControl_OppoScript
 			mainScoreBoard_Script.AddDoubleScore();
 			playercar_Script.oppositeTime_GO.GetComponent<GUIText>().text = Language.Get("OPPOSITE_TIME") + "\n" + oppositeDistanceTime.ToString("F1");
 		}
+		if (gameMode == "OneOnOne") updateOpponentDistance();
+	}
+
+	public virtual void updateOpponentDistance()
+	{
+		// As in the online twin: the gap is the distance doubled and rounded, leading is being
+		// further down +Z, and a gap over 500 ends the race; the HUD shows it, minus when behind.
+		opponentDistance = Mathf.RoundToInt(Vector3.Distance(transform.position, opponentCar_Transform.position) * 2);
+		leading = transform.position.z > opponentCar_Transform.position.z;
+		playercar_Script.opponentDist_GO.GetComponent<GUIText>().text = Language.Get("OPPONENT") + "\n" + (leading ? "+" : "-") + opponentDistance;
+		if (opponentDistance > 500) timeTrailEnded = true;
 	}
 
 	public override void OnCollisionEnter(Collision theCollision)
 	{
-		// TimeTrail and Challenge respawn the car as the opponent's does. Elsewhere hitting traffic
-		// ends the run, and in PoliceChase catching the thief counts and sends a new one.
-		if (gameMode == "TimeTrail" || gameMode == "Challenge") base.OnCollisionEnter(theCollision);
-		else if (death) return;
-		else if (theCollision.gameObject.tag == "Traffic") death = true;
-		else if (theCollision.gameObject.tag == "TheifCar")
+		// Catching the thief counts and sends a new one. The modes that end only when time is up
+		// (their boards say TIME UP) respawn the car as the opponent's does. In Endless and
+		// OneOnOne hitting traffic ends the run, and loses the one-on-one whoever leads.
+		if (death) return;
+		if (theCollision.gameObject.tag == "TheifCar")
 		{
 			theCollision.gameObject.SetActive(false);
 			policeCar_Killed++;
 			playercar_Script.updatePoliceKilledCount(policeCar_Killed);
+		}
+		else if (gameMode == "TimeTrail" || gameMode == "Challenge" || gameMode == "PoliceChase") base.OnCollisionEnter(theCollision);
+		else if (theCollision.gameObject.tag == "Traffic")
+		{
+			death = true;
+			leading = false;
 		}
 	}
 
 	public virtual void endRun()
 	{
 		// The car stops, the camera glides on, the engine falls silent and the mode's result board
-		// opens a second later. Time keeps running: the game-over board saves the coins after half
-		// a second of game time.
+		// (or the extra-life offer) opens a second later.
 		runEnded = true;
 		stopCar();
 		playercar_Script.playerdeath = true;
@@ -132,13 +155,31 @@ public class CarControl_MyScript : CarControl_OppoScript
 	{
 		if (gameMode == "Challenge") playercar_Script.showChallenge_GO(challengeCompleted);
 		else if (gameMode == "PoliceChase") playercar_Script.showPoliceChase_GO(policeCar_Killed);
-		else if (gameMode != "OneOnOne") showGameOver_GO();
+		// OneOnOne_Script takes no notice of the car number it is given.
+		else if (gameMode == "OneOnOne") playercar_Script.showOneOnOne_GO(leading, playercar_Script.car_index);
+		else if (gameMode == "Endless" && !extraLifeOffered) offerExtraLife();
+		else showGameOver_GO();
+	}
+
+	public virtual void offerExtraLife()
+	{
+		// Once a run the game waits, frozen, on the extra-life offer: after its ad the car comes
+		// back (resetGame), and "no" opens its game-over board for this high score.
+		extraLifeOffered = true;
+		playercar_Script.hideControls();
+		GameObject offer = (GameObject) Instantiate(extraLife_GO, Vector3.zero, Quaternion.identity);
+		((ExtraLife_Script) offer.GetComponent("ExtraLife_Script")).gametype = getHighscoreName();
+	}
+
+	public virtual string getHighscoreName()
+	{
+		// The high score is kept per mode, direction and location, e.g. Endless_2_Day_Highscore.
+		return gameMode + "_" + driveDirection + "_" + atmosphereName + "_Highscore";
 	}
 
 	public virtual void showGameOver_GO()
 	{
-		// The high score is kept per mode, direction and location, e.g. Endless_2_Day_Highscore.
-		playercar_Script.showGameOver_GO(gameMode + "_" + driveDirection + "_" + atmosphereName + "_Highscore");
+		playercar_Script.showGameOver_GO(getHighscoreName());
 	}
 
 	public virtual void releaseCar()
@@ -151,13 +192,14 @@ public class CarControl_MyScript : CarControl_OppoScript
 
 	public virtual void resetGame()
 	{
-		// The run goes on: the car comes back ahead of the camera, which follows it again.
+		// The run goes on: the car comes back ahead of the camera, which follows it again, and the
+		// controls, HUD, sound and time that hideControls stopped come back as after a pause.
 		death = false;
 		runEnded = false;
 		playercar_Script.playerdeath = false;
 		((MainCamera_MyScript) Camera.main.GetComponent("MainCamera_MyScript")).playerDeath = false;
 		setNewTimeTrialPosition();
-		checkAndCreateGameSound();
+		playercar_Script.startGameFromResume();
 	}
 
 	public virtual void addPowerUpBlastScore()

@@ -42,11 +42,10 @@ public class ExtraLife_Script : MonoBehaviour {
 		carScript.releaseCar();
 		carScript.resetGame();
 		
-		// Destroy takes effect at frame end, so the old traffic still exists while the first new
-		// cars are created.
+		// The old traffic is switched off, not destroyed: the creator's pool reuses these cars.
 		GameObject[] gos = GameObject.FindGameObjectsWithTag("Traffic");
 		for (  var i = 0; i < gos.Length; i++ )
-			Destroy(gos[i]);
+			gos[i].SetActive(false);
 			
 		GameObject create_traffic_object = GameObject.FindGameObjectWithTag("CreateTraffic");
 		CreateNewTrafficObject traffic_script = create_traffic_object.GetComponent("CreateNewTrafficObject") as CreateNewTrafficObject;

@@ -98,8 +98,7 @@ public virtual void GetAndShowResult ( string highScorePrefName  )
 	setHighSpeedTime();
 	setBonusCash();
 	
-	// Coins are read here and written back only after the coroutine's half-second wait, so leaving
-	// the scene sooner loses this run's coins.
+	// Coins are read here and written back by the coroutine before its half-second wait.
 	totalcoins = PlayerPrefs.GetInt("TotalCoins",0);
 	
 	StartCoroutine(addCoinsToTotalCoins(highScorePrefName));
@@ -192,12 +191,11 @@ public virtual IEnumerator addCoinsToTotalCoins ( string highScorePrefName  )
 	
 	// The current-game score is written every run, whether or not it set a record.
 	PlayerPrefs.SetInt(highScorePrefName+"_CurrentGame",totalscore);
+	PlayerPrefs.SetInt("TotalCoins",totalcoins);
 	
 	yield return new WaitForSeconds(0.5f);
 	// gameover is raised only after the delay.
 	gameover=true;
-
-	PlayerPrefs.SetInt("TotalCoins",totalcoins);
 }
 
 public virtual void checkAndUpdateBonusCashPref ()

@@ -40,6 +40,7 @@ public static partial class Scenes
 		GameObject traffic = SceneKit.Object("CreateTraffic", "CreateTraffic");
 		CreateNewTrafficObject trafficScript = traffic.AddComponent<CreateNewTrafficObject>();
 		trafficScript.trafficCars_Prefabs = Enumerable.Range(0, 46).Select(i => TrafficPrefab(trafficNames[i % trafficNames.Length])).ToArray();
+		ModeObjects(player, trafficScript);
 		SceneKit.Fill(trafficScript);
 		player.createTraffic_GO = traffic;
 		player.createtraffic_script = trafficScript;
@@ -139,6 +140,7 @@ public static partial class Scenes
 		control.frontRight_Trans = Part("FR_Tier", car, "CarTier_FR").transform;
 		control.rearLeft_Trans = Part("RL_Tier", car, "CarTier_RL").transform;
 		control.rearRight_Trans = Part("RR_Tier", car, "CarTier_RR").transform;
+		ModeParts(control);
 		SceneKit.Fill(control);
 		SkidMark_MyScript skids = car.AddComponent<SkidMark_MyScript>();
 		skids.car = car;

@@ -16,6 +16,11 @@ public class RunTests : GameTest
 	{
 		PlayerPrefs.SetInt("DriveDirections", directions);
 		Host.LoadScene("PlayGame");
+		Begin();
+	}
+
+	void Begin()
+	{
 		player = SceneKit.Find<PlayerCar_MyScript>();
 		car = CarControl_MyScript.carControl_Instance;
 		board = SceneKit.Find<MainScoreBoard_MyScript>();
@@ -27,6 +32,15 @@ public class RunTests : GameTest
 	int Shown(Text text) { return int.Parse(text.text.Split(' ')[0]); }
 
 	void Crash() { car.gameObject.SendMessage("OnCollisionEnter", new Collision(Traffic()[0])); }
+
+	// A second after a crash the extra life is offered; "no" opens its game-over board.
+	static GameOver_ScoreBoard DeclineExtraLife()
+	{
+		Assert.True(Host.RunUntil(() => SceneKit.Find<ExtraLife_Script>() != null));
+		Host.Click(760, 360);
+		Host.Frame();
+		return Host.SceneObjects().Select(go => go.GetComponent<GameOver_ScoreBoard>()).First(b => b != null && b.gameObject.activeSelf);
+	}
 
 	[Fact]
 	public void OneWayRunCountsDownThenDrivesSteersAndStreamsTraffic()
@@ -120,26 +134,26 @@ public class RunTests : GameTest
 		Crash();
 		Host.RunFor(0.5f);
 		Assert.True(car.death && player.playerdeath);
-		Assert.False(player.gameOverScreen_GO.activeSelf);
-		Assert.True(Host.RunUntil(() => player.gameOverScreen_GO.activeSelf));
-		GameOver_ScoreBoard result = player.gameOverScreen_GO.GetComponent<GameOver_ScoreBoard>();
+		GameOver_ScoreBoard result = DeclineExtraLife();
 		int score = Mathf.RoundToInt(board.score);
 		Assert.Equal("TOTAL SCORE\n" + score + "\nNEW HIGHSCORE", result.gameover_totalscore.text);
 		Assert.Equal(score, PlayerPrefs.GetInt("Endless_1_Day_Highscore", 0));
 		Assert.Equal(7, PlayerPrefs.GetInt("Endless_2_Day_Highscore", 0));
-		Assert.Equal(1000, PlayerPrefs.GetInt("TotalCoins", 0));
-		Host.RunFor(0.6f);
+		// The offer froze time; the coins are saved all the same.
+		Assert.Equal(0, Time.timeScale);
 		int cash = int.Parse(result.gameover_totalcashingame.text.Split('\n')[1]);
 		Assert.True(cash > 0);
 		Assert.Equal(1000 + cash, PlayerPrefs.GetInt("TotalCoins", 0));
 		Assert.Equal((1000 + cash) + " ", result.gameover_totalgamecoins.text);
 
-		StartRun();
+		result.restartGameClicked();
+		Host.Frame();
+		RunUntilLoaded("PlayGame");
+		Begin();
 		Crash();
 		Host.Frame();
 		PlayerPrefs.SetInt("Endless_1_Day_Highscore", Mathf.RoundToInt(board.score));
-		Assert.True(Host.RunUntil(() => player.gameOverScreen_GO.activeSelf));
-		Assert.Equal("TOTAL SCORE\n" + Mathf.RoundToInt(board.score), player.gameOverScreen_GO.GetComponent<GameOver_ScoreBoard>().gameover_totalscore.text);
+		Assert.Equal("TOTAL SCORE\n" + Mathf.RoundToInt(board.score), DeclineExtraLife().gameover_totalscore.text);
 		Assert.Empty(Debug.errors);
 	}
 
