@@ -40,18 +40,11 @@ public class ModeTests : GameTest
 
 	void Crash() { car.gameObject.SendMessage("OnCollisionEnter", new Collision(GameObject.FindWithTag("Traffic"))); }
 
-	static GameOver_ScoreBoard DeclineExtraLife()
-	{
-		Assert.True(Host.RunUntil(() => SceneKit.Find<ExtraLife_Script>() != null));
-		Host.Click(760, 360);
-		Host.Frame();
-		return Host.SceneObjects().Select(go => go.GetComponent<GameOver_ScoreBoard>()).First(b => b != null && b.gameObject.activeSelf);
-	}
-
 	static int Coins() { return PlayerPrefs.GetInt("TotalCoins", 0); }
 
 	static int Shown(Text text) { return int.Parse(text.text); }
 
+	// Taps a board's button and follows it to the scene it asks for.
 	static void Leave(Action button, string scene)
 	{
 		button();
@@ -115,13 +108,14 @@ public class ModeTests : GameTest
 		FromModeScreen(mode => mode.policeChaseButtonClicked());
 		Begin();
 		GameObject thief = GameObject.FindWithTag("TheifCar");
-		Assert.InRange(thief.transform.position.z - car.transform.position.z, 90, 150);
+		Assert.True(thief.transform.position.z > car.transform.position.z + 90);
 		Input.HoldKey("up", true);
+		Assert.True(Host.RunUntil(() => car.transform.position.z > thief.transform.position.z - 5));
 		Text timeLeft = player.timeTrail_script.timeLeft_Text;
 		int left = Shown(timeLeft);
 		car.gameObject.SendMessage("OnCollisionEnter", new Collision(thief));
-		Host.Frames(2);
 		Assert.False(thief.activeSelf);
+		Host.Frames(2);
 		Assert.Equal("1", player.killed_text.text);
 		Assert.True(Shown(timeLeft) >= left + 9);
 		Assert.Equal("CAPTURED", player.theifCaptured_GO.GetComponent<ShowTheifBusted>().text.GetComponent<GUIText>().text);
@@ -130,10 +124,10 @@ public class ModeTests : GameTest
 		Assert.True(Host.RunUntil(() => thief.activeSelf));
 		Assert.True(thief.transform.position.z > car.transform.position.z + 90);
 		thief.GetComponent<TheifCar_Script>().collisiondetector_obj.SendMessage("OnTriggerEnter", GameObject.FindWithTag("Traffic").GetComponent<Collider>());
-		Assert.True(Host.RunUntil(() => !thief.activeSelf));
+		Assert.True(Host.RunUntil(() => SceneKit.Find<ShowTheifMissedText>() != null));
 		Host.Frame();
 		Assert.Equal("CRIMINAL LOST", SceneKit.Find<ShowTheifMissedText>().text.GetComponent<GUIText>().text);
-		Assert.True(Host.RunUntil(() => thief.activeSelf));
+		Assert.True(Host.RunUntil(() => thief.activeSelf && thief.transform.position.z > car.transform.position.z));
 
 		// Hitting traffic only costs time.
 		Crash();

@@ -33,15 +33,6 @@ public class RunTests : GameTest
 
 	void Crash() { car.gameObject.SendMessage("OnCollisionEnter", new Collision(Traffic()[0])); }
 
-	// A second after a crash the extra life is offered; "no" opens its game-over board.
-	static GameOver_ScoreBoard DeclineExtraLife()
-	{
-		Assert.True(Host.RunUntil(() => SceneKit.Find<ExtraLife_Script>() != null));
-		Host.Click(760, 360);
-		Host.Frame();
-		return Host.SceneObjects().Select(go => go.GetComponent<GameOver_ScoreBoard>()).First(b => b != null && b.gameObject.activeSelf);
-	}
-
 	[Fact]
 	public void OneWayRunCountsDownThenDrivesSteersAndStreamsTraffic()
 	{
