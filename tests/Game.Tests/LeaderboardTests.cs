@@ -61,8 +61,9 @@ public class LeaderboardTests : GameTest
 		Assert.Empty(Debug.errors);
 	}
 
-	// An endless run driven for some seconds, then crashed into traffic: the game-over board opens
-	// and brings in the leaderboard. Returns the run's score.
+	// An endless run driven for some seconds, then crashed into traffic: the extra life declined, the
+	// game-over board opens and brings in the leaderboard. Returns the run's score; the player then
+	// leaves by the board's menu.
 	static int CrashedRun(float seconds)
 	{
 		Host.LoadScene("PlayGame");
@@ -71,9 +72,11 @@ public class LeaderboardTests : GameTest
 		Input.HoldKey("up", true);
 		Host.RunFor(seconds);
 		CarControl_MyScript.carControl_Instance.gameObject.SendMessage("OnCollisionEnter", new Collision(GameObject.FindGameObjectsWithTag("Traffic")[0]));
-		Assert.True(Host.RunUntil(() => player.gameOverScreen_GO.activeSelf));
+		GameOver_ScoreBoard board = DeclineExtraLife();
 		Host.RunFor(1);
-		return Mathf.RoundToInt(SceneKit.Find<MainScoreBoard_MyScript>().score);
+		int score = Mathf.RoundToInt(SceneKit.Find<MainScoreBoard_MyScript>().score);
+		board.menuButtonClicked();
+		return score;
 	}
 
 	[Fact]
