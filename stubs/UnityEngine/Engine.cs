@@ -32,6 +32,7 @@ namespace UnityEngine
 			Application.Reset();
 			Debug.Reset();
 			QualitySettings.Reset();
+			Random.Reset();
 			PhotonNetwork.Reset();
 			TouchControlsKit.TCKInput.Reset();
 		}

@@ -587,7 +587,13 @@ namespace UnityEngine
 
 	public static class Random
 	{
-		private static System.Random s_rng = new System.Random();
+		private static System.Random s_rng = new System.Random(0);
+
+		// Host.Reset starts the sequence over, so that a run goes the same way each time.
+		internal static void Reset()
+		{
+			s_rng = new System.Random(0);
+		}
 
 		// Uniform in [0, 1], both ends included.
 		public static float value

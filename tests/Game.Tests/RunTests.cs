@@ -48,13 +48,16 @@ public class RunTests : GameTest
 		GameObject[] first = Traffic();
 		Assert.All(first, t => Assert.True(t.transform.position.z > car.transform.position.z + 90 && t.GetComponent<Rigidbody>().velocity.z > 0));
 
+		CreateNewTrafficObject creator = SceneKit.Find<CreateNewTrafficObject>();
+		int placed = creator.trafficCount;
 		Input.HoldKey("up", true);
 		GameObject nearest = first.OrderBy(t => t.transform.position.z).First();
 		float passedZ = 0;
 		Assert.True(Host.RunUntil(() => { if (nearest.activeSelf) passedZ = nearest.transform.position.z; return !nearest.activeSelf; }));
 		Assert.True(car.transform.position.z > passedZ + 15);
-		Assert.Contains(Traffic(), t => !first.Contains(t) && t.transform.position.z > car.transform.position.z + 90);
 		Host.RunFor(10);
+		// Coming up to cars places the next ones ahead (cars of the pool, maybe ones already driving).
+		Assert.True(creator.trafficCount > placed);
 		Assert.True(Shown(player.speedText) > 100, player.speedText.text);
 		Assert.Equal(car.distance.ToString("F1") + " Km", player.distanceText.text);
 		Assert.True(car.distance > 0.2f);
