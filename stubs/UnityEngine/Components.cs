@@ -12,7 +12,6 @@ namespace UnityEngine
 	{
 		public float fieldOfView { get; set; } = 60f;
 		public float nearClipPlane { get; set; } = 0.3f;
-		public float farClipPlane { get; set; } = 1000f;
 
 		// The first enabled camera tagged "MainCamera" in the scene.
 		public static Camera main
@@ -192,7 +191,7 @@ namespace UnityEngine
 		// True when the screen point (pixels, origin bottom-left) falls on the element.
 		public bool HitTest(Vector3 screenPosition)
 		{
-			return isActiveAndEnabled && ScreenRect().Contains(screenPosition);
+			return enabled && gameObject.activeInHierarchy && ScreenRect().Contains(screenPosition);
 		}
 	}
 
@@ -223,7 +222,6 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity { get; set; }
-		public Vector3 angularVelocity { get; set; }
 		public float mass { get; set; } = 1f;
 		public float drag { get; set; }
 		public bool isKinematic { get; set; }
@@ -316,26 +314,17 @@ namespace UnityEngine
 		public bool loop { get; set; }
 		public bool mute { get; set; }
 		public float volume { get; set; } = 1f;
-		public bool playOnAwake { get; set; } = true;
 		public bool isPlaying { get; private set; }
-		public int playCount { get; private set; }
+		public void Play() { isPlaying = true; }
 
-		public void Play()
-		{
-			isPlaying = true;
-			playCount++;
-		}
-
-		public void PlayOneShot(AudioClip clip) { playCount++; }
+		public void PlayOneShot(AudioClip clip) { }
 
 		public void Stop() { isPlaying = false; }
 	}
 
 	public class Animator : Behaviour
 	{
-		public string lastTrigger { get; private set; }
-
-		public void SetTrigger(string name) { lastTrigger = name; }
+		public void SetTrigger(string name) { }
 	}
 
 	public class AnimationClip : Object { }
@@ -356,7 +345,6 @@ namespace UnityEngine
 	{
 		Particle[] live = new Particle[0];
 
-		public bool emit { get; set; } = true;
 		public float maxEnergy { get; set; } = 1f;
 		public Vector3 localVelocity { get; set; }
 
@@ -392,8 +380,6 @@ namespace UnityEngine
 		public string url { get; private set; }
 		public bool isDone { get; private set; }
 		public string error { get; private set; }
-		public byte[] bytes { get { return data; } }
-		public string text { get { return System.Text.Encoding.UTF8.GetString(data); } }
 		public Texture2D texture { get { return Texture2D.FromFile(data); } }
 
 		public void Dispose() { }

@@ -509,11 +509,6 @@ namespace UnityEngine
 			invocations.RemoveAll(i => i.owner == owner && (method == null || i.method == method));
 		}
 
-		internal static bool IsInvoking(MonoBehaviour owner, string method)
-		{
-			return invocations.Exists(i => i.owner == owner && i.method == method);
-		}
-
 		static void RunInvokes()
 		{
 			foreach (Invocation i in invocations.ToArray())

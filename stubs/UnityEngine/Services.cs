@@ -8,36 +8,30 @@ namespace UnityEngine
 {
 	public static class Time
 	{
-		static float scaledDelta, unscaledDelta, fixedDelta = 0.02f, scale = 1f;
+		static float scaledDelta, fixedDelta = 0.02f, scale = 1f;
 		static float scaledTime, realTime, levelStart;
 		static float smoothDelta = 1f / 60f;
 		internal static bool inFixedStep;
-		static int frames;
 
 		internal static void Reset()
 		{
-			scaledDelta = unscaledDelta = scaledTime = realTime = levelStart = 0;
+			scaledDelta = scaledTime = realTime = levelStart = 0;
 			fixedDelta = 0.02f;
 			scale = 1f;
 			smoothDelta = 1f / 60f;
-			frames = 0;
 		}
 
 		internal static void BeginFrame(float unscaled)
 		{
-			unscaledDelta = unscaled;
 			realTime += unscaled;
 			scaledDelta = unscaled * scale;
 			scaledTime += scaledDelta;
 			smoothDelta += (unscaled - smoothDelta) * 0.2f;
-			frames++;
 		}
 
 		internal static void LevelLoaded() { levelStart = scaledTime; }
 
 		public static float deltaTime { get { return inFixedStep ? fixedDelta : scaledDelta; } }
-
-		public static float unscaledDeltaTime { get { return unscaledDelta; } }
 
 		public static float smoothDeltaTime { get { return smoothDelta; } }
 
@@ -48,8 +42,6 @@ namespace UnityEngine
 		public static float timeSinceLevelLoad { get { return scaledTime - levelStart; } }
 
 		public static float realtimeSinceStartup { get { return realTime; } }
-
-		public static int frameCount { get { return frames; } }
 
 		public static float timeScale
 		{
@@ -72,8 +64,6 @@ namespace UnityEngine
 		public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
 
 		public static int targetFrameRate { get; set; } = -1;
-
-		public static bool isEditor { get { return platform == RuntimePlatform.LinuxEditor || platform == RuntimePlatform.WindowsEditor || platform == RuntimePlatform.OSXEditor; } }
 
 		// The URLs the game asked to open, in order.
 		public static readonly List<string> openedURLs = new List<string>();
@@ -141,18 +131,12 @@ namespace UnityEngine
 
 		public static void SetString(string key, string value) { Clear(key); strings[key] = value; }
 
-		public static bool HasKey(string key) { return ints.ContainsKey(key) || floats.ContainsKey(key) || strings.ContainsKey(key); }
-
-		public static void DeleteKey(string key) { Clear(key); }
-
 		public static void DeleteAll()
 		{
 			ints.Clear();
 			floats.Clear();
 			strings.Clear();
 		}
-
-		public static void Save() { }
 
 		// A key holds one value of one kind, as in Unity.
 		static void Clear(string key)
@@ -182,10 +166,6 @@ namespace UnityEngine
 
 		public static Vector3 mousePosition { get; set; }
 
-		internal static bool mouseDown;
-
-		public static bool GetMouseButtonDown(int button) { return button == 0 && mouseDown; }
-
 		public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
 
 		public static bool GetKey(string name) { return keysHeld.Contains(name); }
@@ -207,7 +187,6 @@ namespace UnityEngine
 		internal static void EndFrame()
 		{
 			keysDown.Clear();
-			mouseDown = false;
 		}
 
 		internal static void Reset()
@@ -218,7 +197,6 @@ namespace UnityEngine
 			touches = new Touch[0];
 			acceleration = Vector3.zero;
 			mousePosition = Vector3.zero;
-			mouseDown = false;
 		}
 	}
 
@@ -269,7 +247,6 @@ namespace UnityEngine
 		internal static void PlaceClick(Vector2 guiPoint)
 		{
 			click = guiPoint;
-			Input.mouseDown = true;
 			Input.mousePosition = new Vector3(guiPoint.x, Screen.height - guiPoint.y, 0);
 		}
 
@@ -297,8 +274,6 @@ namespace UnityEngine
 		public static readonly List<(LogType type, string message)> messages = new List<(LogType, string)>();
 
 		public static void Log(object message) { messages.Add((LogType.Log, "" + message)); }
-
-		public static void LogWarning(object message) { messages.Add((LogType.Warning, "" + message)); }
 
 		public static void LogError(object message)
 		{
