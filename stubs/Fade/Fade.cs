@@ -6,19 +6,12 @@ using UnityEngine;
 
 public class Fade : MonoBehaviour
 {
-	// The live instance in the scene (the engine calls no callbacks on the stand-ins' own
-	// components, so it is looked up rather than set in Awake).
-	public static Fade use
+	// The live instance in the scene.
+	public static Fade use;
+
+	void Awake()
 	{
-		get
-		{
-			foreach (GameObject go in Host.SceneObjects())
-			{
-				Fade fade = go.GetComponent<Fade>();
-				if (fade != null && go.activeInHierarchy) return fade;
-			}
-			return null;
-		}
+		use = this;
 	}
 
 	public IEnumerator Alpha(Material material, float start, float end, float timer)

@@ -96,7 +96,12 @@ namespace UnityEngine
 		static readonly List<Routine> routines = new List<Routine>();
 		static readonly List<Invocation> invocations = new List<Invocation>();
 		static readonly Dictionary<(Type, string, int), MethodInfo> methodCache = new Dictionary<(Type, string, int), MethodInfo>();
+
 		static readonly Assembly engineAssembly = typeof(Engine).Assembly;
+
+		// The engine's own classes (UnityEngine, its UI and standard assets) declare no callbacks;
+		// the plug-ins' stand-ins, like scripts, may.
+		static bool EngineClass(Type t) { return t.Assembly == engineAssembly && (t.Namespace ?? "").StartsWith("Unity"); }
 		internal static string pendingLevel;
 
 		class Routine
@@ -140,7 +145,7 @@ namespace UnityEngine
 		{
 			var key = (type, name, parameters);
 			if (methodCache.TryGetValue(key, out MethodInfo found)) return found;
-			for (Type t = type; t != null && t.Assembly != engineAssembly; t = t.BaseType)
+			for (Type t = type; t != null && !EngineClass(t); t = t.BaseType)
 			{
 				foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
