@@ -10,15 +10,19 @@ using UnityEngine;
 // The one instance of T: an object of the scene kept across scene loads, made on first use.
 public class SA_Singleton<T> : MonoBehaviour where T : MonoBehaviour
 {
+	static T made;
+
 	public static T instance
 	{
 		get
 		{
-			foreach (GameObject go in Host.SceneObjects())
-				if (go.GetComponent<T>() != null) return go.GetComponent<T>();
-			GameObject made = new GameObject(typeof(T).Name);
-			DontDestroyOnLoad(made);
-			return made.AddComponent<T>();
+			if (made == null)
+			{
+				GameObject go = new GameObject(typeof(T).Name);
+				DontDestroyOnLoad(go);
+				made = go.AddComponent<T>();
+			}
+			return made;
 		}
 	}
 }

@@ -124,6 +124,12 @@ namespace UnityEngine
 
 		internal static void Reset()
 		{
+			// The old scene's objects are gone: a reference kept to one compares equal to null.
+			foreach (GameObject go in scene)
+			{
+				go.destroyed = true;
+				foreach (Component c in go.components) c.destroyed = true;
+			}
 			scene.Clear();
 			destroyQueue.Clear();
 			routines.Clear();
