@@ -82,8 +82,9 @@ public static partial class Scenes
 		}
 		screen.carslist_prefabs = new GameObject[15];
 		Array.Fill(screen.carslist_prefabs, car);
-		foreach (string ad in new[] { "RateUsPopUp_Android", "RateUsPopUp_IOS", "amazonAd", "InterstitalAd", "unityVideoAd_Android", "iInterstitalAd", "unityVideoAd_IOS" })
+		foreach (string ad in new[] { "RateUsPopUp_Android", "amazonAd", "InterstitalAd", "unityVideoAd_Android", "iInterstitalAd", "unityVideoAd_IOS" })
 			typeof(CarUpgradeScreen_MyScript).GetField(ad).SetValue(screen, SceneKit.Prefab(ad));
+		screen.RateUsPopUp_IOS = SceneKit.Prefab("RateUsPopUp_IOS", null, typeof(IOSRateUs_Script));
 		SceneKit.Fill(screen);
 	}
 

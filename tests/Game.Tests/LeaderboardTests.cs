@@ -108,24 +108,32 @@ public class LeaderboardTests : GameTest
 		}
 	}
 
+	// The garage on an iPhone asks for a rating once the coins pass the threshold after two games.
+	static IOSRateUsPopUp GarageRateDialog(int coins)
+	{
+		PlayerPrefs.SetInt("TotalCoins", coins);
+		Host.LoadScene("CarUpgrade");
+		Host.Frames(2);
+		return SceneKit.Find<IOSRateUsPopUp>();
+	}
+
 	[Fact]
 	public void RateUsDialogRatedOpensTheStoreRemindRaisesTheThreshold()
 	{
-		PlayerPrefs.SetInt("TotalCoins", 15000);
-		GameObject prefab = SceneKit.Prefab("RateUsPopUp_IOS", null, typeof(IOSRateUs_Script));
-		Object.Instantiate(prefab);
-		Host.Frame();
-		IOSRateUsPopUp dialog = SceneKit.Find<IOSRateUsPopUp>();
+		Application.platform = RuntimePlatform.IPhonePlayer;
+		PlayerPrefs.SetInt("TotalGamesPlayed", 5);
+		IOSRateUsPopUp dialog = GarageRateDialog(14000);
+		Assert.NotNull(GameObject.Find("RateUsPopUp_IOS(Clone)"));
 		Assert.Equal(Language.Get("RATEUS_MESSAGE"), dialog.message);
 		dialog.Answer(IOSDialogResult.REMIND);
-		Assert.Equal(17000, PlayerPrefs.GetInt("RateUsCashRequired", 0));
+		Assert.Equal(16000, PlayerPrefs.GetInt("RateUsCashRequired", 0));
 		Assert.Empty(Application.openedURLs);
+		Assert.Null(GarageRateDialog(14000));
 
-		Object.Instantiate(prefab);
-		Host.Frame();
-		SceneKit.Find<IOSRateUsPopUp>().Answer(IOSDialogResult.RATED);
+		GarageRateDialog(16500).Answer(IOSDialogResult.RATED);
 		Assert.Equal(1, PlayerPrefs.GetInt("RateUs", 0));
 		Assert.Single(Application.openedURLs);
+		Assert.Null(GarageRateDialog(30000));
 	}
 
 	[Fact]
