@@ -1,6 +1,6 @@
 // The PlayGame scene: PlayerCar_MyScript with its HUD, pedals, pause menu and result boards, the
 // car prefab it spawns (CarControl_MyScript on wheel colliders, with the overtake detectors and
-// points), the traffic pool, the road and the scenery. Script fields that would point at other
+// points), the traffic pool, the road, the scenery and the sky. Script fields that would point at other
 // scripts are wired before the blank placeholders fill the rest.
 using System;
 using System.Linq;
@@ -121,6 +121,18 @@ public static partial class Scenes
 		terrain.day_env = new[] { "Buildings_Junction", "Day_Tunnel1", "Day_Tunnel2", "Day_Bridge1", "Day_Bridge2" }.Select(n => Scenery(n, terrain)).ToArray();
 		terrain.desert_env = new[] { "Desert_Houses", "Desert_Tunnel1", "Desert_Tunnel2", "Desert_Bridge1", "Desert_Bridge2" }.Select(n => Scenery(n, terrain)).ToArray();
 		terrain.snow_env = new[] { "Snow_Junction", "Snow_Tunnel1", "Snow_Tunnel2", "Snow_Bridge1", "Snow_Bridge2" }.Select(n => Scenery(n, terrain)).ToArray();
+
+		// The sky ahead of the camera, with each location's sky and fog.
+		GameObject sky = SceneKit.Object("Sky");
+		sky.AddComponent<MeshRenderer>().material = new Material("Sky");
+		SetSkyColorTextureAndFogColor skyScript = sky.AddComponent<SetSkyColorTextureAndFogColor>();
+		skyScript.camera_GO = cam;
+		skyScript.dayFogColor = new Color(0.75f, 0.85f, 0.95f);
+		skyScript.desertFogColor = new Color(0.9f, 0.8f, 0.6f);
+		skyScript.rainFogColor = new Color(0.5f, 0.5f, 0.55f);
+		skyScript.snowFogColor = new Color(0.95f, 0.95f, 1f);
+		skyScript.nightFogColor = new Color(0.05f, 0.05f, 0.15f);
+		SceneKit.Fill(skyScript);
 	}
 
 	// The player's car, one prefab for every car of the list: body, wheel colliders, the four
@@ -144,6 +156,15 @@ public static partial class Scenes
 		control.rearRight_Trans = Part("RR_Tier", car, "CarTier_RR").transform;
 		ModeParts(control);
 		SceneKit.Fill(control);
+		// One paint and brake-light script for every car of the list: it paints the body with the
+		// selected car's paint and lights the brakes while braking.
+		ShowBrakeLightsOnApply_Audi_R8_V10 lights = car.AddComponent<ShowBrakeLightsOnApply_Audi_R8_V10>();
+		lights.carBody_Renderer = control.carbody.AddComponent<MeshRenderer>();
+		lights.carBodyTemp_Renderer = Part("CarBodyTemp", car).AddComponent<MeshRenderer>();
+		lights.carBrakes_Renderer = Part("BrakeLights", car).AddComponent<MeshRenderer>();
+		lights.brakeLightShaft_GO = Part("BrakeLightShaft", car);
+		lights.brakeLightShaft_GO.SetActive(false);
+		SceneKit.Fill(lights);
 		SkidMark_MyScript skids = car.AddComponent<SkidMark_MyScript>();
 		skids.car = car;
 		skids.car_script = control;
@@ -209,11 +230,14 @@ public static partial class Scenes
 		return car;
 	}
 
+	// A piece of scenery. Of a tunnel's or bridge's two halves, which share one slot, the first
+	// only hides once passed; the second asks for the next piece, as a whole slot does.
 	static GameObject Scenery(string name, CreateTerrian_MyScript terrain)
 	{
 		GameObject piece = SceneKit.Prefab(name);
-		piece.AddComponent<DestroyTerrianOnCarPass>().terrian_script = terrain;
-		SceneKit.Fill(piece.GetComponent<DestroyTerrianOnCarPass>());
+		if (name.EndsWith("1")) piece.AddComponent<DestroyBridgeOnCarPass>().terrian_script = terrain;
+		else piece.AddComponent<DestroyTerrianOnCarPass>().terrian_script = terrain;
+		SceneKit.Fill(piece.GetComponent<MonoBehaviour>());
 		return piece;
 	}
 

@@ -206,21 +206,63 @@ public class RunTests : GameTest
 		Assert.Equal("Left", car.turnDirection);
 		Assert.True(car.transform.position.x < x - 1);
 
+		ShowBrakeLightsOnApply_Audi_R8_V10 lights = car.GetComponent<ShowBrakeLightsOnApply_Audi_R8_V10>();
+		Assert.False(lights.brakeLightShaft_GO.activeSelf);
 		Input.touches = new[] { new Touch { position = new Vector2(1025, 76), phase = TouchPhase.Stationary } };
-		Host.Frame();
+		Host.Frames(2);
 		Assert.True(car.brakeApplied);
+		Assert.Same(lights.brakeON, lights.carBrakes_Renderer.material);
+		Assert.True(lights.brakeLightShaft_GO.activeSelf);
 		Assert.True(Host.RunUntil(() => car.currentSpeed <= 25, 60));
 		Host.Frames(2);
 		Assert.False(car.brakeApplied);
+		Assert.Same(lights.brakeOFF, lights.carBrakes_Renderer.material);
+		Assert.False(lights.brakeLightShaft_GO.activeSelf);
 		Assert.Empty(Debug.errors);
 	}
 
 	[Fact]
-	public void NightRunGetsTheDaySceneryAsRainDoes()
+	public void TheRunsCarWearsThePaintChosenForTheSelectedCar()
+	{
+		PlayerPrefs.SetInt("Jeep_Wrangler_Rubicon_color", 8);
+		PlayerPrefs.SetInt("Cenzo_CR200_color", 5);
+		foreach ((string selected, int paint) in new[] { ("Jeep_Wrangler_Rubicon", 8), ("Cenzo_CR200", 5) })
+		{
+			PlayerPrefs.SetString("SelectedCar", selected);
+			Host.LoadScene("PlayGame");
+			Host.Frame();
+			ShowBrakeLightsOnApply_Audi_R8_V10 body = CarControl_MyScript.carControl_Instance.GetComponent<ShowBrakeLightsOnApply_Audi_R8_V10>();
+			Assert.Same(body.carPaints[paint], body.carBody_Renderer.material);
+			Assert.Same(body.carPaints[paint], body.carBodyTemp_Renderer.material);
+		}
+		Assert.Empty(Debug.errors);
+	}
+
+	[Fact]
+	public void NightRunGetsTheDaySceneryUnderTheNightSkyAndFog()
 	{
 		PlayerPrefs.SetString("Atmosphere", "Night");
 		StartRun();
 		Assert.Equal(3, Host.SceneObjects().Count(go => go.activeSelf && go.GetComponent<DestroyTerrianOnCarPass>() != null));
+		SetSkyColorTextureAndFogColor sky = SceneKit.Find<SetSkyColorTextureAndFogColor>();
+		Assert.Equal(sky.nightFogColor, RenderSettings.fogColor);
+		Assert.Same(sky.nightSky, sky.GetComponent<Renderer>().material.mainTexture);
+		Assert.InRange(sky.transform.position.z - Camera.main.transform.position.z, sky.distance - 1, sky.distance + 1);
+		Assert.Empty(Debug.errors);
+	}
+
+	[Fact]
+	public void SceneryKeepsComingPastTunnelsAndBridges()
+	{
+		// A cycle of 24 pieces, 90 apart, holds one tunnel and one bridge; the run goes through more.
+		PlayerPrefs.SetString("Atmosphere", "Snow");
+		StartRun();
+		Input.HoldKey("up", true);
+		while (car.distance < 3)
+		{
+			Host.RunFor(1);
+			Assert.True(Host.SceneObjects().Count(go => go.activeSelf && go.GetComponent<DestroyTerrianOnCarPass>() != null && go.transform.position.z > car.transform.position.z) >= 2, "at " + car.distance + " km");
+		}
 		Assert.Empty(Debug.errors);
 	}
 
