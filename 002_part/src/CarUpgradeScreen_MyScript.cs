@@ -961,7 +961,10 @@ public class CarUpgradeScreen_MyScript : MonoBehaviour {
 	}
 
 	public virtual void updateNumberPlateText(){
-
+		// The plate typed for this car is kept under "<car name>_number" and shown on both plates.
+		PlayerPrefs.SetString(carslist[car_index]+"_number",inputfieldtext.text);
+		((UpdateCarNumber)fnumberPlate.GetComponent("UpdateCarNumber")).updateNumber(getNumberAfterSplit(inputfieldtext.text));
+		((UpdateCarNumber)rnumberPlate.GetComponent("UpdateCarNumber")).updateNumber(getNumberAfterSplit(inputfieldtext.text));
 	}
 
 	public virtual void Update () {

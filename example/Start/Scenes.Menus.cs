@@ -71,6 +71,14 @@ public static partial class Scenes
 		screen.sellCar_Text.AddComponent<GUIText>();
 		screen.sellCar_Back = SceneKit.Object("SellCarBack");
 		screen.sellCar_Back.AddComponent<GUITexture>();
+		// The garage car's front and rear number plates.
+		screen.fnumberPlate = SceneKit.Object("FrontNumberPlate");
+		screen.rnumberPlate = SceneKit.Object("RearNumberPlate");
+		foreach (GameObject plate in new[] { screen.fnumberPlate, screen.rnumberPlate })
+		{
+			plate.AddComponent<Text>();
+			plate.AddComponent<UpdateCarNumber>();
+		}
 
 		// One car model for the 15 cars, with the four tyres the wheel change swaps.
 		GameObject car = Host.Prefab("Car");

@@ -142,6 +142,7 @@ public static partial class Scenes
 		control.frontRight_Trans = Part("FR_Tier", car, "CarTier_FR").transform;
 		control.rearLeft_Trans = Part("RL_Tier", car, "CarTier_RL").transform;
 		control.rearRight_Trans = Part("RR_Tier", car, "CarTier_RR").transform;
+		control.rearNumberPlate = Part("NumberPlate", car).AddComponent<Text>();
 		ModeParts(control);
 		SceneKit.Fill(control);
 		SkidMark_MyScript skids = car.AddComponent<SkidMark_MyScript>();

@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 // The garage (cars, upgrades, paints, wheels, ads and the rate prompt) and the free-cash screen.
@@ -37,6 +38,36 @@ public class GarageTests : GameTest
 
 		Host.Click(Screen.width - 100, 0.9f * Screen.height);
 		RunUntilLoaded("SelectGameMode");
+		Assert.Empty(Debug.errors);
+	}
+
+	// The plate the run's car shows, for the car the garage left selected.
+	static string RunPlate()
+	{
+		Host.LoadScene("PlayGame");
+		Host.Frames(2);
+		return CarControl_MyScript.carControl_Instance.rearNumberPlate.text;
+	}
+
+	[Fact]
+	public void APlateTypedForEachCarIsKeptShownOnItsPlatesAndOnItsCarInTheRun()
+	{
+		CarUpgradeScreen_MyScript garage = Garage(0);
+		Assert.Equal("CR200", garage.inputfieldtext.text);
+		garage.inputfieldtext.text = "KA01AB1234"; // typed into the plate's input field
+		Host.Frame();
+		Assert.Equal("KA01AB\n1234", garage.fnumberPlate.GetComponent<Text>().text);
+		garage.nextCarButtonClicked();
+		garage.inputfieldtext.text = "TN 22";
+		Host.Frame();
+		Assert.Equal("TN 22", garage.rnumberPlate.GetComponent<Text>().text);
+		Assert.Equal("TN 22", RunPlate());
+
+		garage = Garage(0);
+		Assert.Equal("TN 22", garage.inputfieldtext.text);
+		garage.prevCarButtonClicked();
+		Assert.Equal("KA01AB1234", garage.inputfieldtext.text);
+		Assert.Equal("KA01AB1234", RunPlate());
 		Assert.Empty(Debug.errors);
 	}
 
