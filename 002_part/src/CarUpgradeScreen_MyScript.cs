@@ -173,6 +173,7 @@ public class CarUpgradeScreen_MyScript : MonoBehaviour {
 		setUpgradeTabTitles();
 
 		setBuyCashAndFreeCashPosition();
+		checkAndShowFreeCash();
 		setBuyCarPosition();
 		setSellCarPosition();
 		setBackAndPlayPosition();

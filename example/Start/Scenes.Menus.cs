@@ -71,6 +71,7 @@ public static partial class Scenes
 		screen.sellCar_Text.AddComponent<GUIText>();
 		screen.sellCar_Back = SceneKit.Object("SellCarBack");
 		screen.sellCar_Back.AddComponent<GUITexture>();
+		screen.freecash_Obj = SceneKit.Object("FreeCashButton", null, false);
 		// The garage car's front and rear number plates.
 		screen.fnumberPlate = SceneKit.Object("FrontNumberPlate");
 		screen.rnumberPlate = SceneKit.Object("RearNumberPlate");

@@ -184,7 +184,9 @@ public class GarageTests : GameTest
 	[Fact]
 	public void EachFreeCashNetworkPaysOnceAndAllFourUnlockTheBike()
 	{
-		Garage(0).freeCashClicked();
+		Application.platform = RuntimePlatform.Android;
+		Assert.True(Garage(0).freecash_Obj.activeSelf);
+		Host.Click(10, 10); // the FREE CASH corner
 		RunUntilLoaded("FreeCash");
 		Host.Frame();
 		SceneKit.Find<SetFontAndSize_FreeCash>().facebookButtonClicked();
