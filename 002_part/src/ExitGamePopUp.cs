@@ -10,6 +10,7 @@ public class ExitGamePopUp : MonoBehaviour
 	public int soundEnabled;
 	public GameObject linesGame_GO;
 	public GameObject pandaGame_GO;
+	public GameObject gPlusIcon_GO;
 	private string androidMode;
 	
 	public virtual void Start()
@@ -44,6 +45,9 @@ public class ExitGamePopUp : MonoBehaviour
 		playClickSound();
 		
 		gameObject.SetActive(false);
+		// The home screen hid the +1 button while the pop-up was open.
+		if(Application.platform == RuntimePlatform.Android && androidMode == "Google")
+			gPlusIcon_GO.SetActive(true);
 	}
 
 	/// <summary>

@@ -62,7 +62,7 @@ public static partial class Scenes
 			typeof(HomeScreen_MyScript).GetField(hidden).SetValue(homeScript, SceneKit.Object(hidden, null, false));
 		SceneKit.Fill(homeScript);
 		SceneKit.Fill(optionsScript);
-		optionsScript.gPlusIcon_GO = homeScript.gPlusIcon_GO;
+		optionsScript.gPlusIcon_GO = exitPopUp.GetComponent<ExitGamePopUp>().gPlusIcon_GO = homeScript.gPlusIcon_GO;
 		homeScript.gPlusIcon_GO.AddComponent<GooglePlusIcon_Script>();
 		homeScript.playerIcon_GO.AddComponent<Image>();
 		Leaderboard_Avatar_Script avatar = homeScript.playerIcon_GO.AddComponent<Leaderboard_Avatar_Script>();

@@ -129,7 +129,7 @@ public class LeaderboardTests : GameTest
 	}
 
 	[Fact]
-	public void PlusOneButtonIsShownWithTheHomeScreenAndHiddenWhileOptionsAreOpen()
+	public void PlusOneButtonIsShownWithTheHomeScreenAndHiddenWhileOptionsOrTheQuitPopUpAreOpen()
 	{
 		Application.platform = RuntimePlatform.Android;
 		Host.LoadScene("HomeScreen");
@@ -139,6 +139,12 @@ public class LeaderboardTests : GameTest
 		Assert.Null(GameObject.Find("AN_PlusButton"));
 		Host.Frame();
 		GameObject.Find("OptionsPopUp").GetComponent<Options_MyScript>().hideOptionsPopUp();
+		Assert.NotNull(GameObject.Find("AN_PlusButton"));
+
+		SceneKit.Find<HomeScreen_MyScript>().exitButtonClicked();
+		Assert.Null(GameObject.Find("AN_PlusButton"));
+		Host.Frame();
+		SceneKit.Find<ExitGamePopUp>().noButtonClicked();
 		Assert.NotNull(GameObject.Find("AN_PlusButton"));
 	}
 }
