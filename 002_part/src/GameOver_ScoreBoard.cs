@@ -351,6 +351,7 @@ public virtual void buyCashClicked ()
 	}
 	
 	Application.LoadLevel("Loading");
+	Time.timeScale=1;
 }
 
 public virtual void restartGameClicked ()

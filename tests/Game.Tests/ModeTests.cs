@@ -205,13 +205,19 @@ public class ModeTests : GameTest
 	[Fact]
 	public void ResultBoardsGoToTheGarageRestartAndOpenTheBillingSceneThePlatformNames()
 	{
-		// The board of a declined extra life is frozen; its menu leaves with time running again.
+		// The board of a declined extra life is frozen; its menu and buy cash leave with time running again.
 		StartRun("Endless");
 		Crash();
 		Leave(DeclineExtraLife().menuButtonClicked, "CarUpgrade");
 		Assert.Equal(1, Time.timeScale);
 
 		Application.platform = RuntimePlatform.Android;
+		StartRun("Endless");
+		Crash();
+		GameOver_ScoreBoard board = DeclineExtraLife();
+		Host.Frame();
+		Leave(board.buyCashClicked, "BillingImplementationExample");
+		Assert.Equal(1, Time.timeScale);
 		PlayerPrefs.SetString("GameType", "Offline");
 		StartRun("OneOnOne");
 		Crash();
