@@ -20,10 +20,10 @@ public class Leaderboard_IOS_Script : MonoBehaviour {
 
 	bool uploadedScore;
 	/// <summary>
-	/// Static across scene loads, so only the first instance to wake registers the handlers and
-	/// inits Game Center. The handlers stay bound to that instance.
+	/// Each instance registers its own handlers and inits Game Center as it wakes, and removes
+	/// the handlers when it is destroyed.
 	/// </summary>
-	static bool IsInited = false;
+	bool IsInited = false;
 
 	public void Awake(){
 
@@ -165,6 +165,8 @@ public class Leaderboard_IOS_Script : MonoBehaviour {
 	void OnDestroy(){
 		
 		PlayerPrefs.SetInt (this.gameMode + "_CurrentGame", 0);
+		GameCenterManager.Dispatcher.removeEventListener("game_center_leaderboard_score_loaded", OnLeaderBoarScoreLoaded);
+		GameCenterManager.OnAuthFinished -= OnAuthFinished;
 		
 	}
 }

@@ -16,10 +16,10 @@ public class Leaderboard_IOS_Script_Home : MonoBehaviour {
 	bool status;
 
 	/// <summary>
-	/// This flag is separate from the one in Leaderboard_IOS_Script, so each class registers its
-	/// own handlers once per app session.
+	/// Each visit's instance registers its own handlers and inits Game Center as it wakes, and
+	/// removes the handlers when it is destroyed.
 	/// </summary>
-	static bool IsInited = false;
+	bool IsInited = false;
 
 	public void Awake(){
 		if(!IsInited) {
@@ -112,6 +112,8 @@ public class Leaderboard_IOS_Script_Home : MonoBehaviour {
 		
 		// Clears the last game's score when the home screen is left.
 		PlayerPrefs.SetInt (this.gameMode + "_CurrentGame", 0);
+		GameCenterManager.Dispatcher.removeEventListener("game_center_leaderboard_score_loaded", OnLeaderBoarScoreLoaded);
+		GameCenterManager.OnAuthFinished -= OnAuthFinished;
 		
 	}
 }

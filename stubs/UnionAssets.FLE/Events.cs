@@ -1,5 +1,5 @@
 // Stands in for UnionAssets.FLE, the event system of Stan's Assets plug-ins: listeners added by
-// event name are called with a CEvent carrying the event's data.
+// event name (and removed again) are called with a CEvent carrying the event's data.
 using System.Collections.Generic;
 
 namespace UnionAssets.FLE
@@ -23,9 +23,14 @@ namespace UnionAssets.FLE
 			listeners[eventName] = before + handler;
 		}
 
+		public void removeEventListener(string eventName, DataEventHandlerFunction handler)
+		{
+			if (listeners.TryGetValue(eventName, out DataEventHandlerFunction before)) listeners[eventName] = before - handler;
+		}
+
 		internal void dispatch(string eventName, object data)
 		{
-			if (listeners.TryGetValue(eventName, out DataEventHandlerFunction handlers)) handlers(new CEvent(data));
+			if (listeners.TryGetValue(eventName, out DataEventHandlerFunction handlers)) handlers?.Invoke(new CEvent(data));
 		}
 	}
 }

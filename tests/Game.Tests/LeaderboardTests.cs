@@ -1,4 +1,3 @@
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -6,13 +5,6 @@ using Xunit;
 // Sign-in, leaderboards and avatars on the home screen and after a run, the rate-us dialog, the +1 button.
 public class LeaderboardTests : GameTest
 {
-	public LeaderboardTests()
-	{
-		// A new launch: the iOS scripts' once-per-launch flags start unset.
-		foreach (System.Type t in new[] { typeof(Leaderboard_IOS_Script), typeof(Leaderboard_IOS_Script_Home) })
-			t.GetField("IsInited", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
-	}
-
 	// The end of a run: PlayerCar_MyScript instantiates the leaderboard prefab.
 	static void RunEnds(System.Type script)
 	{
@@ -53,6 +45,8 @@ public class LeaderboardTests : GameTest
 
 		Host.LoadScene("HomeScreen");
 		Host.Frames(2);
+		board = SceneKit.Find<Leaderboard_IOS_Script_Home>();
+		Assert.Same(board.leaderboard_img_enabled, board.leaderboard_img.sprite);
 		Leaderboard_Avatar_Script avatar = SceneKit.Find<Leaderboard_Avatar_Script>();
 		Assert.Equal("Player", avatar.avatar_Name.text);
 		Assert.Same(GameCenterManager.Player.Avatar, avatar.GetComponent<Image>().sprite.texture);
@@ -90,7 +84,7 @@ public class LeaderboardTests : GameTest
 		Assert.Equal(new[] { ("leaderboard_endless", score) }, SA_Singleton<GooglePlayManager>.instance.submitted);
 
 		Application.platform = RuntimePlatform.IPhonePlayer;
-		Assert.Equal(new[] { ("YOUR_ENDLESS_LEADERBOARD_ID", (long) CrashedRun(3)) }, GameCenterManager.instance.reported);
+		Assert.Equal(new[] { ("YOUR_ENDLESS_LEADERBOARD_ID", (long) CrashedRun(3)), ("YOUR_ENDLESS_LEADERBOARD_ID", (long) CrashedRun(4)) }, GameCenterManager.instance.reported);
 		Assert.Empty(Debug.errors);
 	}
 
