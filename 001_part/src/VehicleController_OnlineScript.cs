@@ -375,10 +375,10 @@ public class VehicleController_OnlineScript : MonoBehaviour {
             {
                 leading = false;
             }
-            // A gap over 500 ends the race as a win for this player.
+            // A gap over 500 ends the race: the leader wins and the other player loses.
             if (opponentDistance > 500)
             {
-                showGameOverWindow(true, false, true, false);
+                showGameOverWindow(leading, !leading, true, false);
             }
         }
         else

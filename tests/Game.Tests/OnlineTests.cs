@@ -86,6 +86,17 @@ public class OnlineTests : GameTest
 	}
 
 	[Fact]
+	public void ThePlayerFarBehindLosesTheBet()
+	{
+		VehicleController_OnlineScript car = Race();
+		OpponentAt(car.transform.position.z + 300);
+		OneOnOne_OnlineScript result = Result();
+		Assert.Equal("YOU LOSE !!!", result.OneOnOneStatus_titile.text);
+		Assert.Equal("-100", result.OneOnOne_cash.text);
+		Assert.Equal(900, PlayerPrefs.GetInt("TotalCoins", 0));
+	}
+
+	[Fact]
 	public void ACrashLosesTheBetAndTheOpponentLeavingWinsIt()
 	{
 		VehicleController_OnlineScript car = Race();
