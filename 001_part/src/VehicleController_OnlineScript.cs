@@ -153,8 +153,8 @@ public class VehicleController_OnlineScript : MonoBehaviour {
     {
         // -1 lets the platform pick its default frame rate instead of a fixed cap.
         Application.targetFrameRate = -1;
-        // Counted once per race start, before any car or opponent checks.
-        increaseGamesPlayed();
+        // Counted once per race, by the player's own car (the opponent's copy runs Start too).
+        if (myPhotonView.isMine) increaseGamesPlayed();
         selectedCar = PlayerPrefs.GetString("SelectedCar", "Cenzo_CR200"); //Get the player selected car from preference
         // Must run after selectedCar is read, since every property lookup is keyed by that name.
         setCarPropertiesFromPreference();

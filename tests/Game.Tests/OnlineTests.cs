@@ -70,6 +70,7 @@ public class OnlineTests : GameTest
 		VehicleController_OnlineScript car = Race();
 		Assert.Equal("Rival", SceneKit.Find<PlayerAndOpponentDetails_Script>().opponentName_text.text);
 		Assert.Equal(900, PlayerPrefs.GetInt("TotalCoins", 0));
+		Assert.Equal(1, PlayerPrefs.GetInt("TotalGamesPlayed", 0));
 		TCKInput.SetAxis("DPad_TILTING_ACCELRATION", AxisType.Y, 1f);
 		Host.RunFor(1);
 		Assert.True(car.currentSpeed >= car.topSpeed - 3);
