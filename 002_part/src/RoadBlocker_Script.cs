@@ -6,12 +6,12 @@ public class RoadBlocker_Script : MonoBehaviour
 {
   /// <summary>
   /// The four lane x positions are matched exactly against currentTrack_Axis, so they must equal
-  /// the values assigned to it.
+  /// the lanes CreateNewTrafficObject assigns to it.
   /// </summary>
-  private float track1_x = 48.18f;
-  private float track2_x = 51.62f;
-  private float track3_x = 54.45f;
-  private float track4_x = 57.85f;
+  private float track1_x = 50.45f;
+  private float track2_x = 52.13f;
+  private float track3_x = 53.89f;
+  private float track4_x = 55.55f;
   public float currentTrack_Axis;
   public bool createNewTrafficFront;
   public Transform barrierTransform;

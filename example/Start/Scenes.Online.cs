@@ -1,6 +1,7 @@
 // The online race scene: RandomMatchmaker with its waiting text, the race HUD (OnlineGame_Script,
 // shown once in a room), the "you against your opponent" panel, the road blocks it starts with the
-// race, and the car prefab that PhotonNetwork.Instantiate makes for either player.
+// race with a sign for each lane, and the car prefab that PhotonNetwork.Instantiate makes for
+// either player.
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -44,7 +45,12 @@ public static partial class Scenes
 		rm.ditanceBar_GO = SceneKit.Object("DistanceBar", null, false, screen.transform);
 		rm.createRoadBlocks_GO = SceneKit.Object("CreateRoadBlocks", "CreateTraffic", false);
 		CreateNewTrafficObject blocks = rm.createRoadBlocks_GO.AddComponent<CreateNewTrafficObject>();
-		blocks.roadBarrier_Prefabs = SceneKit.Prefab("RoadBlock", "Traffic", typeof(BoxCollider), typeof(Rigidbody), typeof(RoadBlocker_Script));
+		blocks.roadBarrier_Prefabs = SceneKit.Prefab("RoadBlock", "Traffic", typeof(BoxCollider), typeof(Rigidbody));
+		RoadBlocker_Script blocker = blocks.roadBarrier_Prefabs.AddComponent<RoadBlocker_Script>();
+		blocker.leftCorner_sign = CarPart(blocks.roadBarrier_Prefabs, "LeftCornerSign");
+		blocker.centerLeft_sign = CarPart(blocks.roadBarrier_Prefabs, "CenterLeftSign");
+		blocker.centerRight_sign = CarPart(blocks.roadBarrier_Prefabs, "CenterRightSign");
+		blocker.rightCorner_sign = CarPart(blocks.roadBarrier_Prefabs, "RightCornerSign");
 		rm.playerAndOpponentDetails_GO = SceneKit.Object("PlayerAndOpponentDetails", null, false, canvas);
 		rm.playerAndOpponentScript = SceneKit.Script<PlayerAndOpponentDetails_Script>(rm.playerAndOpponentDetails_GO);
 		rm.playerAndOpponentScript.randomMatchmaker_GO = matchmaker;
@@ -65,7 +71,7 @@ public static partial class Scenes
 		PhotonNetwork.prefabs[OnlineCar] = car;
 	}
 
-	// A part of the car prefab, copied with it.
+	// A part of a prefab, copied with it.
 	static GameObject CarPart(GameObject car, string name)
 	{
 		GameObject part = Host.Prefab(name);

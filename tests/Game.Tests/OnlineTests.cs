@@ -1,3 +1,4 @@
+using System.Linq;
 using TouchControlsKit;
 using UnityEngine;
 using UnityEngine.UI;
@@ -95,6 +96,17 @@ public class OnlineTests : GameTest
 		Assert.Equal("YOU LOSE !!!", result.OneOnOneStatus_titile.text);
 		Assert.Equal("-100", result.OneOnOne_cash.text);
 		Assert.Equal(900, PlayerPrefs.GetInt("TotalCoins", 0));
+	}
+
+	// Each block shows the sign of its lane, the lanes from left to right.
+	[Fact]
+	public void EachRoadBlockShowsTheSignOfItsLane()
+	{
+		Race();
+		Host.RunFor(1);
+		var signs = GameObject.FindGameObjectsWithTag("Traffic").Select(block => block.GetComponent<RoadBlocker_Script>()).Select(b =>
+			(b.transform.position.x, new[] { b.leftCorner_sign, b.centerLeft_sign, b.centerRight_sign, b.rightCorner_sign }.Select(s => s.activeSelf ? 1 : 0)));
+		Assert.Equal(new[] { "1000", "0100", "0010", "0001" }, signs.OrderBy(b => b.x).Select(b => string.Concat(b.Item2)).Distinct());
 	}
 
 	[Fact]
