@@ -1,14 +1,13 @@
 // The online race scene: RandomMatchmaker with its waiting text, the race HUD (OnlineGame_Script,
 // shown once in a room), the "you against your opponent" panel, the road blocks it starts with the
 // race with a sign for each lane, and the car prefab that PhotonNetwork.Instantiate makes for
-// either player.
+// either player, one model under the name of each of the garage's cars.
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
 public static partial class Scenes
 {
-	public const string OnlineCar = "PlayerCar_Cenzo_CR200";
-
 	public static void PlayGame_Online()
 	{
 		SceneKit.Camera();
@@ -57,7 +56,7 @@ public static partial class Scenes
 		rm.onlineOpponentIconScript = SceneKit.Script<OnlineOpponentIcon>("OpponentIcon");
 		SceneKit.Script<Online_PlayerIcon>("PlayerIcon");
 
-		GameObject car = SceneKit.Prefab(OnlineCar, null, typeof(Rigidbody), typeof(PhotonView), typeof(CarUpgradeLevel_SetandGet), typeof(NetworkPlayerMove));
+		GameObject car = SceneKit.Prefab("PlayerCar", null, typeof(Rigidbody), typeof(PhotonView), typeof(CarUpgradeLevel_SetandGet), typeof(NetworkPlayerMove));
 		VehicleController_OnlineScript vehicle = car.AddComponent<VehicleController_OnlineScript>();
 		vehicle.myPhotonView = car.GetComponent<PhotonView>();
 		vehicle.carProperties = car.GetComponent<CarUpgradeLevel_SetandGet>();
@@ -68,7 +67,9 @@ public static partial class Scenes
 		car.AddComponent<showBrakeLightsOnApply_Online>().vehicleControl_script = vehicle;
 		car.AddComponent<RotateCarSteeringWheel_Script>().vehicleScript = vehicle;
 		foreach (MonoBehaviour script in car.GetComponents<MonoBehaviour>()) SceneKit.Fill(script);
-		PhotonNetwork.prefabs[OnlineCar] = car;
+		// RandomMatchmaker.OnJoinedRoom instantiates "PlayerCar_" plus the car chosen in the garage.
+		foreach (string name in (string[])typeof(CarUpgradeScreen_MyScript).GetField("carslist", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(new CarUpgradeScreen_MyScript()))
+			PhotonNetwork.prefabs["PlayerCar_" + name] = car;
 	}
 
 	// A part of a prefab, copied with it.

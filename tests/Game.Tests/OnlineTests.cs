@@ -17,13 +17,13 @@ public class OnlineTests : GameTest
 		Host.LoadScene("PlayGame_Online");
 	}
 
-	// A second player comes into the room; runs until the race starts (its road blocks are placed)
-	// and gives the player's car.
+	// A second player comes into the room in another of the garage's cars; runs until the race
+	// starts (its road blocks are placed) and gives the player's car.
 	static VehicleController_OnlineScript Race()
 	{
 		Load();
 		Assert.True(Host.RunUntil(() => GameObject.FindWithTag("Car") != null));
-		PhotonNetwork.OtherPlayerJoins(Scenes.OnlineCar);
+		PhotonNetwork.OtherPlayerJoins("PlayerCar_Koenigsegg_Agera");
 		OpponentAt(0);
 		Assert.True(Host.RunUntil(() => GameObject.FindWithTag("Traffic") != null));
 		return GameObject.FindWithTag("Car").GetComponent<VehicleController_OnlineScript>();
@@ -68,6 +68,7 @@ public class OnlineTests : GameTest
 	[Fact]
 	public void AnOpponentJoinsTheBetIsTakenAndThePlayerWinsOnceFarEnoughAhead()
 	{
+		PlayerPrefs.SetString("SelectedCar", "Dodge_Ram_Offroad");
 		VehicleController_OnlineScript car = Race();
 		Assert.Equal("Rival", SceneKit.Find<PlayerAndOpponentDetails_Script>().opponentName_text.text);
 		Assert.Equal(900, PlayerPrefs.GetInt("TotalCoins", 0));
