@@ -1,3 +1,4 @@
+using System.Linq;
 using TouchControlsKit;
 using UnityEngine;
 using UnityEngine.UI;
@@ -16,13 +17,13 @@ public class OnlineTests : GameTest
 		Host.LoadScene("PlayGame_Online");
 	}
 
-	// A second player comes into the room; runs until the race starts (its road blocks are placed)
-	// and gives the player's car.
+	// A second player comes into the room in another of the garage's cars; runs until the race
+	// starts (its road blocks are placed) and gives the player's car.
 	static VehicleController_OnlineScript Race()
 	{
 		Load();
 		Assert.True(Host.RunUntil(() => GameObject.FindWithTag("Car") != null));
-		PhotonNetwork.OtherPlayerJoins(Scenes.OnlineCar);
+		PhotonNetwork.OtherPlayerJoins("PlayerCar_Koenigsegg_Agera");
 		OpponentAt(0);
 		Assert.True(Host.RunUntil(() => GameObject.FindWithTag("Traffic") != null));
 		return GameObject.FindWithTag("Car").GetComponent<VehicleController_OnlineScript>();
@@ -67,9 +68,11 @@ public class OnlineTests : GameTest
 	[Fact]
 	public void AnOpponentJoinsTheBetIsTakenAndThePlayerWinsOnceFarEnoughAhead()
 	{
+		PlayerPrefs.SetString("SelectedCar", "Dodge_Ram_Offroad");
 		VehicleController_OnlineScript car = Race();
 		Assert.Equal("Rival", SceneKit.Find<PlayerAndOpponentDetails_Script>().opponentName_text.text);
 		Assert.Equal(900, PlayerPrefs.GetInt("TotalCoins", 0));
+		Assert.Equal(1, PlayerPrefs.GetInt("TotalGamesPlayed", 0));
 		TCKInput.SetAxis("DPad_TILTING_ACCELRATION", AxisType.Y, 1f);
 		Host.RunFor(1);
 		Assert.True(car.currentSpeed >= car.topSpeed - 3);
@@ -83,6 +86,28 @@ public class OnlineTests : GameTest
 		Assert.Equal("200", result.OneOnOne_cash.text);
 		Assert.Equal(1100, PlayerPrefs.GetInt("TotalCoins", 0));
 		Assert.Empty(Debug.errors);
+	}
+
+	[Fact]
+	public void ThePlayerFarBehindLosesTheBet()
+	{
+		VehicleController_OnlineScript car = Race();
+		OpponentAt(car.transform.position.z + 300);
+		OneOnOne_OnlineScript result = Result();
+		Assert.Equal("YOU LOSE !!!", result.OneOnOneStatus_titile.text);
+		Assert.Equal("-100", result.OneOnOne_cash.text);
+		Assert.Equal(900, PlayerPrefs.GetInt("TotalCoins", 0));
+	}
+
+	// Each block shows the sign of its lane, the lanes from left to right.
+	[Fact]
+	public void EachRoadBlockShowsTheSignOfItsLane()
+	{
+		Race();
+		Host.RunFor(1);
+		var signs = GameObject.FindGameObjectsWithTag("Traffic").Select(block => block.GetComponent<RoadBlocker_Script>()).Select(b =>
+			(b.transform.position.x, new[] { b.leftCorner_sign, b.centerLeft_sign, b.centerRight_sign, b.rightCorner_sign }.Select(s => s.activeSelf ? 1 : 0)));
+		Assert.Equal(new[] { "1000", "0100", "0010", "0001" }, signs.OrderBy(b => b.x).Select(b => string.Concat(b.Item2)).Distinct());
 	}
 
 	[Fact]
