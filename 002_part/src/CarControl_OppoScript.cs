@@ -550,11 +550,11 @@ public class CarControl_OppoScript : MonoBehaviour
 		// ignored. Nothing happens while death is set.
 		if (!death) if (theCollision.gameObject.name == "Bus(Clone)" || theCollision.gameObject.name == "ChevroletExpress(Clone)" || theCollision.gameObject.name == "HatchBack1(Clone)" || theCollision.gameObject.name == "HatchBack2(Clone)" || theCollision.gameObject.name == "HatchBack3(Clone)" || theCollision.gameObject.name == "HatchBack4(Clone)" || theCollision.gameObject.name == "Hummer(Clone)" || theCollision.gameObject.name == "IceCream_Truck(Clone)" || theCollision.gameObject.name == "Jeep(Clone)" || theCollision.gameObject.name == "Lexus(Clone)" || theCollision.gameObject.name == "Pickup_Truck(Clone)" || theCollision.gameObject.name == "Sedan1(Clone)" || theCollision.gameObject.name == "Sedan2(Clone)" || theCollision.gameObject.name == "Sedan3(Clone)" || theCollision.gameObject.name == "Sedan4(Clone)" || theCollision.gameObject.name == "SmallCar1(Clone)" || theCollision.gameObject.name == "SmallCar2(Clone)" || theCollision.gameObject.name == "SmallCar3(Clone)" || theCollision.gameObject.name == "SmallCar4(Clone)" || theCollision.gameObject.name == "Truck_1(Clone)" || theCollision.gameObject.name == "Truck_2(Clone)" || theCollision.gameObject.name == "Volvo(Clone)")
 		{
-			// In TimeTrail or Challenge, a hit above speed 5 also removes the traffic car after 1
-			// s. Every matched hit respawns this car.
+			// In TimeTrail or Challenge, a hit above speed 5 also switches the traffic car off, for
+			// the creator's pool to reuse. Every matched hit respawns this car.
 			if (!(currentSpeed <= 5)) if (gameMode == "TimeTrail" || gameMode == "Challenge")
 					{
-						Destroy(theCollision.gameObject, 1);
+						theCollision.gameObject.SetActive(false);
 						StartCoroutine(resetCarPosition());
 						return;
 					}

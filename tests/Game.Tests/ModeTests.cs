@@ -59,6 +59,12 @@ public class ModeTests : GameTest
 		StartRun("TimeTrail");
 		Assert.InRange(Shown(player.timeTrail_script.timeLeft_Text), 98, 100);
 		Input.HoldKey("up", true);
+		// A crash switches the car it hit off, as a passed car, for the traffic pool to reuse.
+		Host.RunFor(10);
+		GameObject hit = GameObject.FindWithTag("Traffic");
+		Crash();
+		Host.RunFor(2);
+		Assert.True(hit != null && !hit.activeSelf);
 		Assert.True(Host.RunUntil(() => player.gameOverScreen_GO.activeSelf, 7000));
 		Assert.InRange(Time.timeSinceLevelLoad, 103, 105);
 		GameOver_ScoreBoard result = player.gameOverScreen_GO.GetComponent<GameOver_ScoreBoard>();
