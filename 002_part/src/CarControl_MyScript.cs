@@ -48,6 +48,7 @@ public class CarControl_MyScript : CarControl_OppoScript
 	{
 		base.Start();
 		OppoTraffic = PlayerPrefs.GetString("OppositeTraffic", "LeftSide");
+		bonusMode = PlayerPrefs.GetInt("DailyBonus", 0) == 1;
 		// The one-on-one opponent starts in the right lane beside the car.
 		if (gameMode == "OneOnOne") opponentCar_Transform = ((GameObject) Instantiate(opponentCar_GO, new Vector3(55.55f, -1.45f, transform.position.z), Quaternion.identity)).transform;
 	}
@@ -105,6 +106,12 @@ public class CarControl_MyScript : CarControl_OppoScript
 			oppositeDistanceTime += Time.deltaTime;
 			mainScoreBoard_Script.AddDoubleScore();
 			playercar_Script.oppositeTime_GO.GetComponent<GUIText>().text = Language.Get("OPPOSITE_TIME") + "\n" + oppositeDistanceTime.ToString("F1");
+		}
+		if (bonusMode)
+		{
+			// Speed cash pays the board's distance rate, 100 per km, on what the speed covers.
+			bonusCash += currentSpeed * Time.deltaTime / 36;
+			playercar_Script.speedCash_GO.GetComponent<GUIText>().text = Language.Get("SPEED_CASH") + "\n" + Mathf.RoundToInt(bonusCash);
 		}
 		if (gameMode == "OneOnOne") updateOpponentDistance();
 	}

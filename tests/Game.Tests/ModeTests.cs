@@ -196,15 +196,18 @@ public class ModeTests : GameTest
 		Assert.False(SceneKit.Find<SetFontSizeAndTextPlayGame>().restart_Btn.interactable);
 		player.resumeButtonClicked();
 
-		// Nothing in the code builds speed cash up; the test gives the run its bonus.
-		car.bonusCash = 49.6f;
+		// Flat out the speed cash builds up as the distance cash does, and the board adds it.
+		Input.HoldKey("up", true);
 		Assert.True(Host.RunUntil(() => player.gameOverScreen_GO.activeSelf, 7000));
 		GameOver_ScoreBoard result = player.gameOverScreen_GO.GetComponent<GameOver_ScoreBoard>();
+		int bonus = result.bonuscash;
+		Assert.Equal("SPEED CASH\n" + bonus, speedCash.text);
+		Assert.InRange(bonus, result.distance_coinscount - 1, result.distance_coinscount + 1);
 		int cash = int.Parse(result.gameover_totalcashingame.text.Split('\n')[1]);
-		Assert.Equal("(" + (cash - 50) + " + 50)", result.gameover_bonussubtext.text);
+		Assert.Equal("(" + (cash - bonus) + " + " + bonus + ")", result.gameover_bonussubtext.text);
 		Assert.Equal(1000 + cash, Coins());
 		Assert.False(result.restart_Btn.interactable);
-		Assert.Equal(50 * 1000000, PlayerPrefs.GetInt("DailyBonus_HighCash", 0));
+		Assert.Equal(bonus * 1000000, PlayerPrefs.GetInt("DailyBonus_HighCash", 0));
 		Assert.Empty(Debug.errors);
 	}
 
