@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.Advertisements;
 
 [System.Serializable]
 public class ExtraLife_Script : MonoBehaviour {
@@ -66,7 +67,16 @@ public class ExtraLife_Script : MonoBehaviour {
 		Destroy(this.gameObject);
 	}
 
-	public void showAd (){}
+	/// <summary>
+	/// Shows the rewarded video; once it has been watched the status object goes, and LateUpdate
+	/// brings the car back.
+	/// </summary>
+	public void showAd (){
+		Advertisement.Show("rewardedVideo", new ShowOptions { resultCallback = result => {
+			if(result == ShowResult.Finished)
+				Destroy(GameObject.FindGameObjectWithTag("AdShown_Pending"));
+		} });
+	}
 
 	
 	public void OnGUI (){

@@ -250,8 +250,8 @@ public class ModeTests : GameTest
 		Assert.Equal(0, Time.timeScale);
 		Assert.True(car.GetComponent<Rigidbody>().isKinematic);
 
-		// The ad service drops its pending status once the ad has been watched.
-		UnityEngine.Object.Destroy(GameObject.FindWithTag("AdShown_Pending"));
+		// YES shows the rewarded ad; once it has been watched the car comes back.
+		Host.Click(520, 360);
 		Host.Frames(2);
 		Assert.Null(SceneKit.Find<ExtraLife_Script>());
 		Assert.True(!car.death && !car.GetComponent<Rigidbody>().isKinematic && Time.timeScale == 1);
