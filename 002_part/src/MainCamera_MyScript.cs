@@ -65,10 +65,15 @@ public class MainCamera_MyScript : MonoBehaviour
 
     public virtual void checkAndAddSnowOrRainParticles()
     {
+        // The weather's particles go on the camera, and LateUpdate moves them with the car's speed.
         if (PlayerPrefs.GetString("Atmosphere", "Day") == "Snow")
+            this.particle_GO = (GameObject)Instantiate(this.snowparticles, this.transform.position, Quaternion.identity);
+        else if (PlayerPrefs.GetString("Atmosphere", "Day") == "Rain")
+            this.particle_GO = (GameObject)Instantiate(this.rainparticles, this.transform.position, Quaternion.identity);
+        else
             return;
-        if (PlayerPrefs.GetString("Atmosphere", "Day") == "Rain")
-            return;
+        this.particle_GO.transform.parent = this.transform;
+        this.myParticleEmitter = this.particle_GO.GetComponent<EllipsoidParticleEmitter>();
     }
 
     /// <summary>

@@ -16,7 +16,9 @@ public static partial class Scenes
 	public static void PlayGame()
 	{
 		GameObject cam = SceneKit.Camera();
-		SceneKit.Script<MainCamera_MyScript>(cam);
+		MainCamera_MyScript follow = cam.AddComponent<MainCamera_MyScript>();
+		follow.snowparticles = SceneKit.Prefab("SnowParticles", null, typeof(EllipsoidParticleEmitter));
+		follow.rainparticles = SceneKit.Prefab("RainParticles", null, typeof(EllipsoidParticleEmitter));
 		SceneKit.Object("SetterAndGetter", "SetterAndGetter").AddComponent<CarUpgradeLevel_SetandGet>();
 		SceneKit.Object("Fade").AddComponent<Fade>();
 

@@ -82,10 +82,15 @@ public class SelectModeTests : GameTest
 		SelectAtmosphere_MyScript location = SceneKit.Find<SelectAtmosphere_MyScript>();
 		Assert.Equal("HIGHSCORE\n4321", location.night_highscore.text);
 		Assert.Equal("HIGHSCORE\n0", location.day_highscore.text);
-		location.nightLocationButtonClicked();
-		Assert.Equal("Night", PlayerPrefs.GetString("Atmosphere", ""));
+		location.snowLocationButtonClicked();
+		Assert.Equal("Snow", PlayerPrefs.GetString("Atmosphere", ""));
 		Assert.Equal("PlayGame", PlayerPrefs.GetString("LoadLevel", ""));
 		Assert.Equal("Loading", Application.requestedLevel);
+		// The run there has the snow's particles on the camera.
+		RunUntilLoaded("PlayGame");
+		Host.Frame();
+		Assert.Equal("SnowParticles(Clone)", SceneKit.Find<EllipsoidParticleEmitter>().name);
+		Assert.Equal(Camera.main.transform, SceneKit.Find<EllipsoidParticleEmitter>().transform.parent);
 		Assert.Empty(Debug.errors);
 	}
 }
