@@ -159,8 +159,8 @@ public class TheifCar_Script : MonoBehaviour
         currentSpeed = Mathf.Round(currentSpeed);
         speed_factor = currentSpeed / topSpeed;
         // This branch order matters: below 20 the car is only pushed forward, so the respawn check
-        // runs only at 20 or above. The push is its own force, scaled to the player's car as it is
-        // (a flat 1500 barely moves it), so it gets up to speed from its start or a sudden stop.
+        // runs only at 20 or above. The push is its force, from the player's torque as its cruise
+        // push (a flat 1500 barely moves it), so it gets up to speed from its 3 at Start or a stop.
         if (currentSpeed < bottomSpeed)
         {
             theifCar_Rigidbody.AddForce(Vector3.forward * force);
