@@ -59,6 +59,12 @@ public class ModeTests : GameTest
 		StartRun("TimeTrail");
 		Assert.InRange(Shown(player.timeTrail_script.timeLeft_Text), 98, 100);
 		Input.HoldKey("up", true);
+		// A crash switches the car it hit off, as a passed car, for the traffic pool to reuse.
+		Host.RunFor(10);
+		GameObject hit = GameObject.FindWithTag("Traffic");
+		Crash();
+		Host.RunFor(2);
+		Assert.True(hit != null && !hit.activeSelf);
 		Assert.True(Host.RunUntil(() => player.gameOverScreen_GO.activeSelf, 7000));
 		Assert.InRange(Time.timeSinceLevelLoad, 103, 105);
 		GameOver_ScoreBoard result = player.gameOverScreen_GO.GetComponent<GameOver_ScoreBoard>();
@@ -110,6 +116,9 @@ public class ModeTests : GameTest
 		GameObject thief = GameObject.FindWithTag("TheifCar");
 		Assert.True(thief.transform.position.z > car.transform.position.z + 90);
 		Input.HoldKey("up", true);
+		// The thief gets away; braking behind traffic, it drops back to the car, which catches it.
+		Assert.True(Host.RunUntil(() => thief.transform.position.z > car.transform.position.z + 300));
+		thief.GetComponent<TheifCar_Script>().collisiondetector_obj.SendMessage("OnTriggerEnter", GameObject.FindWithTag("Traffic").GetComponent<Collider>());
 		Assert.True(Host.RunUntil(() => car.transform.position.z > thief.transform.position.z - 5));
 		Text timeLeft = player.timeTrail_script.timeLeft_Text;
 		int left = Shown(timeLeft);
@@ -190,15 +199,18 @@ public class ModeTests : GameTest
 		Assert.False(SceneKit.Find<SetFontSizeAndTextPlayGame>().restart_Btn.interactable);
 		player.resumeButtonClicked();
 
-		// Nothing in the code builds speed cash up; the test gives the run its bonus.
-		car.bonusCash = 49.6f;
+		// Flat out the speed cash builds up as the distance cash does, and the board adds it.
+		Input.HoldKey("up", true);
 		Assert.True(Host.RunUntil(() => player.gameOverScreen_GO.activeSelf, 7000));
 		GameOver_ScoreBoard result = player.gameOverScreen_GO.GetComponent<GameOver_ScoreBoard>();
+		int bonus = result.bonuscash;
+		Assert.Equal("SPEED CASH\n" + bonus, speedCash.text);
+		Assert.InRange(bonus, result.distance_coinscount - 1, result.distance_coinscount + 1);
 		int cash = int.Parse(result.gameover_totalcashingame.text.Split('\n')[1]);
-		Assert.Equal("(" + (cash - 50) + " + 50)", result.gameover_bonussubtext.text);
+		Assert.Equal("(" + (cash - bonus) + " + " + bonus + ")", result.gameover_bonussubtext.text);
 		Assert.Equal(1000 + cash, Coins());
 		Assert.False(result.restart_Btn.interactable);
-		Assert.Equal(50 * 1000000, PlayerPrefs.GetInt("DailyBonus_HighCash", 0));
+		Assert.Equal(bonus * 1000000, PlayerPrefs.GetInt("DailyBonus_HighCash", 0));
 		Assert.Empty(Debug.errors);
 	}
 
@@ -247,8 +259,8 @@ public class ModeTests : GameTest
 		Assert.Equal(0, Time.timeScale);
 		Assert.True(car.GetComponent<Rigidbody>().isKinematic);
 
-		// The ad service drops its pending status once the ad has been watched.
-		UnityEngine.Object.Destroy(GameObject.FindWithTag("AdShown_Pending"));
+		// YES shows the rewarded ad; once it has been watched the car comes back.
+		Host.Click(520, 360);
 		Host.Frames(2);
 		Assert.Null(SceneKit.Find<ExtraLife_Script>());
 		Assert.True(!car.death && !car.GetComponent<Rigidbody>().isKinematic && Time.timeScale == 1);
