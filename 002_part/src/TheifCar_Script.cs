@@ -159,11 +159,10 @@ public class TheifCar_Script : MonoBehaviour
         currentSpeed = Mathf.Round(currentSpeed);
         speed_factor = currentSpeed / topSpeed;
         // This branch order matters: below 20 the car is only pushed forward, so the respawn check
-        // runs only at 20 or above. The push is its force, from the player's torque as its cruise
-        // push (a flat 1500 barely moves it), so it gets up to speed from its 3 at Start or a stop.
+        // runs only at 20 or above.
         if (currentSpeed < bottomSpeed)
         {
-            theifCar_Rigidbody.AddForce(Vector3.forward * force);
+            theifCar_Rigidbody.AddForce(Vector3.forward * 1500);
             theifCar_Rigidbody.AddForce(Vector3.back * 0);
         }
         else if (((CarControl_MyScript.carControl_Instance.playerCar_Transform).transform.position.z - theifCar_Transform.position.z) > 30)

@@ -13,7 +13,9 @@ public static partial class Scenes
 		player.showCashPrize = Banner<ShowChallengeCash_Script>("CashPrize");
 
 		GameObject thief = SceneKit.Prefab("TheifCar", "TheifCar", typeof(BoxCollider));
-		thief.AddComponent<Rigidbody>().mass = 50000;
+		// A car's mass, which its push of 1500 below its bottom speed gets going from its start or
+		// a stop.
+		thief.AddComponent<Rigidbody>().mass = 1500;
 		TheifCar_Script thiefScript = thief.AddComponent<TheifCar_Script>();
 		TheifCar_BrakeCheck brake = Sensor<TheifCar_BrakeCheck>("BrakeCheck", thief);
 		TheifCar_TurnCheck turn = Sensor<TheifCar_TurnCheck>("TurnCheck", thief);

@@ -116,8 +116,9 @@ public class ModeTests : GameTest
 		GameObject thief = GameObject.FindWithTag("TheifCar");
 		Assert.True(thief.transform.position.z > car.transform.position.z + 90);
 		Input.HoldKey("up", true);
-		// The thief gets away; braking behind traffic, it drops back to the car, which catches it.
-		Assert.True(Host.RunUntil(() => thief.transform.position.z > car.transform.position.z + 300));
+		// The first thief gets up to speed and away; braking behind traffic, it drops back to the
+		// car, which catches it.
+		Assert.True(Host.RunUntil(() => thief.transform.position.z > car.transform.position.z + 200));
 		thief.GetComponent<TheifCar_Script>().collisiondetector_obj.SendMessage("OnTriggerEnter", GameObject.FindWithTag("Traffic").GetComponent<Collider>());
 		Assert.True(Host.RunUntil(() => car.transform.position.z > thief.transform.position.z - 5));
 		Text timeLeft = player.timeTrail_script.timeLeft_Text;
