@@ -46,10 +46,10 @@ public static partial class Scenes
 		CreateNewTrafficObject blocks = rm.createRoadBlocks_GO.AddComponent<CreateNewTrafficObject>();
 		blocks.roadBarrier_Prefabs = SceneKit.Prefab("RoadBlock", "Traffic", typeof(BoxCollider), typeof(Rigidbody));
 		RoadBlocker_Script blocker = blocks.roadBarrier_Prefabs.AddComponent<RoadBlocker_Script>();
-		blocker.leftCorner_sign = CarPart(blocks.roadBarrier_Prefabs, "LeftCornerSign");
-		blocker.centerLeft_sign = CarPart(blocks.roadBarrier_Prefabs, "CenterLeftSign");
-		blocker.centerRight_sign = CarPart(blocks.roadBarrier_Prefabs, "CenterRightSign");
-		blocker.rightCorner_sign = CarPart(blocks.roadBarrier_Prefabs, "RightCornerSign");
+		blocker.leftCorner_sign = Part("LeftCornerSign", blocks.roadBarrier_Prefabs);
+		blocker.centerLeft_sign = Part("CenterLeftSign", blocks.roadBarrier_Prefabs);
+		blocker.centerRight_sign = Part("CenterRightSign", blocks.roadBarrier_Prefabs);
+		blocker.rightCorner_sign = Part("RightCornerSign", blocks.roadBarrier_Prefabs);
 		rm.playerAndOpponentDetails_GO = SceneKit.Object("PlayerAndOpponentDetails", null, false, canvas);
 		rm.playerAndOpponentScript = SceneKit.Script<PlayerAndOpponentDetails_Script>(rm.playerAndOpponentDetails_GO);
 		rm.playerAndOpponentScript.randomMatchmaker_GO = matchmaker;
@@ -60,9 +60,9 @@ public static partial class Scenes
 		VehicleController_OnlineScript vehicle = car.AddComponent<VehicleController_OnlineScript>();
 		vehicle.myPhotonView = car.GetComponent<PhotonView>();
 		vehicle.carProperties = car.GetComponent<CarUpgradeLevel_SetandGet>();
-		vehicle.carbody = CarPart(car, "CarBody");
-		vehicle.tempBody_GO = CarPart(car, "TempBody");
-		vehicle.mainBody_GO = CarPart(car, "MainBody");
+		vehicle.carbody = Part("CarBody", car);
+		vehicle.tempBody_GO = Part("TempBody", car);
+		vehicle.mainBody_GO = Part("MainBody", car);
 		vehicle.oneOnOneGameOver_GO = SceneKit.Prefab("OneOnOneGameOver", "GameOver", typeof(RectTransform), typeof(OneOnOne_OnlineScript));
 		car.AddComponent<showBrakeLightsOnApply_Online>().vehicleControl_script = vehicle;
 		car.AddComponent<RotateCarSteeringWheel_Script>().vehicleScript = vehicle;
@@ -70,13 +70,5 @@ public static partial class Scenes
 		// RandomMatchmaker.OnJoinedRoom instantiates "PlayerCar_" plus the car chosen in the garage.
 		foreach (string name in (string[])typeof(CarUpgradeScreen_MyScript).GetField("carslist", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(new CarUpgradeScreen_MyScript()))
 			PhotonNetwork.prefabs["PlayerCar_" + name] = car;
-	}
-
-	// A part of a prefab, copied with it.
-	static GameObject CarPart(GameObject car, string name)
-	{
-		GameObject part = Host.Prefab(name);
-		part.transform.SetParent(car.transform);
-		return part;
 	}
 }
