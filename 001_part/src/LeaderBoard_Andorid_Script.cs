@@ -22,8 +22,7 @@ public class LeaderBoard_Andorid_Script : MonoBehaviour {
 	int leaderboard_enabled;
 
 	public void Awake(){
-		// Read once per scene load. enableLeaderboard saves the pref but does not update this
-		// field.
+		// Read once per scene load; enableLeaderboard sets it with the pref.
 		leaderboard_enabled = PlayerPrefs.GetInt("leaderboard_enabled", 0);
 		
 		if(leaderboard_enabled == 1){
@@ -108,6 +107,7 @@ public class LeaderBoard_Andorid_Script : MonoBehaviour {
 
 	public void enableLeaderboard(){
 		PlayerPrefs.SetInt("leaderboard_enabled", 1);
+		leaderboard_enabled = 1;
 		SA_Singleton<GooglePlayConnection>.instance.connect();
 	}
 
@@ -134,7 +134,7 @@ public class LeaderBoard_Andorid_Script : MonoBehaviour {
 	void OnDestroy(){
 		PlayerPrefs.SetInt (this.gameMode + "_CurrentGame", 0);
 
-		// Disconnects only when Awake found the opt-in set and connected.
+		// Disconnects once the player has opted in, which connected.
 		if(leaderboard_enabled == 1){
 			SA_Singleton<GooglePlayConnection>.instance.disconnect();
 		}

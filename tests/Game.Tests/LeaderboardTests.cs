@@ -98,7 +98,11 @@ public class LeaderboardTests : GameTest
 			Host.Click(640, 690); // the square centred on the bottom edge
 			Host.Frame();
 			Assert.Equal(1, PlayerPrefs.GetInt("leaderboard_enabled", 0));
-			Assert.Equal(run, SA_Singleton<GooglePlayManager>.instance.leaderBoardsShown);
+			Assert.Equal(2 * run, SA_Singleton<GooglePlayManager>.instance.leaderBoardsShown);
+			// Once opted in, the next tap in the same scene opens the boards.
+			Host.Click(640, 690);
+			Host.Frame();
+			Assert.Equal(2 * run + 1, SA_Singleton<GooglePlayManager>.instance.leaderBoardsShown);
 		}
 	}
 
