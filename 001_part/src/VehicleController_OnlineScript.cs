@@ -503,8 +503,8 @@ public class VehicleController_OnlineScript : MonoBehaviour {
         // Sideways speed blends from twice the handling factor at light input to topHandling at
         // full input.
         handMultiplier = Mathf.Lerp(2f * handlingFactor, (float)topHandling, input_horizontal);
-        // Sideways move for this step, applied later by Translate in realControls.
-        trans_temp = Time.deltaTime * horizontal * handMultiplier;
+        // Sideways speed per second, applied each frame by Translate in realControls.
+        trans_temp = horizontal * handMultiplier;
     }
 
 
@@ -758,7 +758,7 @@ public class VehicleController_OnlineScript : MonoBehaviour {
             if (!gamePaused)
             {
                 // Sideways motion is a direct Translate, not a physics force.
-                playerCar_Transform.Translate(new Vector3(trans_temp, 0f, 0f)); //translate car in horizontal direction
+                playerCar_Transform.Translate(new Vector3(trans_temp * Time.deltaTime, 0f, 0f)); //translate car in horizontal direction
                 playerCar_RigidBody.transform.rotation = Quaternion.Euler(0f, steeringangle, 0f); //rotate car towards steering angle
             }
             boundaryCollided = false;

@@ -19,10 +19,11 @@ namespace UnityEngine
 		// objects (their Awake and OnEnable run once it returns).
 		public static Action<string> sceneBuilder;
 
-		// Clears the whole engine state: scene, kept objects, PlayerPrefs, time, input and records,
-		// and the plug-ins' stand-ins.
+		// Clears the whole engine state: scene, kept objects, PlayerPrefs, time and frame length,
+		// input and records, and the plug-ins' stand-ins.
 		public static void Reset()
 		{
+			frameTime = 1f / 60f;
 			Engine.Reset();
 			PlayerPrefs.DeleteAll();
 			Time.Reset();

@@ -79,6 +79,17 @@ public class OnlineTests : GameTest
 		Assert.Equal(car.currentSpeed + "Kmph", SceneKit.Find<OnlineGame_Script>().speed_text.text);
 		Assert.Null(GameObject.FindWithTag("GameOver"));
 
+		// Steering left moves the car as far in a tenth of a second at 120 frames a second as at 60.
+		Input.acceleration = new Vector3(-0.2f, 0, 0);
+		float x = car.transform.position.x;
+		Host.RunFor(0.1f);
+		float shift = x - car.transform.position.x;
+		Host.frameTime = 1f / 120;
+		Host.RunFor(0.1f);
+		Assert.InRange(x - car.transform.position.x - shift, 0.8f * shift, 1.2f * shift);
+		Input.acceleration = Vector3.zero;
+		Host.frameTime = 1f / 60;
+
 		// The gap grows from under 500 to 600 between two checks.
 		OpponentAt(car.transform.position.z - 300);
 		OneOnOne_OnlineScript result = Result();
