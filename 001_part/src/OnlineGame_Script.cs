@@ -91,7 +91,7 @@ public class OnlineGame_Script : MonoBehaviour
 	{
 		resumecount = 3;
 		Destroy(transparent_back_obj);
-		transparent_back.GetComponent<GUITexture>().enabled = false;
+		transparent_back_obj.GetComponent<GUITexture>().enabled = false;
 		//time has passed between
 		RESUME_BASETIME = Time.realtimeSinceStartup  ;
 		showPauseMenu = false;

@@ -187,9 +187,8 @@ public class PlayerCar_MyScript : MonoBehaviour
 		showOptionsMenu = false;
 		optionsMenu_Obj.SetActive(false);
 		music = PlayerPrefs.GetInt("GameMusic", 1);
-		// Sound is copied both to this script and to the car control's shared instance, but
-		// SoundButtonClicked later changes only the stored preference, so neither copy is updated
-		// by that toggle.
+		// Sound is copied both to this script and to the car control's shared instance;
+		// SoundButtonClicked updates both with the stored preference.
 		CarControl_MyScript.carControl_Instance.gameSound = sound = PlayerPrefs.GetInt("GameSound", 1);
 		powerUp_GO.SetActive(false);
 		nitro_GO.SetActive(false);
@@ -768,7 +767,7 @@ public class PlayerCar_MyScript : MonoBehaviour
 		resumecount = 3;
 
 		Destroy(transparent_back_obj);
-		transparent_back.GetComponent <GUITexture>().enabled = false;
+		transparent_back_obj.GetComponent <GUITexture>().enabled = false;
 
 		showPauseMenu = false;
 
@@ -991,6 +990,7 @@ public class PlayerCar_MyScript : MonoBehaviour
 			gameSound = 1;
 
 		PlayerPrefs.SetInt("GameSound", gameSound);
+		CarControl_MyScript.carControl_Instance.gameSound = sound = gameSound;
 
 		updateGameSoundImage();
 	}
