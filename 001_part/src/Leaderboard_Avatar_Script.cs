@@ -75,8 +75,9 @@ public class Leaderboard_Avatar_Script : MonoBehaviour {
 						WWW www = new WWW(playerId);
 						yield return www;
 						// Uses the whole downloaded texture, with the pivot at the centre and 100
-						// pixels per unit.
-						imageIcon.sprite = Sprite.Create(www.texture, new Rect(0.0f, 0.0f, www.texture.width, www.texture.height), new Vector2(0.5f, 0.5f), 100.0f);
+						// pixels per unit. A failed download keeps the image as it was.
+						if (string.IsNullOrEmpty(www.error))
+							imageIcon.sprite = Sprite.Create(www.texture, new Rect(0.0f, 0.0f, www.texture.width, www.texture.height), new Vector2(0.5f, 0.5f), 100.0f);
 						checkForImage = false;
 						avatar_Name.text = PlayerPrefs.GetString(PLAYERNAME_PREF, "");
 					}
@@ -106,7 +107,7 @@ public class Leaderboard_Avatar_Script : MonoBehaviour {
 		}
 	}
 
-	void Destroy(){
+	void OnDestroy(){
 		PlayerPrefs.SetString ("OpponentPlayerIconUrl", "None");
 		PlayerPrefs.SetString("OpponentGameCenterPlayerId", "None");
 

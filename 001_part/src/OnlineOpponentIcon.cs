@@ -76,14 +76,15 @@ public class OnlineOpponentIcon : MonoBehaviour {
 						imageIcon.sprite = Sprite.Create(www.texture,new Rect (0,0,www.texture.width,www.texture.height),new Vector2(0.5f,0.5f), 100);
 					}
 			 	 	checkForImage = false;
-					avatar_OpponentName.text = opponentName;
+					if(opponentName != "None") avatar_OpponentName.text = opponentName;
 				}
 			}else if(platformTemp == platformName){
 				Debug.Log("IOS="+platformTemp);
 				if(opponentName != "None"){
 					avatar_OpponentName.text = opponentName;
+				}else{
+					avatar_OpponentName.text = Language.Get("OPPONENT");
 				}
-				avatar_OpponentName.text = Language.Get("OPPONENT");
 
 				playerId = opponentIconUrl;
 				if(Application.platform == RuntimePlatform.Android){
@@ -92,7 +93,7 @@ public class OnlineOpponentIcon : MonoBehaviour {
 						yield return www;
 						imageIcon.sprite = Sprite.Create(www.texture,new Rect (0,0,www.texture.width,www.texture.height),new Vector2(0.5f,0.5f), 100);
 						checkForImage = false;
-						avatar_OpponentName.text = opponentName;
+						if(opponentName != "None") avatar_OpponentName.text = opponentName;
 					}
 				}else if(Application.platform == RuntimePlatform.IPhonePlayer){
 					// On iOS the avatar comes from Game Center by player id, and only while the
@@ -101,7 +102,7 @@ public class OnlineOpponentIcon : MonoBehaviour {
 						GameCenterPlayerTemplate player = GameCenterManager.GetPlayerById(playerId);
 						imageIcon.sprite = Sprite.Create(player.Avatar,new Rect (0,0,player.Avatar.width,player.Avatar.height),new Vector2(0.5f,0.5f), 100);
 						checkForImage = false;
-						avatar_OpponentName.text = opponentName;
+						if(opponentName != "None") avatar_OpponentName.text = opponentName;
 					}
 				}
 			}
