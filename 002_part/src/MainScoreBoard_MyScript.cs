@@ -94,15 +94,15 @@ public class MainScoreBoard_MyScript : MonoBehaviour
     public virtual void updateBest100kTime()
     {
         this.fivelack_entered = true;
-        // Int cast truncates to whole milliseconds. The 360000000 default applies when no time is
-        // stored. Times are stored doubled, so the record is compared with the doubled time.
+        // Int cast truncates to whole milliseconds. The 360000000 default (100 hours) applies when
+        // no time is stored.
         int currentTimeinMilliseconds = (int)(Time.timeSinceLevelLoad * 1000);
-        if (PlayerPrefs.GetInt("Fastest_100k_Time", 360000000) > currentTimeinMilliseconds * 2)
+        if (PlayerPrefs.GetInt("Fastest_100k_Time", 360000000) > currentTimeinMilliseconds)
         {
-            PlayerPrefs.SetInt("Fastest_100k_Time", currentTimeinMilliseconds * 2);
+            PlayerPrefs.SetInt("Fastest_100k_Time", currentTimeinMilliseconds);
         }
         PlayerPrefs.SetInt("Fastest_100k_Time_CurrentGame",
-            currentTimeinMilliseconds * 2);
+            currentTimeinMilliseconds);
     }
 
     public virtual void AddDoubleScore()

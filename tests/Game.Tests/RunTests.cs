@@ -164,6 +164,11 @@ public class RunTests : GameTest
 		Assert.True(player.pauseMenu_Obj.activeSelf);
 		Assert.False(player.speed_GO.activeSelf);
 		Assert.Equal(z, car.transform.position.z);
+		// Sound switched off in the options: the menu's next click is silent.
+		player.optionsButtonClicked();
+		player.SoundButtonClicked();
+		player.playClickSound();
+		Assert.False(player.GetComponent<AudioSource>().isPlaying);
 
 		player.resumeButtonClicked();
 		Assert.False(player.pauseMenu_Obj.activeSelf);
@@ -269,14 +274,15 @@ public class RunTests : GameTest
 	[Fact]
 	public void ASlowerRunKeepsTheFastest100kRecord()
 	{
-		// The record is 4 s (stored doubled); this run reaches 100 000 after the countdown, later.
-		PlayerPrefs.SetInt("Fastest_100k_Time", 2 * 4000);
+		// The record is 4 s; this run reaches 100 000 after the countdown, later, and keeps its
+		// own time in milliseconds.
+		PlayerPrefs.SetInt("Fastest_100k_Time", 4000);
 		StartRun();
 		board.score = 99990;
 		Input.HoldKey("up", true);
 		Host.RunFor(1);
 		Assert.True(board.score > 100000);
-		Assert.True(PlayerPrefs.GetInt("Fastest_100k_Time_CurrentGame", 0) > 2 * 4000);
-		Assert.Equal(2 * 4000, PlayerPrefs.GetInt("Fastest_100k_Time", 0));
+		Assert.InRange(PlayerPrefs.GetInt("Fastest_100k_Time_CurrentGame", 0), 4001, Time.timeSinceLevelLoad * 1000);
+		Assert.Equal(4000, PlayerPrefs.GetInt("Fastest_100k_Time", 0));
 	}
 }
