@@ -92,7 +92,7 @@ public class OpponentCar_MyScript : MonoBehaviour
         // This is a random start offset, from -5 to 4 since the integer Range excludes its upper
         // bound. It is subtracted from the player's z during the first 4 seconds.
         startingPointGap = UnityEngine.Random.Range(-5, 5);
-        this.targetAxis = this.track1_x;
+        this.targetAxis = this.track4_x;
 
         this.opponentCar_Rigidbody = this.gameObject.GetComponent<Rigidbody>();
         this.opponentCar_Transform = this.gameObject.transform;

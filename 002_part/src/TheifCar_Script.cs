@@ -60,7 +60,7 @@ public class TheifCar_Script : MonoBehaviour
     }
     public virtual void Start()
     {
-        targetAxis = track1_x;
+        targetAxis = track4_x;
         GameObject createObj = GameObject.FindGameObjectWithTag("CreateTraffic");
         createScript = ((CreateNewTrafficObject)(createObj.GetComponent("CreateNewTrafficObject")));
         temp_xposition = theifCar_Transform.position.x;

@@ -163,6 +163,16 @@ public class ModeTests : GameTest
 		StartRun("OneOnOne");
 		Assert.Equal(900, Coins());
 		Input.HoldKey("up", true);
+		// The opponent in the right lane, asked to turn with the lane on its left taken, stays.
+		Host.RunFor(2);
+		OpponentCar_MyScript opponent = GameObject.FindWithTag("OpponentCar").GetComponent<OpponentCar_MyScript>();
+		Collider traffic = GameObject.FindWithTag("Traffic").GetComponent<Collider>();
+		opponent.leftCollider.SendMessage("OnTriggerEnter", traffic);
+		opponent.turndetector_obj.SendMessage("OnTriggerEnter", traffic);
+		Host.RunFor(1);
+		Assert.True(opponent.transform.position.x > 55);
+		opponent.turndetector_obj.SendMessage("OnTriggerExit", traffic);
+		opponent.leftCollider.SendMessage("OnTriggerExit", traffic);
 		Host.RunFor(10);
 		GUIText gap = player.opponentDist_GO.GetComponent<GUIText>();
 		Assert.True(gap.enabled && car.opponentDistance > 50);
