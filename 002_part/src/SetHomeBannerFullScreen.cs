@@ -5,8 +5,8 @@ public class SetHomeBannerFullScreen : MonoBehaviour {
 
 	public void Start ()
 	{
-		// Covers only the lower-left quarter of the screen from a zero offset.
-		GetComponent<GUITexture>().pixelInset = new Rect (0,0,Screen.width/2, Screen.height/2);
+		// Covers the whole screen from a zero offset.
+		GetComponent<GUITexture>().pixelInset = new Rect (0,0,Screen.width, Screen.height);
 	}
 	public void Main(){}
 }

@@ -74,6 +74,7 @@ public class StartTests : GameTest
 		Assert.Equal("SINGLE PLAYER", home.singleplayer_text.text);
 		Assert.Equal("MULTI PLAYER", home.multiplayer_text.text);
 		Assert.Equal("EN", PlayerPrefs.GetString("DefaultLanguage", ""));
+		Assert.Equal(new Rect(0, 0, Screen.width, Screen.height), GameObject.Find("Banner").GetComponent<GUITexture>().pixelInset);
 		Assert.Empty(Debug.errors);
 	}
 }
