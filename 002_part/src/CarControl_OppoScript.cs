@@ -222,10 +222,11 @@ public class CarControl_OppoScript : MonoBehaviour
 
 	public virtual void updateCarGear()
 	{
-		// Picks the first gear whose threshold is above the current speed. Example with topSpeed
-		// 200 (thresholds 40, 80, 120, 160, 215): speed 100 gives gear 2.
+		// Picks the first gear whose threshold is above the current speed, or the top gear above
+		// them all. Example with topSpeed 200 (thresholds 40, 80, 120, 160, 215): speed 100 gives
+		// gear 2.
 		int gear = 0;
-		for (; gear < gearRatio.Length; gear++)
+		for (; gear < gearRatio.Length - 1; gear++)
 		{
 			if (!(gearRatio[gear] <= currentSpeed))
 			{

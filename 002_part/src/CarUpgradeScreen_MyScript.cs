@@ -737,14 +737,14 @@ public class CarUpgradeScreen_MyScript : MonoBehaviour {
 			// Local and world positions of the wheel slots are read before the old wheels are
 			// destroyed. The new tires are placed in the same slots.
 			Vector3 r1=tagged_FrontRightWheel[tagged_FrontRightWheel.Length-1].transform.localPosition;
-			Vector3 r2=tagged_RearLeftWheel[tagged_FrontRightWheel.Length-1].transform.localPosition;
-			Vector3 r3=tagged_RearRightWheel[tagged_FrontRightWheel.Length-1].transform.localPosition;
-			Vector3 r4=tagged_FrontLeftWheel[tagged_FrontRightWheel.Length-1].transform.localPosition;
+			Vector3 r2=tagged_RearLeftWheel[tagged_RearLeftWheel.Length-1].transform.localPosition;
+			Vector3 r3=tagged_RearRightWheel[tagged_RearRightWheel.Length-1].transform.localPosition;
+			Vector3 r4=tagged_FrontLeftWheel[tagged_FrontLeftWheel.Length-1].transform.localPosition;
 
 			Vector3 p1=tagged_FrontRightWheel[tagged_FrontRightWheel.Length-1].transform.position;
-			Vector3 p2=tagged_RearLeftWheel[tagged_FrontRightWheel.Length-1].transform.position;
-			Vector3 p3=tagged_RearRightWheel[tagged_FrontRightWheel.Length-1].transform.position;
-			Vector3 p4=tagged_FrontLeftWheel[tagged_FrontRightWheel.Length-1].transform.position;
+			Vector3 p2=tagged_RearLeftWheel[tagged_RearLeftWheel.Length-1].transform.position;
+			Vector3 p3=tagged_RearRightWheel[tagged_RearRightWheel.Length-1].transform.position;
+			Vector3 p4=tagged_FrontLeftWheel[tagged_FrontLeftWheel.Length-1].transform.position;
 			
 			for(int i=0;i<tagged_FrontRightWheel.Length;i++){
 				Destroy(tagged_FrontRightWheel[i].gameObject);

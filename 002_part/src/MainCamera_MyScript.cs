@@ -77,13 +77,14 @@ public class MainCamera_MyScript : MonoBehaviour
     }
 
     /// <summary>
-    /// An active object tagged "Car" must exist. Otherwise car_GO is null and reading its transform
-    /// throws.
+    /// Start needs an active object tagged "Car", as updateCameraValues reads target.position. With
+    /// none, car_GO is null and target stays as it was.
     /// </summary>
     public virtual void findPlayerCarGameObject()
     {
         this.car_GO = GameObject.FindGameObjectWithTag("Car");
-        this.target = this.car_GO.gameObject.transform;
+        if (this.car_GO != null)
+            this.target = this.car_GO.gameObject.transform;
     }
 
     public virtual void LateUpdate()

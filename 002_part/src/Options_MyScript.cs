@@ -46,8 +46,7 @@ public class Options_MyScript : MonoBehaviour
         // ControllerIndex must stay below controllerImages.Length, or updateControllerImage will
         // index out of range.
         controller_index = PlayerPrefs.GetInt("ControllerIndex", 1);
-        // soundEnabled is read only once, so SoundButtonClicked does not change playClickSound
-        // until the next Start.
+        // SoundButtonClicked keeps soundEnabled in step with the preference.
         soundEnabled = PlayerPrefs.GetInt("GameSound", 1);
 
         autoAccel = PlayerPrefs.GetString("AccelerationType", "Manual");
@@ -85,6 +84,7 @@ public class Options_MyScript : MonoBehaviour
             soundIndex = 1;
 
         PlayerPrefs.SetInt("GameSound", soundIndex);
+        soundEnabled = soundIndex;
 
         updateGameSoundImage();
     }

@@ -20,7 +20,7 @@ public class PlayerControls : MonoBehaviour
         int screenHeight = (int)(Screen.height / (int)8);
         int screenWidth = (int)(Screen.width / (int)2);
         this.leftTurn_Rect = new Rect(0, screenY, screenWidth, screenHeight);
-        this.rightTurn_Rect = new Rect(0, screenY, screenWidth, screenHeight);
+        this.rightTurn_Rect = new Rect(screenWidth, screenY, screenWidth, screenHeight);
     }
 
     /// <summary>
