@@ -125,8 +125,8 @@ public class TrafficScript : MonoBehaviour
 			car_shadow.transform.localPosition = pos_shadow;
 			
 		} else if (carforwarddirection_vector == Vector3.back) {
-			// Each reuse of an oncoming car halves topSpeed again, so the value keeps shrinking
-			// unless it is reset elsewhere.
+			// Oncoming cars run at half the topSpeed that CreateNewTrafficObject sets just before
+			// each reuse, so the halving never piles up.
 			topSpeed = topSpeed / 2;
 			traffic_RigidBody.velocity = new Vector3 (0, 0, -topSpeed * 0.5f);
 			float a1 = 0.15f;
@@ -373,7 +373,9 @@ public class TrafficScript : MonoBehaviour
 		speed_factor = currentSpeed / topSpeed;
 		// The branches are checked in order. More than 600 units ahead of the player the car holds
 		// still, and is recycled if it has already spawned its successor. Within 60 units ahead it
-		// spawns a successor once and may start a lane change.
+		// spawns a successor once and may start a lane change. currentSpeed is a magnitude and never
+		// below 0, so the branch that asks for that never hides a car; cars the player has passed
+		// are hidden once they are 15 units behind him.
 		if (CarControl_MyScript.carControl_Instance.playerCar_Transform.position.z + 600 < trafficTransform.position.z && createNewTrafficFront == false) {
 			brake = true;
 			accelerate = false;
