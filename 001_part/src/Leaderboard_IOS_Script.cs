@@ -12,8 +12,8 @@ public class Leaderboard_IOS_Script : MonoBehaviour {
 	string ENDLESS_TITLE = "YOUR_ENDLESS_LEADERBOARD_ID";
 	string TIMETRIAL_TITLE = "YOUR_TIMETRIAL_LEADERBOARD_ID";
 
-	string ENDLESS_ONEWAY_RAIN = "Endless_Highscore";
-	string TIMETRIAL_ONEWAY_RAIN  = "TimeTrail_Highscore";
+	string ENDLESS_HIGHSCORE = "Endless_Highscore";
+	string TIMETRIAL_HIGHSCORE = "TimeTrail_Highscore";
 
 	string gameMode;
 	bool status;
@@ -30,7 +30,7 @@ public class Leaderboard_IOS_Script : MonoBehaviour {
 		if(!IsInited) {
 
 
-			GameCenterManager.Dispatcher.addEventListener("game_center_leaderboard_score_loaded", OnLeaderBoarScoreLoaded);
+			GameCenterManager.Dispatcher.addEventListener("game_center_leaderboard_score_loaded", OnLeaderBoardScoreLoaded);
 			//register for events
 			
 			GameCenterManager.OnAuthFinished += OnAuthFinished;
@@ -58,7 +58,7 @@ public class Leaderboard_IOS_Script : MonoBehaviour {
 		}
 	}
 
-	private void OnLeaderBoarScoreLoaded(CEvent e) {
+	private void OnLeaderBoardScoreLoaded(CEvent e) {
 		ISN_PlayerScoreLoadedResult result = e.data as ISN_PlayerScoreLoadedResult;
 		// A successful score load also counts as signed in and swaps the button image.
 		if(result.IsSucceeded) {
@@ -115,9 +115,9 @@ public class Leaderboard_IOS_Script : MonoBehaviour {
 		if (Application.platform == RuntimePlatform.IPhonePlayer) {
 			if(status == true)
 			{
-				if (PlayerPrefs.GetString ("GameMode", "Endless")+"_"+"Highscore" == ENDLESS_ONEWAY_RAIN) {
+				if (PlayerPrefs.GetString ("GameMode", "Endless")+"_"+"Highscore" == ENDLESS_HIGHSCORE) {
 					uploadEndlessScore();
-				} else if(PlayerPrefs.GetString ("GameMode", "Endless")+"_"+"Highscore" == TIMETRIAL_ONEWAY_RAIN) {
+				} else if(PlayerPrefs.GetString ("GameMode", "Endless")+"_"+"Highscore" == TIMETRIAL_HIGHSCORE) {
 					uploadTimeTrialScore();
 				}
 			}
@@ -165,7 +165,7 @@ public class Leaderboard_IOS_Script : MonoBehaviour {
 	void OnDestroy(){
 		
 		PlayerPrefs.SetInt (this.gameMode + "_CurrentGame", 0);
-		GameCenterManager.Dispatcher.removeEventListener("game_center_leaderboard_score_loaded", OnLeaderBoarScoreLoaded);
+		GameCenterManager.Dispatcher.removeEventListener("game_center_leaderboard_score_loaded", OnLeaderBoardScoreLoaded);
 		GameCenterManager.OnAuthFinished -= OnAuthFinished;
 		
 	}

@@ -25,7 +25,7 @@ public class Leaderboard_IOS_Script_Home : MonoBehaviour {
 		if(!IsInited) {
 			
 			
-			GameCenterManager.Dispatcher.addEventListener("game_center_leaderboard_score_loaded", OnLeaderBoarScoreLoaded);
+			GameCenterManager.Dispatcher.addEventListener("game_center_leaderboard_score_loaded", OnLeaderBoardScoreLoaded);
 			//register for events
 			
 			GameCenterManager.OnAuthFinished += OnAuthFinished;
@@ -54,7 +54,7 @@ public class Leaderboard_IOS_Script_Home : MonoBehaviour {
 		PlayerPrefs.SetString("PlayerDisplayName", player.DisplayName);
 	}
 
-	private void OnLeaderBoarScoreLoaded(CEvent e) {
+	private void OnLeaderBoardScoreLoaded(CEvent e) {
 		ISN_PlayerScoreLoadedResult result = e.data as ISN_PlayerScoreLoadedResult;
 		if(result.IsSucceeded) {
 			leaderboard_img.sprite = leaderboard_img_enabled;
@@ -94,7 +94,7 @@ public class Leaderboard_IOS_Script_Home : MonoBehaviour {
 		if(!IsInited) {
 
 			
-			GameCenterManager.Dispatcher.addEventListener("game_center_leaderboard_score_loaded", OnLeaderBoarScoreLoaded);
+			GameCenterManager.Dispatcher.addEventListener("game_center_leaderboard_score_loaded", OnLeaderBoardScoreLoaded);
 			//register for events
 			
 			GameCenterManager.OnAuthFinished += OnAuthFinished;
@@ -112,7 +112,7 @@ public class Leaderboard_IOS_Script_Home : MonoBehaviour {
 		
 		// Clears the last game's score when the home screen is left.
 		PlayerPrefs.SetInt (this.gameMode + "_CurrentGame", 0);
-		GameCenterManager.Dispatcher.removeEventListener("game_center_leaderboard_score_loaded", OnLeaderBoarScoreLoaded);
+		GameCenterManager.Dispatcher.removeEventListener("game_center_leaderboard_score_loaded", OnLeaderBoardScoreLoaded);
 		GameCenterManager.OnAuthFinished -= OnAuthFinished;
 		
 	}
