@@ -24,15 +24,11 @@ public class IOSRateUs_Script : MonoBehaviour {
 			case IOSDialogResult.REMIND:
 				// Remind sets the next threshold to the current coins plus 2000. With no saved
 				// total, 10000 gives 12000.
-				int cashRequired =  PlayerPrefs.GetInt("TotalCoins", 10000);
-				cashRequired += 2000;
-				PlayerPrefs.SetInt("RateUsCashRequired", cashRequired);
+				PlayerPrefs.SetInt("RateUsCashRequired", PlayerPrefs.GetInt("TotalCoins", 10000) + 2000);
 				break;
 			case IOSDialogResult.DECLINED:
 				// Declining pushes the next prompt further away, to the current coins plus 10000.
-				int cashRequired1 =  PlayerPrefs.GetInt("TotalCoins", 10000);
-				cashRequired1 += 10000;
-				PlayerPrefs.SetInt("RateUsCashRequired", cashRequired1);
+				PlayerPrefs.SetInt("RateUsCashRequired", PlayerPrefs.GetInt("TotalCoins", 10000) + 10000);
 				break;
 		}
 	}

@@ -32,7 +32,7 @@ public class OnlineGame_Script : MonoBehaviour
 	// Use this for initialization
 	void  Start (){
 		player_GO = GameObject.FindGameObjectWithTag("Car");
-		vehicleScript = (VehicleController_OnlineScript) player_GO.GetComponent("VehicleController_OnlineScript");
+		vehicleScript = player_GO.GetComponent<VehicleController_OnlineScript>();
 	}
 	
 	// Update is called once per frame
@@ -64,7 +64,7 @@ public class OnlineGame_Script : MonoBehaviour
 			destroyGameMusic();
 			vehicleScript.destroyGameSound();
 			
-			transparent_back_obj = (GameObject) Instantiate(transparent_back, new Vector3 (0, 0, -20), Quaternion.identity);
+			transparent_back_obj = Instantiate(transparent_back, new Vector3 (0, 0, -20), Quaternion.identity);
 			gamePaused = true;
 			//hide the pause button	
 			pauseBtn_GO.SetActive(false);
@@ -133,8 +133,7 @@ public class OnlineGame_Script : MonoBehaviour
 		//background music
 		if(PlayerPrefs.GetInt("GameMusic",1) == 1)
 		{
-			GameObject[] backgroundMusics;
-			backgroundMusics = GameObject.FindGameObjectsWithTag ("MenuMusic");
+			GameObject[] backgroundMusics = GameObject.FindGameObjectsWithTag ("MenuMusic");
 
 			if(backgroundMusics.Length < 1){
 				Instantiate(menu_music, new Vector3 (0, 0, 0), Quaternion.identity);
@@ -146,15 +145,13 @@ public class OnlineGame_Script : MonoBehaviour
 		if(PlayerPrefs.GetInt("GameMusic",1) == 1)
 		{
 			//destroy all game music gameobjects
-			GameObject[] gameSounds;
-			gameSounds = GameObject.FindGameObjectsWithTag ("GameMusic");
+			GameObject[] gameSounds = GameObject.FindGameObjectsWithTag ("GameMusic");
 			
 			for (var i = 0 ; i < gameSounds.Length ; i ++) {
 				Destroy(gameSounds[i]);
 			}
 			
-			GameObject[] rainStorms;
-			rainStorms = GameObject.FindGameObjectsWithTag ("RainStrom");
+			GameObject[] rainStorms = GameObject.FindGameObjectsWithTag ("RainStrom");
 			
 			for (var i = 0 ; i < rainStorms.Length ; i ++) {
 				Destroy(rainStorms[i]);
