@@ -80,16 +80,16 @@ public class RandomMatchmaker : Photon.PunBehaviour {
 		if(gameCreated && !gameStarted){
 			GameObject gameObj = GameObject.FindGameObjectWithTag("OpponentCar");
 			if(gameObj!= null){
-			NetworkPlayerMove temp = gameObj.GetComponent<NetworkPlayerMove>(); 
-				if(temp != null && temp.receiveFirstUpdate){
-				onlineOpponentIconScript.opponentIconUrl  = temp.opponentIconUrl;
-				playerAndOpponentScript.opponentIconUrl  = temp.opponentIconUrl;
+				NetworkPlayerMove opponentMove = gameObj.GetComponent<NetworkPlayerMove>();
+				if(opponentMove != null && opponentMove.receiveFirstUpdate){
+				onlineOpponentIconScript.opponentIconUrl  = opponentMove.opponentIconUrl;
+				playerAndOpponentScript.opponentIconUrl  = opponentMove.opponentIconUrl;
 
-				onlineOpponentIconScript.opponentName  = temp.opponentName;
-				playerAndOpponentScript.opponentName  = temp.opponentName;
+				onlineOpponentIconScript.opponentName  = opponentMove.opponentName;
+				playerAndOpponentScript.opponentName  = opponentMove.opponentName;
 
-				onlineOpponentIconScript.opponentPlatform  = temp.opponentPlatform;
-				playerAndOpponentScript.opponentPlatform  = temp.opponentPlatform;
+				onlineOpponentIconScript.opponentPlatform  = opponentMove.opponentPlatform;
+				playerAndOpponentScript.opponentPlatform  = opponentMove.opponentPlatform;
 				playerAndOpponentDetails_GO.SetActive(true);
 				playerAndOpponentScript.gameMode = "Online";
 				gameStarted = true;
@@ -153,7 +153,7 @@ public class RandomMatchmaker : Photon.PunBehaviour {
 		vehicleName = "PlayerCar_" +vehicleName;
 		// PhotonNetwork.Instantiate loads the prefab by name from Resources, so "PlayerCar_" plus
 		// the selected car must exist there.
-		player_GO = PhotonNetwork.Instantiate(vehicleName, new Vector3(51.47f,-1.33f,-5.357143f), Quaternion.identity, 0) as GameObject;
+		player_GO = PhotonNetwork.Instantiate(vehicleName, new Vector3(51.47f,-1.33f,-5.357143f), Quaternion.identity, 0);
 		// Tagged "Car" so the lookup for "OpponentCar" in Update finds only the remote car.
 		player_GO.tag = "Car";
 		waitingText.text = Language.Get("SEARCHING_FOR_OPPONENT")+" ...  ( v"+VERSION_NUMBER+" )";
@@ -187,7 +187,7 @@ public class RandomMatchmaker : Photon.PunBehaviour {
 			}
 			vehicleScript.opponentFound();
 			createRoadBlocks_GO.SetActive(true);
-			deduceBetCoins();
+			deductBetCoins();
 			ditanceBar_GO.SetActive(true);
 
 		}else{
@@ -201,7 +201,7 @@ public class RandomMatchmaker : Photon.PunBehaviour {
 		}
 	}
 
-	void deduceBetCoins(){
+	void deductBetCoins(){
 		int coins = PlayerPrefs.GetInt("TotalCoins",0);
 		// Missing keys read as 0. The result has no lower bound.
 		coins = coins -PlayerPrefs.GetInt("BetAmount",0);
