@@ -52,7 +52,7 @@ public class VehicleController_OnlineScript : MonoBehaviour {
     float handMultiplier;
     float accel_factor;
     float addDragValue;
-    float trans_temp;
+    float sidewaysSpeed;
     bool accelerationPressed;
     bool brakeApplied;
     public bool gamePaused;
@@ -164,7 +164,7 @@ public class VehicleController_OnlineScript : MonoBehaviour {
 
         playerCar_RigidBody = this.gameObject.GetComponent<Rigidbody>();                                                                //Player RigidBody component 
         playerCar_Transform = this.gameObject.GetComponent<Transform>();                                                                //Player Transform component 
-        carBody_Transform = carbody.gameObject.GetComponent<Transform>();                                                               //CarBody Transform component
+        carBody_Transform = carbody.GetComponent<Transform>();                                                                          //CarBody Transform component
         nitroBar_Image = GameObject.FindGameObjectWithTag("NitroBar").GetComponent<Image>();
 
         if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
@@ -195,7 +195,7 @@ public class VehicleController_OnlineScript : MonoBehaviour {
         }
         playerCar_Transform.position = startingPosition;
 
-        // Sets the tilt limits; with zero presses the maximum Z rotation and Y lift are both zero.
+        // Sets the tilt limits; the maximum Z rotation and Y lift are both zero.
         updateCarBodyZRotation();
 
         pause_GO = GameObject.FindGameObjectWithTag("PauseButton");
@@ -274,10 +274,10 @@ public class VehicleController_OnlineScript : MonoBehaviour {
     /// </summary>
     void findOpponentTransform()
     {
-        GameObject tempOponentCar = GameObject.FindGameObjectWithTag("OpponentCar");
-        if (tempOponentCar != null)
+        GameObject opponentCar_GO = GameObject.FindGameObjectWithTag("OpponentCar");
+        if (opponentCar_GO != null)
         {
-            opponentCar_Transform = tempOponentCar.transform;
+            opponentCar_Transform = opponentCar_GO.transform;
             GameObject waitText_GO = GameObject.FindGameObjectWithTag("Waiting_GO");
             if (waitText_GO != null)
             {
@@ -329,7 +329,7 @@ public class VehicleController_OnlineScript : MonoBehaviour {
 
     /// <summary>
     /// Scales raw car stats into physics values; e.g. acceleration 90 gives torque 30 and brake 26
-    /// gives 2 (integer division if the getters return int).
+    /// gives 2 (both by integer division).
     /// </summary>
     void setCarPropertiesFromPreference()
     {
@@ -398,7 +398,7 @@ public class VehicleController_OnlineScript : MonoBehaviour {
         {
             playerWon = playerStatus;
             opponentWon = opponentStatus;
-            GameObject scoreBoardGO = (GameObject)Instantiate(oneOnOneGameOver_GO, Vector3.zero, Quaternion.identity);
+            GameObject scoreBoardGO = Instantiate(oneOnOneGameOver_GO, Vector3.zero, Quaternion.identity);
             GameObject Play_CanvasGO = GameObject.FindGameObjectWithTag("Play_CanvasGO");
             // Stretch the result panel over the whole play canvas by zeroing both offsets after
             // parenting.
@@ -461,7 +461,7 @@ public class VehicleController_OnlineScript : MonoBehaviour {
         {
             gameSound = 1;
             GameObject cameraGO = GameObject.FindGameObjectWithTag("MainCamera");
-            engineSound = cameraGO.gameObject.AddComponent<AudioSource>();
+            engineSound = cameraGO.AddComponent<AudioSource>();
             engineSound.clip = engineSound_Clip;
             engineSound.Play();
             engineSound.loop = true;
@@ -502,9 +502,9 @@ public class VehicleController_OnlineScript : MonoBehaviour {
 
         // Sideways speed blends from twice the handling factor at light input to topHandling at
         // full input.
-        handMultiplier = Mathf.Lerp(2f * handlingFactor, (float)topHandling, input_horizontal);
+        handMultiplier = Mathf.Lerp(2f * handlingFactor, topHandling, input_horizontal);
         // Sideways speed per second, applied each frame by Translate in realControls.
-        trans_temp = horizontal * handMultiplier;
+        sidewaysSpeed = horizontal * handMultiplier;
     }
 
 
@@ -664,18 +664,13 @@ public class VehicleController_OnlineScript : MonoBehaviour {
 
 
     /// <summary>
-    /// With zero presses every tilt limit becomes zero, so rotateCarBody cannot tilt the body.
+    /// Every tilt limit is zero, so rotateCarBody cannot tilt the body.
     /// </summary>
     public void updateCarBodyZRotation()
     {
-        int temp_value;
-        int temp_TimesPressed = 0;
-        temp_value = 0;
-
-        temp_TimesPressed = 0;
         carBodyMaximumXRotation = 0;
         carBodyMaximumYPosition = 0f;
-        carBodyMaximumZRotation = ((temp_value + 5) * temp_TimesPressed);
+        carBodyMaximumZRotation = 0;
         carBodyRotationSpeed = 4000;
         carBodyMinimumRotation = 0.085f;
     }
@@ -758,7 +753,7 @@ public class VehicleController_OnlineScript : MonoBehaviour {
             if (!gamePaused)
             {
                 // Sideways motion is a direct Translate, not a physics force.
-                playerCar_Transform.Translate(new Vector3(trans_temp * Time.deltaTime, 0f, 0f)); //translate car in horizontal direction
+                playerCar_Transform.Translate(new Vector3(sidewaysSpeed * Time.deltaTime, 0f, 0f)); //translate car in horizontal direction
                 playerCar_RigidBody.transform.rotation = Quaternion.Euler(0f, steeringangle, 0f); //rotate car towards steering angle
             }
             boundaryCollided = false;
@@ -801,7 +796,7 @@ public class VehicleController_OnlineScript : MonoBehaviour {
 
 
 
-    void resetBodyRotaion()
+    void resetBodyRotation()
     {
         if (carXAnimation != IDLE_ANIM)
         {
