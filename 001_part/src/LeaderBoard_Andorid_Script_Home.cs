@@ -18,9 +18,6 @@ public class LeaderBoard_Andorid_Script_Home : MonoBehaviour {
 
 	public void Start () {
 		string gameMode = PlayerPrefs.GetString ("GameMode", "Endless");
-		int driveDir = PlayerPrefs.GetInt ("DriveDirections", 1);
-		string Atmosphere = PlayerPrefs.GetString ("Atmosphere", "Day");
-		
 		this.gameMode = gameMode+"_"+"Highscore";
 	}
 
