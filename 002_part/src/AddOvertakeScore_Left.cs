@@ -48,12 +48,12 @@ public class AddOvertakeScore_Left : MonoBehaviour
       // The markers are detached from the car so they stay at world positions once shown.
       overtakePointLeft_GO1.transform.SetParent(null);
       overtakePointLeft_GO2.transform.SetParent(null);
-      rightOvertakeDetect_Script = (AddOvertakeScore_Right)rightOvertakeDetect.GetComponent("AddOvertakeScore_Right");
-      showOrHidePointScript1 = (ShowOrHideOvertakePoint_MyScript)overtakePointLeft_GO1.GetComponent("ShowOrHideOvertakePoint_MyScript");
-      showOrHidePointScript2 = (ShowOrHideOvertakePoint_MyScript)overtakePointLeft_GO2.GetComponent("ShowOrHideOvertakePoint_MyScript");
-      showOrHidePointScript3 = (ShowOrHideOvertakePoint_MyScript)overtakePointRight_GO1.GetComponent("ShowOrHideOvertakePoint_MyScript");
-      showOrHidePointScript4 = (ShowOrHideOvertakePoint_MyScript)overtakePointRight_GO2.GetComponent("ShowOrHideOvertakePoint_MyScript");
-      overtake_rightscript = (AddOvertakeScore_Right)overtake_RightGO.GetComponent("AddOvertakeScore_Right");
+      rightOvertakeDetect_Script = rightOvertakeDetect.GetComponent<AddOvertakeScore_Right>();
+      showOrHidePointScript1 = overtakePointLeft_GO1.GetComponent<ShowOrHideOvertakePoint_MyScript>();
+      showOrHidePointScript2 = overtakePointLeft_GO2.GetComponent<ShowOrHideOvertakePoint_MyScript>();
+      showOrHidePointScript3 = overtakePointRight_GO1.GetComponent<ShowOrHideOvertakePoint_MyScript>();
+      showOrHidePointScript4 = overtakePointRight_GO2.GetComponent<ShowOrHideOvertakePoint_MyScript>();
+      overtake_rightscript = overtake_RightGO.GetComponent<AddOvertakeScore_Right>();
       showOrHidePointScript1.showOvertakePoint(Vector3.zero);
       showOrHidePointScript2.showOvertakePoint(Vector3.zero);
     }
@@ -63,7 +63,7 @@ public class AddOvertakeScore_Left : MonoBehaviour
   {
     var scoreBoard = GameObject.FindGameObjectWithTag("ScoreBoard");
     if (scoreBoard != null)
-      mainScoreBoard_Script = (MainScoreBoard_MyScript)scoreBoard.GetComponent("MainScoreBoard_MyScript");
+      mainScoreBoard_Script = scoreBoard.GetComponent<MainScoreBoard_MyScript>();
   }
 
   public virtual void showOverTakePoint()

@@ -44,11 +44,11 @@ public class AddOvertakeScore_Right : MonoBehaviour
       overtakePointRight_GO1.transform.SetParent(null);
       overtakePointRight_GO2.transform.SetParent(null);
       findScoreboardObj();
-      showOrHidePointScript1 = (ShowOrHideOvertakePoint_MyScript)overtakePointRight_GO1.GetComponent("ShowOrHideOvertakePoint_MyScript");
-      showOrHidePointScript2 = (ShowOrHideOvertakePoint_MyScript)overtakePointRight_GO2.GetComponent("ShowOrHideOvertakePoint_MyScript");
-      showOrHidePointScript3 = (ShowOrHideOvertakePoint_MyScript)overtakePointLeft_GO1.GetComponent("ShowOrHideOvertakePoint_MyScript");
-      showOrHidePointScript4 = (ShowOrHideOvertakePoint_MyScript)overtakePointLeft_GO2.GetComponent("ShowOrHideOvertakePoint_MyScript");
-      overtake_leftscript = (AddOvertakeScore_Left)overtake_LeftGO.GetComponent("AddOvertakeScore_Left");
+      showOrHidePointScript1 = overtakePointRight_GO1.GetComponent<ShowOrHideOvertakePoint_MyScript>();
+      showOrHidePointScript2 = overtakePointRight_GO2.GetComponent<ShowOrHideOvertakePoint_MyScript>();
+      showOrHidePointScript3 = overtakePointLeft_GO1.GetComponent<ShowOrHideOvertakePoint_MyScript>();
+      showOrHidePointScript4 = overtakePointLeft_GO2.GetComponent<ShowOrHideOvertakePoint_MyScript>();
+      overtake_leftscript = overtake_LeftGO.GetComponent<AddOvertakeScore_Left>();
       showOrHidePointScript1.showOvertakePoint(Vector3.zero);
       showOrHidePointScript2.showOvertakePoint(Vector3.zero);
     }
@@ -98,7 +98,7 @@ public class AddOvertakeScore_Right : MonoBehaviour
   {
     var scoreBoard = GameObject.FindGameObjectWithTag("ScoreBoard");
     if (scoreBoard != null)
-      mainScoreBoard_Script = (MainScoreBoard_MyScript)scoreBoard.GetComponent("MainScoreBoard_MyScript");
+      mainScoreBoard_Script = scoreBoard.GetComponent<MainScoreBoard_MyScript>();
   }
 
   public virtual void OnTriggerExit(Collider collider)

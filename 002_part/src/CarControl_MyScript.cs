@@ -40,8 +40,8 @@ public class CarControl_MyScript : CarControl_OppoScript
 		turnDirection = "Straight";
 		base.Awake();
 		gameMode = PlayerPrefs.GetString("GameMode", "Endless");
-		playercar_Script = (PlayerCar_MyScript) GameObject.FindGameObjectWithTag("Player").GetComponent("PlayerCar_MyScript");
-		mainScoreBoard_Script = (MainScoreBoard_MyScript) GameObject.FindGameObjectWithTag("ScoreBoard").GetComponent("MainScoreBoard_MyScript");
+		playercar_Script = GameObject.FindGameObjectWithTag("Player").GetComponent<PlayerCar_MyScript>();
+		mainScoreBoard_Script = GameObject.FindGameObjectWithTag("ScoreBoard").GetComponent<MainScoreBoard_MyScript>();
 	}
 
 	public override void Start()
@@ -153,7 +153,7 @@ public class CarControl_MyScript : CarControl_OppoScript
 		runEnded = true;
 		stopCar();
 		playercar_Script.playerdeath = true;
-		((MainCamera_MyScript) Camera.main.GetComponent("MainCamera_MyScript")).playerDeath = true;
+		Camera.main.GetComponent<MainCamera_MyScript>().playerDeath = true;
 		destroyGameSound();
 		Invoke("showResult", 1);
 	}
@@ -175,7 +175,7 @@ public class CarControl_MyScript : CarControl_OppoScript
 		extraLifeOffered = true;
 		playercar_Script.hideControls();
 		GameObject offer = (GameObject) Instantiate(extraLife_GO, Vector3.zero, Quaternion.identity);
-		((ExtraLife_Script) offer.GetComponent("ExtraLife_Script")).gametype = getHighscoreName();
+		offer.GetComponent<ExtraLife_Script>().gametype = getHighscoreName();
 	}
 
 	public virtual string getHighscoreName()
@@ -204,7 +204,7 @@ public class CarControl_MyScript : CarControl_OppoScript
 		death = false;
 		runEnded = false;
 		playercar_Script.playerdeath = false;
-		((MainCamera_MyScript) Camera.main.GetComponent("MainCamera_MyScript")).playerDeath = false;
+		Camera.main.GetComponent<MainCamera_MyScript>().playerDeath = false;
 		setNewTimeTrialPosition();
 		playercar_Script.startGameFromResume();
 	}

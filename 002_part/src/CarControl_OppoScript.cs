@@ -138,7 +138,7 @@ public class CarControl_OppoScript : MonoBehaviour
 		// Stored tilt offset. On mobile it is added to the accelerometer reading in rotateCarBody
 		// to get the body roll.
 		inputAcceleration_X = PlayerPrefs.GetFloat("InputAcceleration_X", 0);
-		anim = (Animator) gameObject.GetComponent(typeof(Animator));
+		anim = gameObject.GetComponent<Animator>();
 		carZAnimation = STRAIGHT_ANIM;
 		carXAnimation = IDLE_ANIM;
 		setDoubleCashMultiplier();
@@ -152,7 +152,7 @@ public class CarControl_OppoScript : MonoBehaviour
 		GameObject player = GameObject.FindGameObjectWithTag("Player");
 		// Pause state is read from the player car each frame, so this lookup must succeed before
 		// Update runs.
-		playercar_Script = (PlayerCar_MyScript) player.GetComponent("PlayerCar_MyScript");
+		playercar_Script = player.GetComponent<PlayerCar_MyScript>();
 		checkAndAddHeadLights();
 		setCarWheels();
 		setNumberPlate();
@@ -365,7 +365,7 @@ public class CarControl_OppoScript : MonoBehaviour
 	{
 		CarUpgradeLevel_SetandGet upgradeLevel_Script = null;
 		GameObject setgetobj = GameObject.FindGameObjectWithTag("SetterAndGetter");
-		upgradeLevel_Script = (CarUpgradeLevel_SetandGet) setgetobj.GetComponent("CarUpgradeLevel_SetandGet");
+		upgradeLevel_Script = setgetobj.GetComponent<CarUpgradeLevel_SetandGet>();
 		// Upgrade levels are scaled into physics units: acceleration ×100 gives force, handling
 		// ×14 gives lateral rate, brake ×750 gives braking force.
 		maxTorque = upgradeLevel_Script.getAcceleration(selectedCar) * 100;
@@ -577,7 +577,7 @@ public class CarControl_OppoScript : MonoBehaviour
 	public virtual void setNewTimeTrialPosition()
 	{
 		var mainCameraObj = GameObject.FindGameObjectWithTag("MainCamera");
-		var mainCameraScript = (MainCamera_MyScript) mainCameraObj.GetComponent("MainCamera_MyScript");
+		var mainCameraScript = mainCameraObj.GetComponent<MainCamera_MyScript>();
 		Vector3 pos = Vector3.zero;
 		pos = startingPosition;
 		pos.x = transform.position.x;

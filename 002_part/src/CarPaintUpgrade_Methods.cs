@@ -37,11 +37,11 @@ public class CarPaintUpgrade_Methods : UnityEngine.MonoBehaviour {
         // Read once at start, so a sound setting changed while this screen is open is not picked
         // up.
         this.soundEnabled = UnityEngine.PlayerPrefs.GetInt("GameSound", 1);
-        this.confirmPopUp_Script = ((ConfirmPopUp_Script)(this.PopUp_GO.GetComponent("ConfirmPopUp_Script")));
+        this.confirmPopUp_Script = this.PopUp_GO.GetComponent<ConfirmPopUp_Script>();
         // Needs an object tagged SelectedCar carrying CarUpgradeScreen_MyScript so coin totals can
         // be refreshed after a purchase.
         UnityEngine.GameObject game = UnityEngine.GameObject.FindGameObjectWithTag("SelectedCar");
-        this.carupgrade = ((CarUpgradeScreen_MyScript)(game.GetComponent("CarUpgradeScreen_MyScript")));
+        this.carupgrade = game.GetComponent<CarUpgradeScreen_MyScript>();
     }
     
     /// <summary>
@@ -243,7 +243,7 @@ public class CarPaintUpgrade_Methods : UnityEngine.MonoBehaviour {
     public virtual void playClickSound() {
         if ((this.soundEnabled == 1)) {
             // Requires an AudioSource on this same object when sound is on.
-            UnityEngine.AudioSource audio = ((UnityEngine.AudioSource)(this.GetComponent(typeof(UnityEngine.AudioSource))));
+            UnityEngine.AudioSource audio = this.GetComponent<UnityEngine.AudioSource>();
             audio.Play();
         }
     }

@@ -158,12 +158,12 @@ public class CarUpgradeScreen_MyScript : MonoBehaviour {
 		}
 
 
-		wheelupgrade_script=(CarWheelUpgrade_Methods)wheelButtonsObject.GetComponent("CarWheelUpgrade_Methods");
-		paintupgrade_script=(CarPaintUpgrade_Methods)paintButtonsObject.GetComponent("CarPaintUpgrade_Methods");
-		toastMessage_script=(ShowOrHideToastMessage)toastMessage.GetComponent("ShowOrHideToastMessage");
+		wheelupgrade_script=wheelButtonsObject.GetComponent<CarWheelUpgrade_Methods>();
+		paintupgrade_script=paintButtonsObject.GetComponent<CarPaintUpgrade_Methods>();
+		toastMessage_script=toastMessage.GetComponent<ShowOrHideToastMessage>();
 		toastMessage_script.hideMessage();
-		confirmPopUp_Script=(ConfirmPopUp_Script)PopUp_GO.GetComponent("ConfirmPopUp_Script");
-		setterAndGetter=(CarUpgradeLevel_SetandGet)setandget_obj.GetComponent("CarUpgradeLevel_SetandGet");
+		confirmPopUp_Script=PopUp_GO.GetComponent<ConfirmPopUp_Script>();
+		setterAndGetter=setandget_obj.GetComponent<CarUpgradeLevel_SetandGet>();
 
 		selectedCar=PlayerPrefs.GetString("SelectedCar","Cenzo_CR200");
 		setCarIndex();
@@ -561,15 +561,15 @@ public class CarUpgradeScreen_MyScript : MonoBehaviour {
 			wheelButtonsObject.SetActive(false);
 			
 			
-			Image upgradeImage=(Image)updagradeTabButton.gameObject.GetComponent(typeof(Image));
+			Image upgradeImage=updagradeTabButton.gameObject.GetComponent<Image>();
 			upgradeImage.sprite=selected_img;
 			Text upgradeText=(Text)updagradeTabButton.GetComponentInChildren(typeof(Text));
 			
-			Image wheelsImage=(Image)wheelsTabButton.gameObject.GetComponent(typeof(Image));
+			Image wheelsImage=wheelsTabButton.gameObject.GetComponent<Image>();
 			wheelsImage.sprite=unselected_img;
 			Text wheelsText=(Text)wheelsTabButton.GetComponentInChildren(typeof(Text));
 			
-			Image paintImage=(Image)paintTabButton.gameObject.GetComponent(typeof(Image));
+			Image paintImage=paintTabButton.gameObject.GetComponent<Image>();
 			paintImage.sprite=unselected_img;
 			Text paintText=(Text)paintTabButton.GetComponentInChildren(typeof(Text));
 		}
@@ -586,15 +586,15 @@ public class CarUpgradeScreen_MyScript : MonoBehaviour {
 			wheelButtonsObject.SetActive(false);
 			
 			
-			Image upgradeImage=(Image)updagradeTabButton.gameObject.GetComponent(typeof(Image));
+			Image upgradeImage=updagradeTabButton.gameObject.GetComponent<Image>();
 			upgradeImage.sprite=unselected_img;
 			Text upgradeText=(Text)updagradeTabButton.GetComponentInChildren(typeof(Text));
 			
-			Image wheelsImage=(Image)wheelsTabButton.gameObject.GetComponent(typeof(Image));
+			Image wheelsImage=wheelsTabButton.gameObject.GetComponent<Image>();
 			wheelsImage.sprite=unselected_img;
 			Text wheelsText=(Text)wheelsTabButton.GetComponentInChildren(typeof(Text));
 			
-			Image paintImage=(Image)paintTabButton.gameObject.GetComponent(typeof(Image));
+			Image paintImage=paintTabButton.gameObject.GetComponent<Image>();
 			paintImage.sprite=selected_img;
 			Text paintText=(Text)paintTabButton.GetComponentInChildren(typeof(Text));
 		}
@@ -610,15 +610,15 @@ public class CarUpgradeScreen_MyScript : MonoBehaviour {
 			wheelButtonsObject.SetActive(true);
 			
 			
-			Image upgradeImage=(Image)updagradeTabButton.gameObject.GetComponent(typeof(Image));
+			Image upgradeImage=updagradeTabButton.gameObject.GetComponent<Image>();
 			upgradeImage.sprite=unselected_img;
 			Text upgradeText=(Text)updagradeTabButton.GetComponentInChildren(typeof(Text));
 			
-			Image wheelsImage=(Image)wheelsTabButton.gameObject.GetComponent(typeof(Image));
+			Image wheelsImage=wheelsTabButton.gameObject.GetComponent<Image>();
 			wheelsImage.sprite=selected_img;
 			Text wheelsText=(Text)wheelsTabButton.GetComponentInChildren(typeof(Text));
 			
-			Image paintImage=(Image)paintTabButton.gameObject.GetComponent(typeof(Image));
+			Image paintImage=paintTabButton.gameObject.GetComponent<Image>();
 			paintImage.sprite=unselected_img;
 			Text paintText=(Text)paintTabButton.GetComponentInChildren(typeof(Text));
 		}
@@ -964,8 +964,8 @@ public class CarUpgradeScreen_MyScript : MonoBehaviour {
 	public virtual void updateNumberPlateText(){
 		// The plate typed for this car is kept under "<car name>_number" and shown on both plates.
 		PlayerPrefs.SetString(carslist[car_index]+"_number",inputfieldtext.text);
-		((UpdateCarNumber)fnumberPlate.GetComponent("UpdateCarNumber")).updateNumber(getNumberAfterSplit(inputfieldtext.text));
-		((UpdateCarNumber)rnumberPlate.GetComponent("UpdateCarNumber")).updateNumber(getNumberAfterSplit(inputfieldtext.text));
+		fnumberPlate.GetComponent<UpdateCarNumber>().updateNumber(getNumberAfterSplit(inputfieldtext.text));
+		rnumberPlate.GetComponent<UpdateCarNumber>().updateNumber(getNumberAfterSplit(inputfieldtext.text));
 	}
 
 	public virtual void Update () {

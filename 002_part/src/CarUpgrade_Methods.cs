@@ -17,14 +17,14 @@ public class CarUpgrade_Methods : MonoBehaviour
 
 		// The popup script is looked up from PopUp_GO on every Start, so any value assigned to
 		// this field in the inspector is replaced.
-		confirmPopUp_Script = (ConfirmPopUp_Script)PopUp_GO.GetComponent("ConfirmPopUp_Script");
+		confirmPopUp_Script = PopUp_GO.GetComponent<ConfirmPopUp_Script>();
 
         // Start expects one object tagged "SetterAndGetter" and one tagged "SelectedCar" in the
         // scene; without them the GetComponent calls fail.
         GameObject g = GameObject.FindGameObjectWithTag("SetterAndGetter");
-        setterAndGetter = (CarUpgradeLevel_SetandGet)g.GetComponent("CarUpgradeLevel_SetandGet");
+        setterAndGetter = g.GetComponent<CarUpgradeLevel_SetandGet>();
         GameObject g2 = GameObject.FindGameObjectWithTag("SelectedCar");
-        carupgrade = (CarUpgradeScreen_MyScript)g2.GetComponent("CarUpgradeScreen_MyScript");
+        carupgrade = g2.GetComponent<CarUpgradeScreen_MyScript>();
     }
 
     public void accelerationUpgradeConfirm()

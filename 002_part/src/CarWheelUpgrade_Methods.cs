@@ -36,9 +36,9 @@ public class CarWheelUpgrade_Methods : MonoBehaviour
     void Start()
     {
         soundEnabled = PlayerPrefs.GetInt("GameSound",1);
-		confirmPopUp_Script = (ConfirmPopUp_Script)PopUp_GO.GetComponent("ConfirmPopUp_Script");
+		confirmPopUp_Script = PopUp_GO.GetComponent<ConfirmPopUp_Script>();
 		GameObject g2 = GameObject.FindGameObjectWithTag("SelectedCar");
-        carupgrade = (CarUpgradeScreen_MyScript)g2.GetComponent("CarUpgradeScreen_MyScript");
+        carupgrade = g2.GetComponent<CarUpgradeScreen_MyScript>();
     }
 	
 	/// <summary>

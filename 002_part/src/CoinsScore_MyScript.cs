@@ -31,7 +31,7 @@ public class CoinsScore_MyScript : MonoBehaviour
         if (carGO == null)
             Debug.LogError("No Game Object found with tag player");
 
-        carControlScript = (CarControl_MyScript)carGO.GetComponent("CarControl_MyScript");
+        carControlScript = carGO.GetComponent<CarControl_MyScript>();
 
         // The font is 3% of the screen width, for example 32 on a 1080-pixel-wide screen.
         GetComponent<GUIText>().fontSize = (int)(0.03f * Screen.width);

@@ -34,12 +34,12 @@ public class ConfirmPopUp_Script : MonoBehaviour
 		// Only one branch is wired: if carUpgrade_GO is set, upgrade_GO, wheels_GO and paint_GO
 		// must be set too, and atmosphere_script stays unset.
 		if (this.carUpgrade_GO != null) {
-			this.carupgrade_script = (CarUpgradeScreen_MyScript)this.carUpgrade_GO.GetComponent ("CarUpgradeScreen_MyScript");
-			this.upgrade_script = (CarUpgrade_Methods)this.upgrade_GO.GetComponent ("CarUpgrade_Methods");
-			this.wheels_script = (CarWheelUpgrade_Methods)this.wheels_GO.GetComponent ("CarWheelUpgrade_Methods");
-			this.paint_script = (CarPaintUpgrade_Methods)this.paint_GO.GetComponent ("CarPaintUpgrade_Methods");
+			this.carupgrade_script = this.carUpgrade_GO.GetComponent<CarUpgradeScreen_MyScript>();
+			this.upgrade_script = this.upgrade_GO.GetComponent<CarUpgrade_Methods>();
+			this.wheels_script = this.wheels_GO.GetComponent<CarWheelUpgrade_Methods>();
+			this.paint_script = this.paint_GO.GetComponent<CarPaintUpgrade_Methods>();
 		} else if (this.selectAtmosphere_GO != null) {
-			this.atmosphere_script = (SelectAtmosphere_MyScript)this.selectAtmosphere_GO.GetComponent ("SelectAtmosphere_MyScript");
+			this.atmosphere_script = this.selectAtmosphere_GO.GetComponent<SelectAtmosphere_MyScript>();
 		}
 	}
 

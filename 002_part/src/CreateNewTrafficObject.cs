@@ -53,7 +53,7 @@ public class CreateNewTrafficObject : MonoBehaviour
 		}
 		// Online there is no CarControl_MyScript: the road barriers follow the online car.
 		if (this.gameType == "Offline" && CarControl_MyScript.carControl_Instance.gameMode == "PoliceChase") {
-			this.theifCar_Script = (TheifCar_Script)this.theifCar_GO.GetComponent ("TheifCar_Script");
+			this.theifCar_Script = this.theifCar_GO.GetComponent<TheifCar_Script>();
 			// The getaway car gets three quarters of the player's top speed but twice the torque.
 			this.theifCar_Script.topSpeed = 0.75f * CarControl_MyScript.carControl_Instance.topSpeed;
 			this.theifCar_Script.maxActualTorque = 2 * CarControl_MyScript.carControl_Instance.maxTorque;
@@ -280,7 +280,7 @@ public class CreateNewTrafficObject : MonoBehaviour
 	{
 		if (this.gameType == "Online") {
 			RoadBlocker_Script roadScript;
-			roadScript = (RoadBlocker_Script)traffic1.GetComponent ("RoadBlocker_Script");
+			roadScript = traffic1.GetComponent<RoadBlocker_Script>();
 			roadScript.currentTrack_Axis = track_pos;
 			roadScript.createNewTrafficFront = true;
 			// Online every first blocker brings an extra one in the same lane, and that extra
@@ -288,7 +288,7 @@ public class CreateNewTrafficObject : MonoBehaviour
 			this.createExtraTraffic (distance, track_pos, currentTrafficPosition);
 		} else {
 			TrafficScript trafficScript;
-			trafficScript = (TrafficScript)traffic1.GetComponent ("TrafficScript");
+			trafficScript = traffic1.GetComponent<TrafficScript>();
 			trafficScript.currentTrack_Axis = track_pos;
 			float maxTemp;
 			// Traffic runs at 30% of the player's speed, at least 30, plus up to 20: at speed 200
@@ -342,12 +342,12 @@ public class CreateNewTrafficObject : MonoBehaviour
 	{
 		if (this.gameType == "Online") {
 			RoadBlocker_Script roadScript;
-			roadScript = (RoadBlocker_Script)traffic1.GetComponent ("RoadBlocker_Script");
+			roadScript = traffic1.GetComponent<RoadBlocker_Script>();
 			roadScript.currentTrack_Axis = track_pos;
 			roadScript.createNewTrafficFront = false;
 		} else {
 			TrafficScript trafficScript;
-			trafficScript = (TrafficScript)traffic1.GetComponent ("TrafficScript");
+			trafficScript = traffic1.GetComponent<TrafficScript>();
 			trafficScript.currentTrack_Axis = track_pos;
 			float maxTemp;
 			maxTemp = ((float)CarControl_MyScript.carControl_Instance.currentSpeed) * 0.3f;

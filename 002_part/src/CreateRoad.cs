@@ -33,7 +33,7 @@ public class CreateRoad : MonoBehaviour
 		GameObject road_go;
 		road_go = (GameObject)Instantiate (this.road, this.newpos, Quaternion.identity);
 		DestroyRoadOnCarPass destroy_road_script;
-		destroy_road_script = (DestroyRoadOnCarPass)road_go.GetComponent ("DestroyRoadOnCarPass");
+		destroy_road_script = road_go.GetComponent<DestroyRoadOnCarPass>();
 		// The material is handed to the road piece's own script, which applies it.
 		destroy_road_script.roadMaterial = this.getRoadMaterial ();
 	}

@@ -11,7 +11,7 @@ public class DestroyBridgeOnCarPass : MonoBehaviour
 		camera_obj = GameObject.FindGameObjectWithTag("MainCamera");
 
 		GameObject CreateTerrianScript = GameObject.FindGameObjectWithTag("CreateTerrian");
-		terrian_script = (CreateTerrian_MyScript)CreateTerrianScript.GetComponent("CreateTerrian_MyScript");
+		terrian_script = CreateTerrianScript.GetComponent<CreateTerrian_MyScript>();
 	}
 
 	/// <summary>

@@ -18,7 +18,7 @@ public class DestroyLeftBorderOnCarPass : MonoBehaviour
 		// end of the frame.
 		if (camera_GO.transform.position.z > (transform.position.z + 0.15f))
 		{
-			CreateLeftBorder createLeftBorder = (CreateLeftBorder)leftborder.GetComponent("CreateLeftBorder");
+			CreateLeftBorder createLeftBorder = leftborder.GetComponent<CreateLeftBorder>();
 			createLeftBorder.createNewLeftBorder();
 			Object.Destroy(gameObject);
 		}

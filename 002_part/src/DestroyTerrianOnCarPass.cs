@@ -54,7 +54,7 @@ public class DestroyTerrianOnCarPass : MonoBehaviour
 		camera_obj = GameObject.FindGameObjectWithTag("MainCamera");
 		
 		GameObject CreateTerrianScript = GameObject.FindGameObjectWithTag("CreateTerrian");
-		terrian_script = (CreateTerrian_MyScript)CreateTerrianScript.GetComponent("CreateTerrian_MyScript");
+		terrian_script = CreateTerrianScript.GetComponent<CreateTerrian_MyScript>();
 	}
 
 	public virtual void Update()

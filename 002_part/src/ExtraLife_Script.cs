@@ -39,7 +39,7 @@ public class ExtraLife_Script : MonoBehaviour {
 	public void recreateAllObjects (){
 		
 		GameObject car = GameObject.FindGameObjectWithTag("Car");
-		CarControl_MyScript carScript = car.GetComponent("CarControl_MyScript") as CarControl_MyScript;
+		CarControl_MyScript carScript = car.GetComponent<CarControl_MyScript>();
 		carScript.releaseCar();
 		carScript.resetGame();
 		
@@ -49,19 +49,19 @@ public class ExtraLife_Script : MonoBehaviour {
 			gos[i].SetActive(false);
 			
 		GameObject create_traffic_object = GameObject.FindGameObjectWithTag("CreateTraffic");
-		CreateNewTrafficObject traffic_script = create_traffic_object.GetComponent("CreateNewTrafficObject") as CreateNewTrafficObject;
+		CreateNewTrafficObject traffic_script = create_traffic_object.GetComponent<CreateNewTrafficObject>();
 		traffic_script.createFirstTrafficCars();
 	}
 
 	public void showGameOverScreen (){
 		GameObject gos = Instantiate(gameover_GO,new Vector3(66,0.4761617f,8.419454f),Quaternion.identity) as GameObject;
 		GameOver_ScoreBoard scriptTemp = null;
-		scriptTemp = gos.GetComponent("GameOver_ScoreBoard") as GameOver_ScoreBoard;
+		scriptTemp = gos.GetComponent<GameOver_ScoreBoard>();
 		scriptTemp.GetAndShowResult(gametype);
 		
 		GameObject player_object = GameObject.FindGameObjectWithTag("Player");
 		PlayerCar_MyScript playerScriptTemp = null;
-		playerScriptTemp = player_object.GetComponent("PlayerCar_MyScript") as PlayerCar_MyScript;
+		playerScriptTemp = player_object.GetComponent<PlayerCar_MyScript>();
 		playerScriptTemp.createCameraAndShareGameObject();
 		Destroy(this.transparent_backTemp);
 		Destroy(this.gameObject);

@@ -217,7 +217,7 @@ public virtual void setTotalScore ()
 	MainScoreBoard_MyScript scoreScript =null;
 	GameObject scoreBoardObj = GameObject.FindGameObjectWithTag("ScoreBoard");
 
-	scoreScript = (MainScoreBoard_MyScript) scoreBoardObj.GetComponent("MainScoreBoard_MyScript");
+	scoreScript = scoreBoardObj.GetComponent<MainScoreBoard_MyScript>();
 	// Rounded to the nearest integer, so 12.5 rounds to 12 (Mathf.Round rounds halves to even).
 	totalscore = (int) Mathf.Round(scoreScript.score);
 	updateTotalScore();
@@ -232,7 +232,7 @@ public virtual void setDistance ()
 {
 	CarControl_MyScript carScript =null;
 	GameObject carContrl= GameObject.FindGameObjectWithTag("Car");
-	carScript = (CarControl_MyScript) carContrl.GetComponent("CarControl_MyScript");
+	carScript = carContrl.GetComponent<CarControl_MyScript>();
 	distance =carScript.distance.ToString("F2");
 	
 	// With multiplier 0 and no double cash, distance pays 100 per unit. At multiplier 0.5 with
@@ -254,8 +254,8 @@ public virtual void setOvertakes ()
 	GameObject overTakeLeft= GameObject.FindGameObjectWithTag("OvertakeDetectLeft");
 	GameObject overTakeRight = GameObject.FindGameObjectWithTag("OvertakeDetectRight");
 
-	overTakeLeftScript = (AddOvertakeScore_Left) overTakeLeft.GetComponent("AddOvertakeScore_Left");
-	overTakeRightScript = (AddOvertakeScore_Right) overTakeRight.GetComponent("AddOvertakeScore_Right");
+	overTakeLeftScript = overTakeLeft.GetComponent<AddOvertakeScore_Left>();
+	overTakeRightScript = overTakeRight.GetComponent<AddOvertakeScore_Right>();
 	
 	int count_overtakes_left = overTakeLeftScript.overtakesCount;
 	int count_overtakes_right = overTakeRightScript.overtakesCount;
@@ -277,7 +277,7 @@ public virtual void setOppositeDirectionTime ()
 	CarControl_MyScript carScript =null;
 	GameObject carCtrl= GameObject.FindGameObjectWithTag("Car");
 	
-	carScript = (CarControl_MyScript) carCtrl.GetComponent("CarControl_MyScript");
+	carScript = carCtrl.GetComponent<CarControl_MyScript>();
 	
 	float multy_f = 10 + 10*gameModeCashMutiplier;
 	int multy = (int) (multy_f*doubleCashMutiplier);
@@ -293,7 +293,7 @@ public virtual void setHighSpeedTime ()
 	CarControl_MyScript carScript =null;
 	GameObject carCtrl= GameObject.FindGameObjectWithTag("Car");
 	
-	carScript = (CarControl_MyScript) carCtrl.GetComponent("CarControl_MyScript");
+	carScript = carCtrl.GetComponent<CarControl_MyScript>();
 	
 	float multy_f = 10 + 10*gameModeCashMutiplier;
 	int multy = (int) (multy_f*doubleCashMutiplier);
@@ -309,7 +309,7 @@ public virtual void setBonusCash ()
 	CarControl_MyScript carScript =null;
 	GameObject carCtrl= GameObject.FindGameObjectWithTag("Car");
 	
-	carScript = (CarControl_MyScript) carCtrl.GetComponent("CarControl_MyScript");
+	carScript = carCtrl.GetComponent<CarControl_MyScript>();
 	bonuscash = Mathf.RoundToInt(carScript.bonusCash);
 
 }

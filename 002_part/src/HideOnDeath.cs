@@ -26,7 +26,7 @@ public virtual void findPlayerCarScript ()
 	GameObject car  = GameObject.FindGameObjectWithTag("Car");
 	
 	if(car != null){
-		carControlScript = (CarControl_MyScript) car.GetComponent("CarControl_MyScript");
+		carControlScript = car.GetComponent<CarControl_MyScript>();
 	}	
 }
 

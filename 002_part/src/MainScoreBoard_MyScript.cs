@@ -55,7 +55,7 @@ public class MainScoreBoard_MyScript : MonoBehaviour
         GameObject playerCarGameObject;
         playerCarGameObject = GameObject.FindGameObjectWithTag("Car");
         if (playerCarGameObject != null)
-            this.carControlScript = (CarControl_MyScript)playerCarGameObject.GetComponent("CarControl_MyScript");
+            this.carControlScript = playerCarGameObject.GetComponent<CarControl_MyScript>();
     }
 
     public virtual void OnDestroy()

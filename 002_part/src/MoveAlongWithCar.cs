@@ -21,7 +21,7 @@ public class MoveAlongWithCar : MonoBehaviour {
 		// car_scriipt is only assigned when a "Car"-tagged object exists.
 		if(car_GO !=null)
 			
-		car_scriipt = (CarControl_MyScript)car_GO.GetComponent("CarControl_MyScript");
+		car_scriipt = car_GO.GetComponent<CarControl_MyScript>();
 	}
 
 	/// <summary>

@@ -11,7 +11,7 @@ public class OpponentCar_CollisonCheck : MonoBehaviour
     {
         GameObject oppoCar; oppoCar = GameObject.FindGameObjectWithTag("OpponentCar");
 
-        this.oppoCar_Scrip = (CarControl_OppoScript)oppoCar.GetComponent("CarControl_OppoScript");
+        this.oppoCar_Scrip = oppoCar.GetComponent<CarControl_OppoScript>();
     }
 
     public virtual void OnTriggerEnter(Collider collider)

@@ -125,7 +125,7 @@ public class OpponentCar_MyScript : MonoBehaviour
         car = GameObject.FindGameObjectWithTag("Car");
         if (car != null)
         {
-            this.carControlScript = (CarControl_MyScript)car.GetComponent("CarControl_MyScript");
+            this.carControlScript = car.GetComponent<CarControl_MyScript>();
         }
     }
 

@@ -11,7 +11,7 @@ public class OpponentCar_TurnCheck : MonoBehaviour
 
     public virtual void Start()
     {
-        this.oppoCar_Script = (OpponentCar_MyScript)this.oppoCar.GetComponent("OpponentCar_MyScript");
+        this.oppoCar_Script = this.oppoCar.GetComponent<OpponentCar_MyScript>();
     }
 
     public virtual void OnTriggerEnter(Collider collider)

@@ -11,7 +11,7 @@ public class RightArrow_Script : MonoBehaviour
   {
     car = GameObject.FindGameObjectWithTag("Car");
     if (car != null)
-      car_script = (CarControl_MyScript)car.GetComponent("CarControl_MyScript");
+      car_script = car.GetComponent<CarControl_MyScript>();
     // The button is a square one tenth of the screen height, placed two squares from the left edge
     // and one square above the bottom edge, using centre-based pixel coordinates.
     float g_size = Screen.height / 10;

@@ -88,7 +88,7 @@ public class RoadBlocker_Script : MonoBehaviour
   public virtual void createNewTraffic()
   {
     var createTraffic = GameObject.FindGameObjectWithTag("CreateTraffic");
-    var createNewTrafficObject = (CreateNewTrafficObject)createTraffic.GetComponent("CreateNewTrafficObject");
+    var createNewTrafficObject = createTraffic.GetComponent<CreateNewTrafficObject>();
     // The barrier's lane and z position are passed so the new traffic is placed relative to it.
     createNewTrafficObject.createNewTraffic(currentTrack_Axis, gameObject.transform.position.z);
   }

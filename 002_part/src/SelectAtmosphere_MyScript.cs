@@ -35,7 +35,7 @@ public class SelectAtmosphere_MyScript : MonoBehaviour
 		androidMode = PlayerPrefs.GetString ("AndroidMode","Google");
 		soundEnabled = PlayerPrefs.GetInt ("GameSound",1);
 		// PopUp_GO must carry a ConfirmPopUp_Script, or this cast yields null.
-		confirmPopUp_Script = (ConfirmPopUp_Script)PopUp_GO.GetComponent ("ConfirmPopUp_Script");
+		confirmPopUp_Script = PopUp_GO.GetComponent<ConfirmPopUp_Script>();
 
 		//Localization Code
 		day_selectText.text = Language.Get ("SELECT");

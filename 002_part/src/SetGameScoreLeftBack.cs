@@ -28,7 +28,7 @@ public class SetGameScoreLeftBack : MonoBehaviour {
 			GetComponent<GUITexture>().enabled = true;
 			timetrial = true;
 			// Only set in time-trial mode, which is why Update checks timetrial before using it.
-			carControlScript = (CarControl_MyScript)car_GO.GetComponent("CarControl_MyScript");
+			carControlScript = car_GO.GetComponent<CarControl_MyScript>();
 		}
 	}
 	public void Update()

@@ -18,12 +18,12 @@ public class ShowGameOverObject : MonoBehaviour {
 		GameObject go_1 =  (GameObject)Instantiate ( gameover_GO , new Vector3 ( 66 , 0.4761617f , 8.419454f) , Quaternion.identity ) ;
 		go_1.SetActive(true);
 		
-		GameOver_ScoreBoard gameover_Script = (GameOver_ScoreBoard)go_1.GetComponent ( "GameOver_ScoreBoard" ) ;
+		GameOver_ScoreBoard gameover_Script = go_1.GetComponent<GameOver_ScoreBoard>() ;
 		gameover_Script.GetAndShowResult(scoreKey);
 		
 		// Throws if no object tagged Player is in the scene.
 		GameObject playerGo = GameObject.FindGameObjectWithTag ( "Player" );
-		PlayerCar_MyScript ShareScript = (PlayerCar_MyScript) playerGo.GetComponent ( "PlayerCar_MyScript" ) ;
+		PlayerCar_MyScript ShareScript = playerGo.GetComponent<PlayerCar_MyScript>() ;
 		ShareScript.createCameraAndShareGameObject();
 		
 		Destroy (gameObject, 2) ;

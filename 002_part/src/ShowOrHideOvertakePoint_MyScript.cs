@@ -44,7 +44,7 @@ public class ShowOrHideOvertakePoint_MyScript : MonoBehaviour {
 		comboPoint_Color.a = 1;
 		
 		GameObject sb_GO = GameObject.FindGameObjectWithTag ( "ScoreBoard" );
-		score_script = (MainScoreBoard_MyScript) sb_GO.GetComponent ( "MainScoreBoard_MyScript" );
+		score_script = sb_GO.GetComponent<MainScoreBoard_MyScript>();
 	}
 	
 	public void  showOvertakePoint ( Vector3 overtakePoint_Position ){

@@ -16,7 +16,7 @@ public partial class SkidMark_MyScript : MonoBehaviour {
 	private GameObject skid_sfx ;
 	
 	void  Start (){
-		car_script = (CarControl_MyScript) car.GetComponent ( "CarControl_MyScript" );
+		car_script = car.GetComponent<CarControl_MyScript>();
 		camera_obj = GameObject.FindGameObjectWithTag("MainCamera");
 	}
 	

@@ -10,7 +10,7 @@ public class TheifCar_BrakeCheck : MonoBehaviour
     public virtual void Start()
     {
         // theifCar must be assigned in the scene before Start runs.
-        theifCar_Script = ((TheifCar_Script)(theifCar.GetComponent("TheifCar_Script")));
+        theifCar_Script = theifCar.GetComponent<TheifCar_Script>();
     }
     /// <summary>
     /// Any collider entering this trigger raises the thief car's brake flag, and any exit clears

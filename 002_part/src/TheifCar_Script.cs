@@ -53,16 +53,16 @@ public class TheifCar_Script : MonoBehaviour
     private CreateNewTrafficObject createScript;
     public virtual void Awake()
     {
-        theifCar_Rigidbody = ((Rigidbody)this.gameObject.GetComponent(typeof(Rigidbody)));
+        theifCar_Rigidbody = this.gameObject.GetComponent<Rigidbody>();
         theifCar_Transform = ((Transform)this.gameObject.transform);
-        rightColliderScript = ((RightTrafficCheck)(rightCollider.GetComponent("RightTrafficCheck")));
-        leftColliderScript = ((LeftTrafficCheck)(leftCollider.GetComponent("LeftTrafficCheck")));
+        rightColliderScript = rightCollider.GetComponent<RightTrafficCheck>();
+        leftColliderScript = leftCollider.GetComponent<LeftTrafficCheck>();
     }
     public virtual void Start()
     {
         targetAxis = track4_x;
         GameObject createObj = GameObject.FindGameObjectWithTag("CreateTraffic");
-        createScript = ((CreateNewTrafficObject)(createObj.GetComponent("CreateNewTrafficObject")));
+        createScript = createObj.GetComponent<CreateNewTrafficObject>();
         temp_xposition = theifCar_Transform.position.x;
         Vector3 reusable_pos = theifCar_Transform.position;
         reusable_pos.y = -1.4F;

@@ -11,7 +11,7 @@ public class TrafficCar_Brake : MonoBehaviour
     public TrafficScript trafficScript;
     public virtual void Start()
     {
-        trafficScript = ((TrafficScript)(car_body.GetComponent("TrafficScript")));
+        trafficScript = car_body.GetComponent<TrafficScript>();
     }
     public virtual void OnTriggerEnter(Collider collider)
     {

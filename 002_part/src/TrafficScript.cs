@@ -68,7 +68,7 @@ public class TrafficScript : MonoBehaviour
 	{
 		y_pos = getTrafficCarYPosition ();
 		driveDirection = PlayerPrefs.GetInt ("DriveDirections", 2);
-		traffic_brake = collisiondetector_obj.GetComponent("TrafficCar_Brake") as TrafficCar_Brake;
+		traffic_brake = collisiondetector_obj.GetComponent<TrafficCar_Brake>();
 		// Moving the centre of mass far below the body helps keep the car from tipping over.
 		traffic_RigidBody.centerOfMass = new Vector3 (0, -9.81f, 0);
 		leftindicator_materials = left_indicator.GetComponent<Renderer>().materials;
@@ -149,8 +149,8 @@ public class TrafficScript : MonoBehaviour
 	{
 		leftCollider.SetActive (true);
 		rightCollider.SetActive (true);
-		leftCheck = leftCollider.GetComponent("LeftTrafficCheck") as LeftTrafficCheck;
-		rightCheck = rightCollider.GetComponent("RightTrafficCheck") as RightTrafficCheck;
+		leftCheck = leftCollider.GetComponent<LeftTrafficCheck>();
+		rightCheck = rightCollider.GetComponent<RightTrafficCheck>();
 	}
 
 	public virtual void  deactivateColliders ()
@@ -492,7 +492,7 @@ public class TrafficScript : MonoBehaviour
 	{  
 		GameObject theCreator = GameObject.FindGameObjectWithTag("CreateTraffic");
 		CreateNewTrafficObject newTraffic;
-		newTraffic = theCreator.GetComponent("CreateNewTrafficObject") as CreateNewTrafficObject;
+		newTraffic = theCreator.GetComponent<CreateNewTrafficObject>();
 		 // The position arrives boxed and must hold a float for UnboxSingle to succeed.
 		 newTraffic.createNewTraffic (currentTrack_Axis, Boo.Lang.Runtime.RuntimeServices.UnboxSingle (currentPosition));
 	}

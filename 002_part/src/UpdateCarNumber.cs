@@ -12,7 +12,7 @@ public class UpdateCarNumber : MonoBehaviour
         if (selectedNumber != number)
         {
             selectedNumber = number;
-            (((UnityEngine.UI.Text)(this.gameObject.GetComponent(typeof(UnityEngine.UI.Text))))).text = number;
+            this.gameObject.GetComponent<UnityEngine.UI.Text>().text = number;
         }
     }
     public virtual void Main()

@@ -14,7 +14,7 @@ public class Wheels_Script : MonoBehaviour
 	public virtual void Start()
 	{
 		// Needs a WheelCollider on the same object, or WheelPosition fails on every Update.
-		wheelCollider = (WheelCollider)this.gameObject.GetComponent(typeof(WheelCollider));
+		wheelCollider = this.gameObject.GetComponent<WheelCollider>();
 
 	}
 

@@ -156,17 +156,6 @@ namespace UnityEngine
 			return null;
 		}
 
-		public Component GetComponent(string type)
-		{
-			foreach (Component c in components)
-			{
-				if (c.destroyed) continue;
-				for (Type t = c.GetType(); t != null; t = t.BaseType)
-					if (t.Name == type) return c;
-			}
-			return null;
-		}
-
 		public T[] GetComponents<T>()
 		{
 			List<T> found = new List<T>();
@@ -249,10 +238,6 @@ namespace UnityEngine
 		public override string name { get { return owner != null ? owner.name : base.name; } set { if (owner != null) owner.name = value; else base.name = value; } }
 
 		public T GetComponent<T>() { return owner.GetComponent<T>(); }
-
-		public Component GetComponent(Type type) { return owner.GetComponent(type); }
-
-		public Component GetComponent(string type) { return owner.GetComponent(type); }
 
 		public Component GetComponentInChildren(Type type) { return owner.GetComponentInChildren(type); }
 
