@@ -50,7 +50,7 @@ public class CarControl_MyScript : CarControl_OppoScript
 		OppoTraffic = PlayerPrefs.GetString("OppositeTraffic", "LeftSide");
 		bonusMode = PlayerPrefs.GetInt("DailyBonus", 0) == 1;
 		// The one-on-one opponent starts in the right lane beside the car.
-		if (gameMode == "OneOnOne") opponentCar_Transform = ((GameObject) Instantiate(opponentCar_GO, new Vector3(55.55f, -1.45f, transform.position.z), Quaternion.identity)).transform;
+		if (gameMode == "OneOnOne") opponentCar_Transform = Instantiate(opponentCar_GO, new Vector3(55.55f, -1.45f, transform.position.z), Quaternion.identity).transform;
 	}
 
 	public override void Update()
@@ -174,7 +174,7 @@ public class CarControl_MyScript : CarControl_OppoScript
 		// back (resetGame), and "no" opens its game-over board for this high score.
 		extraLifeOffered = true;
 		playercar_Script.hideControls();
-		GameObject offer = (GameObject) Instantiate(extraLife_GO, Vector3.zero, Quaternion.identity);
+		GameObject offer = Instantiate(extraLife_GO, Vector3.zero, Quaternion.identity);
 		offer.GetComponent<ExtraLife_Script>().gametype = getHighscoreName();
 	}
 

@@ -206,7 +206,7 @@ public class CarControl_OppoScript : MonoBehaviour
 			// Only non-"Day" atmospheres get lights. The light is parented to carbody so it
 			// follows the body tilt. Its world Y is then set to this car's Y scale, and it is
 			// pulled back along Z by the car's Z scale.
-			GameObject headLights = (GameObject) UnityEngine.Object.Instantiate(headlights, new Vector3(transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
+			GameObject headLights = UnityEngine.Object.Instantiate(headlights, new Vector3(transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
 			headLights.transform.parent = carbody.gameObject.transform;
 			headLights.transform.localScale = Vector3.one;
 			float newY = gameObject.transform.localScale.y;
@@ -647,7 +647,7 @@ public class CarControl_OppoScript : MonoBehaviour
 			++rlIndex;
 			UnityEngine.Object.Destroy(w.gameObject);
 		}
-		GameObject fr_wheelPrefab_clone = (GameObject) UnityEngine.Object.Instantiate(carTiersPrefabs[indexOfwheel], fr_wPos, Quaternion.Euler(0, 0, 0));
+		GameObject fr_wheelPrefab_clone = UnityEngine.Object.Instantiate(carTiersPrefabs[indexOfwheel], fr_wPos, Quaternion.Euler(0, 0, 0));
 		fr_wheelPrefab_clone.transform.parent = gameObject.transform;
 		fr_wheelPrefab_clone.transform.localScale = new Vector3(scaleValue, scaleValue, scaleValue);
 		fr_wheelPrefab_clone.transform.localPosition = fr_Pos;
@@ -655,19 +655,19 @@ public class CarControl_OppoScript : MonoBehaviour
 		// sides.
 		fr_wheelPrefab_clone.transform.localRotation = Quaternion.Euler(0, 180, 0);
 		fr_wheelPrefab_clone.tag = "CarTier_FR";
-		GameObject rl_wheelPrefab_clone = (GameObject) UnityEngine.Object.Instantiate(carTiersPrefabs[indexOfwheel], rl_wPos, Quaternion.Euler(0, 0, 0));
+		GameObject rl_wheelPrefab_clone = UnityEngine.Object.Instantiate(carTiersPrefabs[indexOfwheel], rl_wPos, Quaternion.Euler(0, 0, 0));
 		rl_wheelPrefab_clone.transform.parent = gameObject.transform;
 		rl_wheelPrefab_clone.transform.localScale = new Vector3(scaleValue, scaleValue, scaleValue);
 		rl_wheelPrefab_clone.transform.localPosition = rl_Pos;
 		rl_wheelPrefab_clone.transform.localRotation = Quaternion.Euler(0, 0, 0);
 		rl_wheelPrefab_clone.tag = "CarTier_RL";
-		GameObject rr_wheelPrefab_clone = (GameObject) UnityEngine.Object.Instantiate(carTiersPrefabs[indexOfwheel], rr_wPos, Quaternion.Euler(0, 0, 0));
+		GameObject rr_wheelPrefab_clone = UnityEngine.Object.Instantiate(carTiersPrefabs[indexOfwheel], rr_wPos, Quaternion.Euler(0, 0, 0));
 		rr_wheelPrefab_clone.transform.parent = gameObject.transform;
 		rr_wheelPrefab_clone.transform.localScale = new Vector3(scaleValue, scaleValue, scaleValue);
 		rr_wheelPrefab_clone.transform.localPosition = rr_Pos;
 		rr_wheelPrefab_clone.transform.localRotation = Quaternion.Euler(0, 180, 0);
 		rr_wheelPrefab_clone.tag = "CarTier_RR";
-		GameObject fl_wheelPrefab_clone = (GameObject) UnityEngine.Object.Instantiate(carTiersPrefabs[indexOfwheel], fl_wPos, Quaternion.Euler(0, 0, 0));
+		GameObject fl_wheelPrefab_clone = UnityEngine.Object.Instantiate(carTiersPrefabs[indexOfwheel], fl_wPos, Quaternion.Euler(0, 0, 0));
 		fl_wheelPrefab_clone.transform.parent = gameObject.transform;
 		fl_wheelPrefab_clone.transform.localScale = new Vector3(scaleValue, scaleValue, scaleValue);
 		fl_wheelPrefab_clone.transform.localPosition = fl_Pos;

@@ -414,7 +414,7 @@ public class CarUpgradeScreen_MyScript : MonoBehaviour {
 			
 			// The car spawns at carposition facing 225 degrees, but setting localPosition to zero
 			// after parenting overrides that position.
-			selectedCar_GameObject=(GameObject)Instantiate(carslist_prefabs[car_index],carposition,Quaternion.Euler(0,225,0));
+			selectedCar_GameObject=Instantiate(carslist_prefabs[car_index],carposition,Quaternion.Euler(0,225,0));
 			selectedCar_GameObject.transform.SetParent(car_Obj.gameObject.transform);
 			
 			selectedCar_GameObject.transform.localPosition=Vector3.zero;
@@ -764,21 +764,21 @@ public class CarUpgradeScreen_MyScript : MonoBehaviour {
 			// position is then restored, and it is scaled by the per-car factor. Front tires are
 			// turned 195 and 15 degrees, rear tires 0 and 180. The tag is set again so the next
 			// wheel change can find the tire.
-			GameObject frontrightTire=(GameObject)Instantiate(carTiersPrefabs[wheel_prefs],p1,Quaternion.Euler(0,0,0));
+			GameObject frontrightTire=Instantiate(carTiersPrefabs[wheel_prefs],p1,Quaternion.Euler(0,0,0));
 			frontrightTire.transform.parent=selectedCar_GameObject.gameObject.transform;
 			frontrightTire.transform.localScale=new Vector3(scalefactor,scalefactor,scalefactor);
 			frontrightTire.transform.localPosition=r1;
 			frontrightTire.transform.localRotation=Quaternion.Euler(0,195,0);
 			frontrightTire.tag="CarTier_FR";
 			
-			GameObject rearleftTire=(GameObject)Instantiate(carTiersPrefabs[wheel_prefs],p2 ,Quaternion.Euler(0,0,0));
+			GameObject rearleftTire=Instantiate(carTiersPrefabs[wheel_prefs],p2 ,Quaternion.Euler(0,0,0));
 			rearleftTire.transform.parent=selectedCar_GameObject.gameObject.transform;
 			rearleftTire.transform.localScale=new Vector3(scalefactor,scalefactor,scalefactor);
 			rearleftTire.transform.localPosition=r2;
 			rearleftTire.transform.localRotation=Quaternion.Euler(0,0,0);
 			rearleftTire.tag="CarTier_RL";
 			
-			GameObject rearrightTire=(GameObject)Instantiate(carTiersPrefabs[wheel_prefs],p3 ,Quaternion.Euler(0,0,0));
+			GameObject rearrightTire=Instantiate(carTiersPrefabs[wheel_prefs],p3 ,Quaternion.Euler(0,0,0));
 			rearrightTire.transform.parent=selectedCar_GameObject.gameObject.transform;
 			rearrightTire.transform.localScale=new Vector3(scalefactor,scalefactor,scalefactor);
 			rearrightTire.transform.localPosition=r3;
@@ -786,7 +786,7 @@ public class CarUpgradeScreen_MyScript : MonoBehaviour {
 			
 			rearrightTire.tag="CarTier_RR";
 			
-			GameObject frontlefttTire=(GameObject)Instantiate(carTiersPrefabs[wheel_prefs],p4 ,Quaternion.Euler(0,0,0));
+			GameObject frontlefttTire=Instantiate(carTiersPrefabs[wheel_prefs],p4 ,Quaternion.Euler(0,0,0));
 			frontlefttTire.transform.parent=selectedCar_GameObject.gameObject.transform;
 			frontlefttTire.transform.localScale=new Vector3(scalefactor,scalefactor,scalefactor);
 			frontlefttTire.transform.localPosition=r4;

@@ -192,13 +192,13 @@ public class CreateNewTrafficObject : MonoBehaviour
 	{
 		if (this.gameType == "Offline") {
 			for (int i1 = 0; i1 < this.trafficCars_Prefabs.Length; i1++) {
-				this.trafficCars_GO [i1] = (GameObject)Instantiate (this.trafficCars_Prefabs [i1], Vector3.zero, Quaternion.identity);
+				this.trafficCars_GO [i1] = Instantiate (this.trafficCars_Prefabs [i1], Vector3.zero, Quaternion.identity);
 				this.trafficCars_GO [i1].SetActive (false);
 			}
 		} else {
 			// Any game type other than Offline fills all 46 slots with road barriers.
 			for (int i1 = 0; i1 < 46; i1++) {
-				this.trafficCars_GO [i1] = (GameObject)Instantiate (this.roadBarrier_Prefabs, Vector3.zero, Quaternion.identity);
+				this.trafficCars_GO [i1] = Instantiate (this.roadBarrier_Prefabs, Vector3.zero, Quaternion.identity);
 				this.trafficCars_GO [i1].SetActive (false);
 			}
 		}

@@ -31,7 +31,7 @@ public class CreateRoad : MonoBehaviour
 	{
 		this.newpos.z = this.newpos.z + this.roadlength;
 		GameObject road_go;
-		road_go = (GameObject)Instantiate (this.road, this.newpos, Quaternion.identity);
+		road_go = Instantiate (this.road, this.newpos, Quaternion.identity);
 		DestroyRoadOnCarPass destroy_road_script;
 		destroy_road_script = road_go.GetComponent<DestroyRoadOnCarPass>();
 		// The material is handed to the road piece's own script, which applies it.

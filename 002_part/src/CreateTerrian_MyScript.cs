@@ -117,32 +117,32 @@ public class CreateTerrian_MyScript : MonoBehaviour
 			{
 				// Clones start hidden, turned 180 degrees about y. createDefaultTerrian moves them
 				// into place and shows them.
-				gameobj = (GameObject)Object.Instantiate(day_env[i], newpos, Quaternion.Euler(0, 180, 0));
+				gameobj = Object.Instantiate(day_env[i], newpos, Quaternion.Euler(0, 180, 0));
 				gameobj.SetActive(false);
 				day_houses_Pooled[k] = gameobj;
 			}
 		}
 		else if (i == 1)
 		{
-			gameobj = (GameObject)Object.Instantiate(day_env[i], newpos, Quaternion.Euler(0, 180, 0));
+			gameobj = Object.Instantiate(day_env[i], newpos, Quaternion.Euler(0, 180, 0));
 			gameobj.SetActive(false);
 			day_tunnels_Pooled[0] = gameobj;
 		}
 		else if (i == 2)
 		{
-			gameobj = (GameObject)Object.Instantiate(day_env[i], newpos, Quaternion.Euler(0, 180, 0));
+			gameobj = Object.Instantiate(day_env[i], newpos, Quaternion.Euler(0, 180, 0));
 			gameobj.SetActive(false);
 			day_tunnels_Pooled[1] = gameobj;
 		}
 		else if (i == 3)
 		{
-			gameobj = (GameObject)Object.Instantiate(day_env[i], newpos, Quaternion.Euler(0, 180, 0));
+			gameobj = Object.Instantiate(day_env[i], newpos, Quaternion.Euler(0, 180, 0));
 			gameobj.SetActive(false);
 			day_bridges_Pooled[0] = gameobj;
 		}
 		else if (i == 4)
 		{
-			gameobj = (GameObject)Object.Instantiate(day_env[i], newpos, Quaternion.Euler(0, 180, 0));
+			gameobj = Object.Instantiate(day_env[i], newpos, Quaternion.Euler(0, 180, 0));
 			gameobj.SetActive(false);
 			day_bridges_Pooled[1] = gameobj;
 		}
@@ -156,32 +156,32 @@ public class CreateTerrian_MyScript : MonoBehaviour
 		{
 			for (int k = 0; k < 4; k++)
 			{
-				gameobj = (GameObject)Object.Instantiate(desert_env[i], newpos, Quaternion.Euler(0, 180, 0));
+				gameobj = Object.Instantiate(desert_env[i], newpos, Quaternion.Euler(0, 180, 0));
 				gameobj.SetActive(false);
 				desert_houses_Pooled[k] = gameobj;
 			}
 		}
 		else if (i == 1)
 		{
-			gameobj = (GameObject)Object.Instantiate(desert_env[i], newpos, Quaternion.Euler(0, 180, 0));
+			gameobj = Object.Instantiate(desert_env[i], newpos, Quaternion.Euler(0, 180, 0));
 			gameobj.SetActive(false);
 			desert_tunnels_Pooled[0] = gameobj;
 		}
 		else if (i == 2)
 		{
-			gameobj = (GameObject)Object.Instantiate(desert_env[i], newpos, Quaternion.Euler(0, 180, 0));
+			gameobj = Object.Instantiate(desert_env[i], newpos, Quaternion.Euler(0, 180, 0));
 			gameobj.SetActive(false);
 			desert_tunnels_Pooled[1] = gameobj;
 		}
 		else if (i == 3)
 		{
-			gameobj = (GameObject)Object.Instantiate(desert_env[i], newpos, Quaternion.Euler(0, 180, 0));
+			gameobj = Object.Instantiate(desert_env[i], newpos, Quaternion.Euler(0, 180, 0));
 			gameobj.SetActive(false);
 			desert_bridges_Pooled[0] = gameobj;
 		}
 		else if (i == 4)
 		{
-			gameobj = (GameObject)Object.Instantiate(desert_env[i], newpos, Quaternion.Euler(0, 180, 0));
+			gameobj = Object.Instantiate(desert_env[i], newpos, Quaternion.Euler(0, 180, 0));
 			gameobj.SetActive(false);
 			desert_bridges_Pooled[1] = gameobj;
 		}
@@ -195,32 +195,32 @@ public class CreateTerrian_MyScript : MonoBehaviour
 		{
 			for (int k = 0; k < 4; k++)
 			{
-				gameobj = (GameObject)Object.Instantiate(snow_env[i], newpos, Quaternion.Euler(0, 180, 0));
+				gameobj = Object.Instantiate(snow_env[i], newpos, Quaternion.Euler(0, 180, 0));
 				gameobj.SetActive(false);
 				snow_houses_Pooled[k] = gameobj;
 			}
 		}
 		else if (i == 1)
 		{
-			gameobj = (GameObject)Object.Instantiate(snow_env[i], newpos, Quaternion.Euler(0, 180, 0));
+			gameobj = Object.Instantiate(snow_env[i], newpos, Quaternion.Euler(0, 180, 0));
 			gameobj.SetActive(false);
 			snow_tunnels_Pooled[0] = gameobj;
 		}
 		else if (i == 2)
 		{
-			gameobj = (GameObject)Object.Instantiate(snow_env[i], newpos, Quaternion.Euler(0, 180, 0));
+			gameobj = Object.Instantiate(snow_env[i], newpos, Quaternion.Euler(0, 180, 0));
 			gameobj.SetActive(false);
 			snow_tunnels_Pooled[1] = gameobj;
 		}
 		else if (i == 3)
 		{
-			gameobj = (GameObject)Object.Instantiate(snow_env[i], newpos, Quaternion.Euler(0, 180, 0));
+			gameobj = Object.Instantiate(snow_env[i], newpos, Quaternion.Euler(0, 180, 0));
 			gameobj.SetActive(false);
 			snow_bridges_Pooled[0] = gameobj;
 		}
 		else if (i == 4)
 		{
-			gameobj = (GameObject)Object.Instantiate(snow_env[i], newpos, Quaternion.Euler(0, 180, 0));
+			gameobj = Object.Instantiate(snow_env[i], newpos, Quaternion.Euler(0, 180, 0));
 			gameobj.SetActive(false);
 			snow_bridges_Pooled[1] = gameobj;
 		}

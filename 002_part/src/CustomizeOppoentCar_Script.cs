@@ -55,7 +55,7 @@ public class CustomizeOppoentCar_Script : MonoBehaviour
 		GameObject.Destroy(cartierRR.gameObject);
 		GameObject.Destroy(cartierRL.gameObject);
 		
-		GameObject temp_car_tier = (GameObject)GameObject.Instantiate(carTiersPrefabs[tierIndex], fr_temp, Quaternion.Euler(0, 0, 0));
+		GameObject temp_car_tier = GameObject.Instantiate(carTiersPrefabs[tierIndex], fr_temp, Quaternion.Euler(0, 0, 0));
 		// Parent first so the scale, position and rotation below are relative to this car. The
 		// world position passed to Instantiate is then overwritten.
 		temp_car_tier.transform.parent = gameObject.transform;
@@ -65,19 +65,19 @@ public class CustomizeOppoentCar_Script : MonoBehaviour
 		// zero.
 		temp_car_tier.transform.localRotation = Quaternion.Euler(0, 180, 0);
 		
-		temp_car_tier = (GameObject)GameObject.Instantiate(carTiersPrefabs[tierIndex], rl_temp, Quaternion.Euler(0, 0, 0));
+		temp_car_tier = GameObject.Instantiate(carTiersPrefabs[tierIndex], rl_temp, Quaternion.Euler(0, 0, 0));
 		temp_car_tier.transform.parent = gameObject.transform;
 		temp_car_tier.transform.localScale = new Vector3(scalefactor, scalefactor, scalefactor);
 		temp_car_tier.transform.localPosition = rl_pos_temp;
 		temp_car_tier.transform.localRotation = Quaternion.Euler(0, 0, 0);
 		
-		temp_car_tier = (GameObject)GameObject.Instantiate(carTiersPrefabs[tierIndex], rr_temp, Quaternion.Euler(0, 0, 0));
+		temp_car_tier = GameObject.Instantiate(carTiersPrefabs[tierIndex], rr_temp, Quaternion.Euler(0, 0, 0));
 		temp_car_tier.transform.parent = gameObject.transform;
 		temp_car_tier.transform.localScale = new Vector3(scalefactor, scalefactor, scalefactor);
 		temp_car_tier.transform.localPosition = rr_pos_temp;
 		temp_car_tier.transform.localRotation =  Quaternion.Euler(0, 180, 0);
 		
-		temp_car_tier = (GameObject)GameObject.Instantiate(carTiersPrefabs[tierIndex], fl_temp, Quaternion.Euler(0, 0, 0));
+		temp_car_tier = GameObject.Instantiate(carTiersPrefabs[tierIndex], fl_temp, Quaternion.Euler(0, 0, 0));
 		temp_car_tier.transform.parent = gameObject.transform;
 		temp_car_tier.transform.localScale = new Vector3(scalefactor, scalefactor, scalefactor);
 		temp_car_tier.transform.localPosition = fl_pos_temp;

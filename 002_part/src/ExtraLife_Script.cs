@@ -17,9 +17,9 @@ public class ExtraLife_Script : MonoBehaviour {
 	public GameObject transparent_backTemp;
 
 	public void Awake () {
-		this.unityAdObject_Temp = Instantiate(unityAds_GO,Vector3.zero,Quaternion.identity) as GameObject;
+		this.unityAdObject_Temp = Instantiate(unityAds_GO,Vector3.zero,Quaternion.identity);
 		Instantiate(adsStatus_GO,Vector3.zero,Quaternion.identity);
-		this.transparent_backTemp = Instantiate(transparent_back,Vector3.zero,Quaternion.identity) as GameObject;
+		this.transparent_backTemp = Instantiate(transparent_back,Vector3.zero,Quaternion.identity);
 	}
 	
 	/// <summary>
@@ -54,7 +54,7 @@ public class ExtraLife_Script : MonoBehaviour {
 	}
 
 	public void showGameOverScreen (){
-		GameObject gos = Instantiate(gameover_GO,new Vector3(66,0.4761617f,8.419454f),Quaternion.identity) as GameObject;
+		GameObject gos = Instantiate(gameover_GO,new Vector3(66,0.4761617f,8.419454f),Quaternion.identity);
 		GameOver_ScoreBoard scriptTemp = null;
 		scriptTemp = gos.GetComponent<GameOver_ScoreBoard>();
 		scriptTemp.GetAndShowResult(gametype);

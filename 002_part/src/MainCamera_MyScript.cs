@@ -67,9 +67,9 @@ public class MainCamera_MyScript : MonoBehaviour
     {
         // The weather's particles go on the camera, and LateUpdate moves them with the car's speed.
         if (PlayerPrefs.GetString("Atmosphere", "Day") == "Snow")
-            this.particle_GO = (GameObject)Instantiate(this.snowparticles, this.transform.position, Quaternion.identity);
+            this.particle_GO = Instantiate(this.snowparticles, this.transform.position, Quaternion.identity);
         else if (PlayerPrefs.GetString("Atmosphere", "Day") == "Rain")
-            this.particle_GO = (GameObject)Instantiate(this.rainparticles, this.transform.position, Quaternion.identity);
+            this.particle_GO = Instantiate(this.rainparticles, this.transform.position, Quaternion.identity);
         else
             return;
         this.particle_GO.transform.parent = this.transform;

@@ -448,7 +448,7 @@ public class PlayerCar_MyScript : MonoBehaviour
 
 	public virtual void  setSelectedCarPrefab()
 	{
-		car = (GameObject)Instantiate(carslist_prefabs[car_index], new Vector3(52.6204f, 2.0283933f, -4.793884f), Quaternion.Euler(0, 0, 0));
+		car = Instantiate(carslist_prefabs[car_index], new Vector3(52.6204f, 2.0283933f, -4.793884f), Quaternion.Euler(0, 0, 0));
 	}
 
 
@@ -597,7 +597,7 @@ public class PlayerCar_MyScript : MonoBehaviour
 	{
 		// Hiding the shield also spawns the shield effect and places it at the player car's
 		// origin.
-		GameObject go_sheild = (GameObject)Instantiate(sheildEffect, Vector3.zero, Quaternion.identity);
+		GameObject go_sheild = Instantiate(sheildEffect, Vector3.zero, Quaternion.identity);
 		go_sheild.transform.SetParent(CarControl_MyScript.carControl_Instance.playerCar_Transform);
 		go_sheild.transform.localPosition = Vector3.zero;
 
@@ -616,7 +616,7 @@ public class PlayerCar_MyScript : MonoBehaviour
 		{
 			if (phantomVehicles[i].gameObject.name != "Collider")
 			{
-				GameObject go_bombExplosion = (GameObject)Instantiate(bombExplosionEffect, phantomVehicles[i].gameObject.transform.position, Quaternion.identity);
+				GameObject go_bombExplosion = Instantiate(bombExplosionEffect, phantomVehicles[i].gameObject.transform.position, Quaternion.identity);
 
 				TrafficScript tCar_script = phantomVehicles[i].gameObject.GetComponent <TrafficScript>() as TrafficScript;
 				if (tCar_script != null)
@@ -711,7 +711,7 @@ public class PlayerCar_MyScript : MonoBehaviour
 
 		// The overlay placed in front of the scene is kept so that resumeButtonClicked can destroy
 		// it.
-		transparent_back_obj = (GameObject)Instantiate(transparent_back, new Vector3(0, 0, -20), Quaternion.identity);
+		transparent_back_obj = Instantiate(transparent_back, new Vector3(0, 0, -20), Quaternion.identity);
 
 		gamePaused = true;
 
@@ -880,20 +880,20 @@ public class PlayerCar_MyScript : MonoBehaviour
 				GameObject goMusic = null;
 				if (PlayerPrefs.GetString("Atmosphere", "Day") == "Rain")
 				{
-					goMusic = (GameObject)Instantiate(game_music_rain, new Vector3(0, 0, 0), Quaternion.identity);
+					goMusic = Instantiate(game_music_rain, new Vector3(0, 0, 0), Quaternion.identity);
 
-					GameObject goMusicStrom = (GameObject)Instantiate(game_music_rain_strom, new Vector3(0, 0, 0), Quaternion.identity);
+					GameObject goMusicStrom = Instantiate(game_music_rain_strom, new Vector3(0, 0, 0), Quaternion.identity);
 					goMusicStrom.transform.parent = mainCamTransform;
 					goMusicStrom.transform.localPosition = Vector3.zero;
 				}else
-					goMusic = (GameObject)Instantiate(game_music, new Vector3(0, 0, 0), Quaternion.identity);
+					goMusic = Instantiate(game_music, new Vector3(0, 0, 0), Quaternion.identity);
 
 				goMusic.transform.parent = mainCamTransform;
 				goMusic.transform.localPosition = Vector3.zero;
 
 				if (PlayerPrefs.GetString("GameMode", "Endless") == "PoliceChase")
 				{
-					GameObject goMusicSiren = (GameObject)Instantiate(siren_music, new Vector3(0, 0, 0), Quaternion.identity);
+					GameObject goMusicSiren = Instantiate(siren_music, new Vector3(0, 0, 0), Quaternion.identity);
 					goMusicSiren.transform.parent = mainCamTransform;
 					goMusicSiren.transform.localPosition = Vector3.zero;
 				}

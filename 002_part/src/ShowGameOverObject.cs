@@ -15,7 +15,7 @@ public class ShowGameOverObject : MonoBehaviour {
 					"_Highscore";
 		
 		// The board is spawned at a fixed world position, so the scene must have its view there.
-		GameObject go_1 =  (GameObject)Instantiate ( gameover_GO , new Vector3 ( 66 , 0.4761617f , 8.419454f) , Quaternion.identity ) ;
+		GameObject go_1 =  Instantiate ( gameover_GO , new Vector3 ( 66 , 0.4761617f , 8.419454f) , Quaternion.identity ) ;
 		go_1.SetActive(true);
 		
 		GameOver_ScoreBoard gameover_Script = go_1.GetComponent<GameOver_ScoreBoard>() ;

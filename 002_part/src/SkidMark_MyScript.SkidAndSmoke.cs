@@ -37,7 +37,7 @@ public partial class SkidMark_MyScript {
 	}
 
 	GameObject createOnCar ( GameObject prefab ){
-		GameObject go = (GameObject)Instantiate( prefab , car.transform.position , car.transform.rotation );
+		GameObject go = Instantiate( prefab , car.transform.position , car.transform.rotation );
 		go.transform.parent = car.transform;
 		go.transform.localPosition = prefab.transform.localPosition;
 		return go;

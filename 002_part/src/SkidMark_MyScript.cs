@@ -49,7 +49,7 @@ public partial class SkidMark_MyScript : MonoBehaviour {
 	virtual public void checkAndCreateSkidSound (){
 		// Only one skid sound exists at a time, and none is made while gameSound is 0.
 		if ( skid_sfx == null && car_script.gameSound != 0 ) {
-			skid_sfx =  (GameObject)Instantiate( skidSound , Vector3.zero , Quaternion.identity);
+			skid_sfx =  Instantiate( skidSound , Vector3.zero , Quaternion.identity);
 			// The sound is a child of the camera at its origin so it plays at the listener.
 			skid_sfx.transform.parent =  camera_obj.transform;
 			skid_sfx.transform.localPosition = Vector3.zero;

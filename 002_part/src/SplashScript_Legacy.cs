@@ -16,7 +16,7 @@ public class SplashScript_Legacy : MonoBehaviour
       // set to zero.
       if (particles[i].energy > GetComponent<ParticleEmitter>().maxEnergy)
       {
-        var splash2 = (Transform)Instantiate(splash, particles[i].position, Quaternion.identity);
+        var splash2 = Instantiate(splash, particles[i].position, Quaternion.identity);
         particles[i].energy = 0;
         Destroy(splash2.gameObject, 0.5f);
       }
