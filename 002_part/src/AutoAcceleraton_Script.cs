@@ -40,7 +40,7 @@ public class AutoAcceleraton_Script : MonoBehaviour
 	{
 		topSpeed = ((int)(CarControl_MyScript.carControl_Instance.topSpeed));
 		car = GameObject.FindGameObjectWithTag ("Car");
-		car_RigidBody = car.gameObject.GetComponent < Rigidbody > ();
+		car_RigidBody = car.GetComponent < Rigidbody > ();
 
 		brakeFactor = ((float)(CarControl_MyScript.carControl_Instance.brakeFactor));
 		maxTorque = ((int)(CarControl_MyScript.carControl_Instance.maxTorque));
@@ -60,11 +60,11 @@ public class AutoAcceleraton_Script : MonoBehaviour
 		// Nitro icon is a square one seventh of screen height, e.g. 1080 high gives 154 pixels,
 		// placed at the right edge.
 		var nitroImgSize = Screen.height / 7;
-		nitroTexture = nitro_GO.gameObject.GetComponent<GUITexture> ();
+		nitroTexture = nitro_GO.GetComponent<GUITexture> ();
 		Rect nitroSize = new Rect ((Screen.width / 2 - nitroImgSize), (-nitroImgSize), (nitroImgSize), (nitroImgSize));
 		nitroTexture.pixelInset = nitroSize;
 		
-		nitroPercent_Text = nitroPercent_GO.gameObject.GetComponent<GUIText> ();
+		nitroPercent_Text = nitroPercent_GO.GetComponent<GUIText> ();
 		// Font scales with screen height, e.g. 1080 gives size 32.
 		nitroPercent_Text.fontSize = (int)(Screen.height * 0.03f);
 		nitroPercent_Text.text = "100%";

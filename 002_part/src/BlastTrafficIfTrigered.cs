@@ -19,7 +19,7 @@ public class BlastTrafficIfTrigered : MonoBehaviour
 		var explosionInstance = Instantiate (bombExplosionEffect, trafficPos, Quaternion.identity);
 		// Assumes every "Traffic"-tagged collider carries a TrafficScript, otherwise this throws
 		// before the score is added.
-		TrafficScript trafficScript = traffic_GO.gameObject.GetComponent<TrafficScript>();
+		TrafficScript trafficScript = traffic_GO.GetComponent<TrafficScript>();
 		trafficScript.blastTrafficCar ();
 		// Score is added once per trigger entry, so a car entering twice scores twice.
 		CarControl_MyScript.carControl_Instance.addPowerUpBlastScore ();

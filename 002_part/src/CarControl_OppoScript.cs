@@ -207,7 +207,7 @@ public class CarControl_OppoScript : MonoBehaviour
 			// follows the body tilt. Its world Y is then set to this car's Y scale, and it is
 			// pulled back along Z by the car's Z scale.
 			GameObject headLights = UnityEngine.Object.Instantiate(headlights, new Vector3(transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
-			headLights.transform.parent = carbody.gameObject.transform;
+			headLights.transform.parent = carbody.transform;
 			headLights.transform.localScale = Vector3.one;
 			float newY = gameObject.transform.localScale.y;
 			Vector3 headLightsPos = headLights.transform.position;
@@ -244,11 +244,11 @@ public class CarControl_OppoScript : MonoBehaviour
 		{
 			gearShiftingTime = Time.realtimeSinceStartup + 0.5f;
 			nitro_time = Time.realtimeSinceStartup + 0.2f;
-			nitros.gameObject.SetActive(true);
+			nitros.SetActive(true);
 		}
 		previousGear = gear;
 		// The flash is turned off once its deadline passes. This is checked every physics step.
-		if (!(nitro_time >= Time.realtimeSinceStartup)) nitros.gameObject.SetActive(false);
+		if (!(nitro_time >= Time.realtimeSinceStartup)) nitros.SetActive(false);
 		// Position within the current gear band, from 0 to 1. Example: speed 100 in the 80–120
 		// band gives 0.5.
 		enginePitch = (currentSpeed - gearMin) / (gearMax - gearMin);
@@ -271,12 +271,12 @@ public class CarControl_OppoScript : MonoBehaviour
 	{
 		// This compares the quaternion's z component, not a Euler angle. A value of ±0.03 is
 		// roughly ±3.4° of roll. Skid marks need more than 80 speed in either direction.
-		if (!(carbody.gameObject.transform.rotation.z >= -0.03f) && !(currentSpeed <= 80))
+		if (!(carbody.transform.rotation.z >= -0.03f) && !(currentSpeed <= 80))
 		{
 			leftTurnSkid = true;
 			rightTurnSkid = false;
 		}
-		else if (!(carbody.gameObject.transform.rotation.z <= 0.03f) && !(currentSpeed <= 80))
+		else if (!(carbody.transform.rotation.z <= 0.03f) && !(currentSpeed <= 80))
 		{
 			leftTurnSkid = false;
 			rightTurnSkid = true;
@@ -320,7 +320,7 @@ public class CarControl_OppoScript : MonoBehaviour
 		else xRotation = 0;
 		// Lerp toward the target each frame, so the tilt eases in instead of snapping. The yaw
 		// comes from steeringangle, which testingControls computes.
-		carbody.gameObject.transform.rotation = Quaternion.Lerp(carbody.gameObject.transform.rotation, Quaternion.Euler(xRotation, steeringangle, zRotation), Time.deltaTime * turnSpeed);
+		carbody.transform.rotation = Quaternion.Lerp(carbody.transform.rotation, Quaternion.Euler(xRotation, steeringangle, zRotation), Time.deltaTime * turnSpeed);
 	}
 
 	public virtual void FixedUpdate()
@@ -459,14 +459,14 @@ public class CarControl_OppoScript : MonoBehaviour
 		if (!(transform.position.x >= leftBoundAxis) && !(InputAxis > 0))
 		{
 			GetComponent<Rigidbody>().transform.eulerAngles = Vector3.zero;
-			carbody.gameObject.transform.eulerAngles = Vector3.zero;
+			carbody.transform.eulerAngles = Vector3.zero;
 			boundaryCollided = true;
 			carZAnimation = IDLE_ANIM;
 		}
 		else if (!(transform.position.x <= rightBoundAxis) && !(InputAxis < 0))
 		{
 			GetComponent<Rigidbody>().transform.eulerAngles = Vector3.zero;
-			carbody.gameObject.transform.eulerAngles = Vector3.zero;
+			carbody.transform.eulerAngles = Vector3.zero;
 			boundaryCollided = true;
 			carZAnimation = IDLE_ANIM;
 		}

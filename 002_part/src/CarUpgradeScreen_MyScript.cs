@@ -415,7 +415,7 @@ public class CarUpgradeScreen_MyScript : MonoBehaviour {
 			// The car spawns at carposition facing 225 degrees, but setting localPosition to zero
 			// after parenting overrides that position.
 			selectedCar_GameObject=Instantiate(carslist_prefabs[car_index],carposition,Quaternion.Euler(0,225,0));
-			selectedCar_GameObject.transform.SetParent(car_Obj.gameObject.transform);
+			selectedCar_GameObject.transform.SetParent(car_Obj.transform);
 			
 			selectedCar_GameObject.transform.localPosition=Vector3.zero;
 			
@@ -561,15 +561,15 @@ public class CarUpgradeScreen_MyScript : MonoBehaviour {
 			wheelButtonsObject.SetActive(false);
 			
 			
-			Image upgradeImage=updagradeTabButton.gameObject.GetComponent<Image>();
+			Image upgradeImage=updagradeTabButton.GetComponent<Image>();
 			upgradeImage.sprite=selected_img;
 			Text upgradeText=(Text)updagradeTabButton.GetComponentInChildren(typeof(Text));
 			
-			Image wheelsImage=wheelsTabButton.gameObject.GetComponent<Image>();
+			Image wheelsImage=wheelsTabButton.GetComponent<Image>();
 			wheelsImage.sprite=unselected_img;
 			Text wheelsText=(Text)wheelsTabButton.GetComponentInChildren(typeof(Text));
 			
-			Image paintImage=paintTabButton.gameObject.GetComponent<Image>();
+			Image paintImage=paintTabButton.GetComponent<Image>();
 			paintImage.sprite=unselected_img;
 			Text paintText=(Text)paintTabButton.GetComponentInChildren(typeof(Text));
 		}
@@ -586,15 +586,15 @@ public class CarUpgradeScreen_MyScript : MonoBehaviour {
 			wheelButtonsObject.SetActive(false);
 			
 			
-			Image upgradeImage=updagradeTabButton.gameObject.GetComponent<Image>();
+			Image upgradeImage=updagradeTabButton.GetComponent<Image>();
 			upgradeImage.sprite=unselected_img;
 			Text upgradeText=(Text)updagradeTabButton.GetComponentInChildren(typeof(Text));
 			
-			Image wheelsImage=wheelsTabButton.gameObject.GetComponent<Image>();
+			Image wheelsImage=wheelsTabButton.GetComponent<Image>();
 			wheelsImage.sprite=unselected_img;
 			Text wheelsText=(Text)wheelsTabButton.GetComponentInChildren(typeof(Text));
 			
-			Image paintImage=paintTabButton.gameObject.GetComponent<Image>();
+			Image paintImage=paintTabButton.GetComponent<Image>();
 			paintImage.sprite=selected_img;
 			Text paintText=(Text)paintTabButton.GetComponentInChildren(typeof(Text));
 		}
@@ -610,15 +610,15 @@ public class CarUpgradeScreen_MyScript : MonoBehaviour {
 			wheelButtonsObject.SetActive(true);
 			
 			
-			Image upgradeImage=updagradeTabButton.gameObject.GetComponent<Image>();
+			Image upgradeImage=updagradeTabButton.GetComponent<Image>();
 			upgradeImage.sprite=unselected_img;
 			Text upgradeText=(Text)updagradeTabButton.GetComponentInChildren(typeof(Text));
 			
-			Image wheelsImage=wheelsTabButton.gameObject.GetComponent<Image>();
+			Image wheelsImage=wheelsTabButton.GetComponent<Image>();
 			wheelsImage.sprite=selected_img;
 			Text wheelsText=(Text)wheelsTabButton.GetComponentInChildren(typeof(Text));
 			
-			Image paintImage=paintTabButton.gameObject.GetComponent<Image>();
+			Image paintImage=paintTabButton.GetComponent<Image>();
 			paintImage.sprite=unselected_img;
 			Text paintText=(Text)paintTabButton.GetComponentInChildren(typeof(Text));
 		}
@@ -629,7 +629,7 @@ public class CarUpgradeScreen_MyScript : MonoBehaviour {
 	public virtual IEnumerator showInsufficientCoinsMessage(){
 		
 		toastMessage_script.showMessage();
-		toastMessage.gameObject.GetComponent<GUIText>().text=getTextByLength(Language.Get("INSUFFICIENT_CASH"),50);
+		toastMessage.GetComponent<GUIText>().text=getTextByLength(Language.Get("INSUFFICIENT_CASH"),50);
 		// The toast stays up for 1.5 seconds. The coroutine must be started with StartCoroutine to
 		// run.
 		yield return new WaitForSeconds(1.5f);
@@ -765,21 +765,21 @@ public class CarUpgradeScreen_MyScript : MonoBehaviour {
 			// turned 195 and 15 degrees, rear tires 0 and 180. The tag is set again so the next
 			// wheel change can find the tire.
 			GameObject frontrightTire=Instantiate(carTiersPrefabs[wheel_prefs],p1,Quaternion.Euler(0,0,0));
-			frontrightTire.transform.parent=selectedCar_GameObject.gameObject.transform;
+			frontrightTire.transform.parent=selectedCar_GameObject.transform;
 			frontrightTire.transform.localScale=new Vector3(scalefactor,scalefactor,scalefactor);
 			frontrightTire.transform.localPosition=r1;
 			frontrightTire.transform.localRotation=Quaternion.Euler(0,195,0);
 			frontrightTire.tag="CarTier_FR";
 			
 			GameObject rearleftTire=Instantiate(carTiersPrefabs[wheel_prefs],p2 ,Quaternion.Euler(0,0,0));
-			rearleftTire.transform.parent=selectedCar_GameObject.gameObject.transform;
+			rearleftTire.transform.parent=selectedCar_GameObject.transform;
 			rearleftTire.transform.localScale=new Vector3(scalefactor,scalefactor,scalefactor);
 			rearleftTire.transform.localPosition=r2;
 			rearleftTire.transform.localRotation=Quaternion.Euler(0,0,0);
 			rearleftTire.tag="CarTier_RL";
 			
 			GameObject rearrightTire=Instantiate(carTiersPrefabs[wheel_prefs],p3 ,Quaternion.Euler(0,0,0));
-			rearrightTire.transform.parent=selectedCar_GameObject.gameObject.transform;
+			rearrightTire.transform.parent=selectedCar_GameObject.transform;
 			rearrightTire.transform.localScale=new Vector3(scalefactor,scalefactor,scalefactor);
 			rearrightTire.transform.localPosition=r3;
 			rearrightTire.transform.localRotation=Quaternion.Euler(0,180,0);
@@ -787,7 +787,7 @@ public class CarUpgradeScreen_MyScript : MonoBehaviour {
 			rearrightTire.tag="CarTier_RR";
 			
 			GameObject frontlefttTire=Instantiate(carTiersPrefabs[wheel_prefs],p4 ,Quaternion.Euler(0,0,0));
-			frontlefttTire.transform.parent=selectedCar_GameObject.gameObject.transform;
+			frontlefttTire.transform.parent=selectedCar_GameObject.transform;
 			frontlefttTire.transform.localScale=new Vector3(scalefactor,scalefactor,scalefactor);
 			frontlefttTire.transform.localPosition=r4;
 			frontlefttTire.transform.localRotation=Quaternion.Euler(0,15,0);
@@ -996,12 +996,12 @@ public class CarUpgradeScreen_MyScript : MonoBehaviour {
 	}
 
 	public virtual void setBlueRampNeon(){
-		ramp_neon.gameObject.GetComponent<Renderer>().material=blue_neon;
+		ramp_neon.GetComponent<Renderer>().material=blue_neon;
 	}
 
 
 	public virtual void setRedRampNeon(){
-		ramp_neon.gameObject.GetComponent<Renderer>().material=red_neon;
+		ramp_neon.GetComponent<Renderer>().material=red_neon;
 	}
 
 	public virtual void hideUpgradeCoinsRequired(){

@@ -52,7 +52,7 @@ public class ConfirmPopUp_Script : MonoBehaviour
 		this.typeOfPopUp = popup_type;
 		this.message.text = mess_text;
 		this.setTitleText (this.typeOfPopUp);
-		this.popUp.gameObject.SetActive (true);
+		this.popUp.SetActive (true);
 		this.popUpShowing = true;
 	}
 
@@ -146,7 +146,7 @@ public class ConfirmPopUp_Script : MonoBehaviour
 	{
 		this.typeOfPopUp = string.Empty;
 		this.message.text = string.Empty;
-		this.popUp.gameObject.SetActive (false);
+		this.popUp.SetActive (false);
 		this.popUpShowing = false;
 	}
 

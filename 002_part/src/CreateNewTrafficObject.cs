@@ -126,9 +126,9 @@ public class CreateNewTrafficObject : MonoBehaviour
 		GameObject traffic1;
 		traffic1 = null;
 		traffic1 = this.trafficCars_GO [carindex];
-		traffic1.gameObject.SetActive (true);
+		traffic1.SetActive (true);
 		traffic1.transform.position = newPos;
-		traffic1.gameObject.GetComponent<Rigidbody> ().rotation = Quaternion.identity;
+		traffic1.GetComponent<Rigidbody> ().rotation = Quaternion.identity;
 		this.checkAndUpdateTrafficCarProperties (traffic1, track_pos, distanceValue, currentTrafficPosition);
 	}
 
@@ -182,9 +182,9 @@ public class CreateNewTrafficObject : MonoBehaviour
 		GameObject traffic1;
 		traffic1 = null;
 		traffic1 = this.trafficCars_GO [carindex];
-		traffic1.gameObject.SetActive (true);
+		traffic1.SetActive (true);
 		traffic1.transform.position = newPos;
-		traffic1.gameObject.GetComponent<Rigidbody> ().rotation = Quaternion.identity;
+		traffic1.GetComponent<Rigidbody> ().rotation = Quaternion.identity;
 		this.checkAndUpdateExtraTrafficCarProperties (traffic1, track);
 	}
 

@@ -84,7 +84,7 @@ public class MainCamera_MyScript : MonoBehaviour
     {
         this.car_GO = GameObject.FindGameObjectWithTag("Car");
         if (this.car_GO != null)
-            this.target = this.car_GO.gameObject.transform;
+            this.target = this.car_GO.transform;
     }
 
     public virtual void LateUpdate()

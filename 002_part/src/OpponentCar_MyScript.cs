@@ -157,7 +157,7 @@ public class OpponentCar_MyScript : MonoBehaviour
         }
         else
         {
-            opponentCar_Transform.position = new Vector3(opponentCar_Transform.position.x, opponentCar_Transform.position.y, car.gameObject.transform.position.z - startingPointGap);
+            opponentCar_Transform.position = new Vector3(opponentCar_Transform.position.x, opponentCar_Transform.position.y, car.transform.position.z - startingPointGap);
         }
     }
 

@@ -164,7 +164,7 @@ public class PlayerCar_MyScript : MonoBehaviour
 
 		dailyBonus = PlayerPrefs.GetInt("DailyBonus", 0);
 
-		fadeObject_script = fadeObject.GetComponent <FadingCanvasScript>() as FadingCanvasScript;
+		fadeObject_script = fadeObject.GetComponent <FadingCanvasScript>();
 		setAtmosphere();
 
 		pausebtn_size = Screen.height / 9;
@@ -176,10 +176,10 @@ public class PlayerCar_MyScript : MonoBehaviour
 
 		GameObject go_setterandgetter = GameObject.FindGameObjectWithTag("SetterAndGetter");
 
-		setterAndGetter = go_setterandgetter.GetComponent <CarUpgradeLevel_SetandGet>() as CarUpgradeLevel_SetandGet;
+		setterAndGetter = go_setterandgetter.GetComponent <CarUpgradeLevel_SetandGet>();
 
-		createtraffic_script = createTraffic_GO.GetComponent <CreateNewTrafficObject>() as CreateNewTrafficObject;
-		carControlScript = car.GetComponent <CarControl_MyScript>() as CarControl_MyScript;
+		createtraffic_script = createTraffic_GO.GetComponent <CreateNewTrafficObject>();
+		carControlScript = car.GetComponent <CarControl_MyScript>();
 
 		gamePaused = false;
 		showPauseMenu = false;
@@ -227,12 +227,12 @@ public class PlayerCar_MyScript : MonoBehaviour
 		if (gameMode == "TimeTrail")
 		{
 			killed_GO.SetActive(false);
-			timeTrail_script = timeLeft_text_GO.GetComponent <Time_CountDown_MyScript>() as Time_CountDown_MyScript;
+			timeTrail_script = timeLeft_text_GO.GetComponent <Time_CountDown_MyScript>();
 		}else if (gameMode == "Challenge"){
 			killed_GO.SetActive(false);
-			timeTrail_script = timeLeft_text_GO.GetComponent <Time_CountDown_MyScript>() as Time_CountDown_MyScript;
+			timeTrail_script = timeLeft_text_GO.GetComponent <Time_CountDown_MyScript>();
 		}else if (gameMode == "PoliceChase"){
-			timeTrail_script = timeLeft_text_GO.GetComponent <Time_CountDown_MyScript>() as Time_CountDown_MyScript;
+			timeTrail_script = timeLeft_text_GO.GetComponent <Time_CountDown_MyScript>();
 
 			// In PoliceChase the killed-count object is left active, and a thief car is requested
 			// from the traffic script.
@@ -618,7 +618,7 @@ public class PlayerCar_MyScript : MonoBehaviour
 			{
 				GameObject go_bombExplosion = Instantiate(bombExplosionEffect, phantomVehicles[i].gameObject.transform.position, Quaternion.identity);
 
-				TrafficScript tCar_script = phantomVehicles[i].gameObject.GetComponent <TrafficScript>() as TrafficScript;
+				TrafficScript tCar_script = phantomVehicles[i].gameObject.GetComponent <TrafficScript>();
 				if (tCar_script != null)
 					tCar_script.blastTrafficCar();
 
@@ -910,10 +910,10 @@ public class PlayerCar_MyScript : MonoBehaviour
 		inputController_GO.SetActive(false);
 		destroyGameMusic();
 
-		oneOnOne_GO.gameObject.SetActive(true);
+		oneOnOne_GO.SetActive(true);
 
 		OneOnOne_Script oneonone_GO_script = null;
-		oneonone_GO_script = oneOnOne_GO.GetComponent <OneOnOne_Script>() as OneOnOne_Script;
+		oneonone_GO_script = oneOnOne_GO.GetComponent <OneOnOne_Script>();
 
 		oneonone_GO_script.GetAndShowResult(leading, carnum);
 	}
@@ -927,10 +927,10 @@ public class PlayerCar_MyScript : MonoBehaviour
 
 		createCameraAndShareGameObject();
 
-		policeChaseScreen_GO.gameObject.SetActive(true);
+		policeChaseScreen_GO.SetActive(true);
 
 		PoliceChase_Screen policeChase_Screen_GO_script = null;
-		policeChase_Screen_GO_script = policeChaseScreen_GO.GetComponent <PoliceChase_Screen>() as PoliceChase_Screen;
+		policeChase_Screen_GO_script = policeChaseScreen_GO.GetComponent <PoliceChase_Screen>();
 
 		policeChase_Screen_GO_script.GetAndShowResult(theifCaptured);
 	}
@@ -942,10 +942,10 @@ public class PlayerCar_MyScript : MonoBehaviour
 		topBack_GO.SetActive(false);
 		inputController_GO.SetActive(false);
 
-		challengeScreen_GO.gameObject.SetActive(true);
+		challengeScreen_GO.SetActive(true);
 
 		Challenge_ScoreBoard CHallengeScoreBoard_GO = null;
-		CHallengeScoreBoard_GO = challengeScreen_GO.GetComponent <Challenge_ScoreBoard>() as Challenge_ScoreBoard;
+		CHallengeScoreBoard_GO = challengeScreen_GO.GetComponent <Challenge_ScoreBoard>();
 
 		CHallengeScoreBoard_GO.GetAndShowResult(challengeStatus);
 
@@ -959,10 +959,10 @@ public class PlayerCar_MyScript : MonoBehaviour
 		topBack_GO.SetActive(false);
 		inputController_GO.SetActive(false);
 
-		gameOverScreen_GO.gameObject.SetActive(true);
+		gameOverScreen_GO.SetActive(true);
 
 		GameOver_ScoreBoard GAMEOVER_GO_script = null;
-		GAMEOVER_GO_script = gameOverScreen_GO.GetComponent <GameOver_ScoreBoard>() as GameOver_ScoreBoard;
+		GAMEOVER_GO_script = gameOverScreen_GO.GetComponent <GameOver_ScoreBoard>();
 
 		GAMEOVER_GO_script.GetAndShowResult(gameHighscoreName);
 

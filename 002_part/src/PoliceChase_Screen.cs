@@ -68,7 +68,7 @@ public class PoliceChase_Screen : MonoBehaviour
     if (doubleCashMutiplier == 1)
       doublecash_text.text = Language.Get("DOUBLE_CASH");
     else
-      doublecash_GO.gameObject.SetActive(false);
+      doublecash_GO.SetActive(false);
   }
 
   public virtual void addCoinsToTotalCoins(int killed)

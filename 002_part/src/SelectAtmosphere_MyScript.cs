@@ -112,9 +112,9 @@ public class SelectAtmosphere_MyScript : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator showInsufficientCoinsMessage ()
 	{
-		toastMessage.gameObject.SetActive (true);
+		toastMessage.SetActive (true);
 		yield return new WaitForSeconds (1.5f);
-		toastMessage.gameObject.SetActive (false);
+		toastMessage.SetActive (false);
 	}
 
 	public virtual void playClickSound ()

@@ -38,7 +38,7 @@ public class SelectGameType : MonoBehaviour {
 		multi_offline_text. GetComponent<GUIText>().fontSize = (int)font_size_small;
 		multi_online_text. GetComponent<GUIText>().fontSize = (int)font_size_small;
 		title.GetComponent<GUIText>().text = Language.Get("SELECT_MODE");
-		waitingForOpp_text.gameObject.GetComponent<GUIText>().text = Language.Get("WAITING_FOR_OPPONENT");
+		waitingForOpp_text.GetComponent<GUIText>().text = Language.Get("WAITING_FOR_OPPONENT");
 		setModeBackground();
 		soundEnabled =  PlayerPrefs.GetInt("GameSound",1);	
 		btnwidth = Screen.width/6;
@@ -50,7 +50,7 @@ public class SelectGameType : MonoBehaviour {
 		else{
 			select_multi_online = select_multi_online_disabled;
 		}
-		totalcoins.gameObject.GetComponent<GUIText>().text = Language.Get("TOTAL_CASH") + ": "+totalCoins;
+		totalcoins.GetComponent<GUIText>().text = Language.Get("TOTAL_CASH") + ": "+totalCoins;
 		setBackPosition();
 	
 	}

@@ -22,7 +22,7 @@ public class SelectGameType_Script : MonoBehaviour {
 		float font_size_small = Screen.width * 0.04f;
 		notEnoughCash_text.GetComponent<GUIText>().fontSize = (int)font_size_small;
 		// The 2500 is only shown text; nothing in this class compares coins against it.
-		notEnoughCash_text.gameObject.GetComponent<GUIText>().text = Language.Get("INSUFFICIENT_CASH")+ " ( 2500 )";
+		notEnoughCash_text.GetComponent<GUIText>().text = Language.Get("INSUFFICIENT_CASH")+ " ( 2500 )";
 		btnwidth = Screen.width/6;
 		btnheight = btnwidth / 3;
 		totalcoins.text = string.Empty+PlayerPrefs.GetInt("TotalCoins",0);

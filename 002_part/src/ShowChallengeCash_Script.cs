@@ -12,11 +12,11 @@ public class ShowChallengeCash_Script : MonoBehaviour {
 		// Prize is 250 per unit of Challenge_Distance, e.g. a distance of 4 gives 1000.
 		var challengeCash = 10 * 25 * PlayerPrefs.GetInt("Challenge_Distance", 1);
 		
-		text.gameObject.GetComponent<GUIText>().text = Language.Get("CASH_PRIZE") + ": " + challengeCash + " $ ";
-		textshadow.gameObject.GetComponent<GUIText>().text = Language.Get("CASH_PRIZE") + ": " + challengeCash + " $ ";
+		text.GetComponent<GUIText>().text = Language.Get("CASH_PRIZE") + ": " + challengeCash + " $ ";
+		textshadow.GetComponent<GUIText>().text = Language.Get("CASH_PRIZE") + ": " + challengeCash + " $ ";
 		
-		text.gameObject.GetComponent<GUIText>().fontSize = (int)( 0.08f * Screen.height );
-		textshadow.gameObject.GetComponent<GUIText>().fontSize = (int)( 0.08f * Screen.height );
+		text.GetComponent<GUIText>().fontSize = (int)( 0.08f * Screen.height );
+		textshadow.GetComponent<GUIText>().fontSize = (int)( 0.08f * Screen.height );
 		
 		// The banner lives 4 seconds: it slides in for 2, then keeps sliding right off screen.
 		Destroy ( gameObject , 4 ) ;

@@ -7,11 +7,11 @@ public class ShowTheifBusted : MonoBehaviour {
 	private float showTime  = 0;
 	
 	void  Start (){
-		text.gameObject.GetComponent<GUIText>().text = Language.Get("CAPTURED");
-		textshadow.gameObject.GetComponent<GUIText>().text = Language.Get("CAPTURED");
+		text.GetComponent<GUIText>().text = Language.Get("CAPTURED");
+		textshadow.GetComponent<GUIText>().text = Language.Get("CAPTURED");
 		
-		text.gameObject.GetComponent<GUIText>().fontSize = (int)( 0.08f * Screen.height );
-		textshadow.gameObject.GetComponent<GUIText>().fontSize = (int)( 0.08f * Screen.height );
+		text.GetComponent<GUIText>().fontSize = (int)( 0.08f * Screen.height );
+		textshadow.GetComponent<GUIText>().fontSize = (int)( 0.08f * Screen.height );
 	}
 
 	/// <summary>

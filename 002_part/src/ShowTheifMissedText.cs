@@ -7,11 +7,11 @@ public class ShowTheifMissedText : MonoBehaviour {
 	private float showTime  = 0;
 	
 	void  Start (){
-		text.gameObject.GetComponent<GUIText>().text = getStringInFormat();
-		textshadow.gameObject.GetComponent<GUIText>().text = getStringInFormat();
+		text.GetComponent<GUIText>().text = getStringInFormat();
+		textshadow.GetComponent<GUIText>().text = getStringInFormat();
 		
-		text.gameObject.GetComponent<GUIText>().fontSize = (int)( 0.08f * Screen.height );
-		textshadow.gameObject.GetComponent<GUIText>().fontSize = (int)( 0.08f * Screen.height );
+		text.GetComponent<GUIText>().fontSize = (int)( 0.08f * Screen.height );
+		textshadow.GetComponent<GUIText>().fontSize = (int)( 0.08f * Screen.height );
 		
 		// Lives 4 seconds: slides to mid screen, holds until 2 seconds pass, then slides out.
 		Destroy ( gameObject , 4 ) ;

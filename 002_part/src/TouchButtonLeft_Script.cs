@@ -21,7 +21,7 @@ public class TouchButtonLeft_Script : MonoBehaviour
 	{
 		bottomSpeed = 25;
 		car = GameObject.FindGameObjectWithTag ("Car");
-		car_RigidBody = car.gameObject.GetComponent<Rigidbody>() as Rigidbody;
+		car_RigidBody = car.GetComponent<Rigidbody>();
 		                
 		brakeFactor = CarControl_MyScript.carControl_Instance.brakeFactor;
 		// The two brake limits are fractions of the shared brake factor; with a factor of 75 they
@@ -38,7 +38,7 @@ public class TouchButtonLeft_Script : MonoBehaviour
 		else if(PlayerPrefs.GetString ("ControlType","TILT") == "BUTTONS")
 		{
 			rectCoord = new Rect (Screen.width/2-3*size, -Screen.height/2 + size/4, size, size);
-			arrows_GO.gameObject.SetActive(true);
+			arrows_GO.SetActive(true);
 		}
 		GetComponent<GUITexture>().pixelInset = rectCoord;
 		

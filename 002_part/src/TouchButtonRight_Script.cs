@@ -29,7 +29,7 @@ public class TouchButtonRight_Script : MonoBehaviour
 		addForce = Vector3.zero;
 		
 		car = GameObject.FindGameObjectWithTag("Car");
-		car_RigidBody = car.gameObject.GetComponent<Rigidbody>() as Rigidbody;
+		car_RigidBody = car.GetComponent<Rigidbody>();
 		brakefactor = CarControl_MyScript.carControl_Instance.brakeFactor;
 		
 		float size = Screen.height/7 ;
@@ -39,11 +39,11 @@ public class TouchButtonRight_Script : MonoBehaviour
 		GetComponent<GUITexture>().pixelInset = rectCoord;
 		
 		
-		nitroTexture = nitro_GO.gameObject.GetComponent<GUITexture>() as GUITexture;
+		nitroTexture = nitro_GO.GetComponent<GUITexture>();
 		float size1 = Screen.height / 7;
 		Rect rectCoord1 = new Rect (Screen.width / 2 - size1 ,-size1, size1, size1);
 		nitroTexture.pixelInset = rectCoord1;
-		nitroPercent_Text = nitroPercent_GO.gameObject.GetComponent<GUIText>() as GUIText;
+		nitroPercent_Text = nitroPercent_GO.GetComponent<GUIText>();
 		// Making the font 3% of the screen height keeps the label in proportion across devices.
 		nitroPercent_Text.fontSize = (int)(Screen.height*0.03f);
 		nitroPercent_Text.text = "100%";

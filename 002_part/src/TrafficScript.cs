@@ -120,9 +120,9 @@ public class TrafficScript : MonoBehaviour
 		if (this.carforwarddirection_vector == Vector3.forward) {
 			traffic_RigidBody.velocity = new Vector3 (0, 0, topSpeed * 0.5f);
 			float a = -0.15f;
-			Vector3 pos_shadow = car_shadow.transform.localPosition;
+			Vector3 pos_shadow = car_shadow.localPosition;
 			pos_shadow.x = a;
-			car_shadow.transform.localPosition = pos_shadow;
+			car_shadow.localPosition = pos_shadow;
 			
 		} else if (carforwarddirection_vector == Vector3.back) {
 			// Oncoming cars run at half the topSpeed that CreateNewTrafficObject sets just before
@@ -130,9 +130,9 @@ public class TrafficScript : MonoBehaviour
 			topSpeed = topSpeed / 2;
 			traffic_RigidBody.velocity = new Vector3 (0, 0, -topSpeed * 0.5f);
 			float a1 = 0.15f;
-			Vector3 pos_shadow1 = car_shadow.transform.localPosition;
+			Vector3 pos_shadow1 = car_shadow.localPosition;
 			pos_shadow1.x = a1;
-			car_shadow.transform.localPosition = pos_shadow1;
+			car_shadow.localPosition = pos_shadow1;
 		}
 	
 			
@@ -232,13 +232,13 @@ public class TrafficScript : MonoBehaviour
 	
 	public virtual void  showCarBody ()
 	{
-		trafficCar_Body.gameObject.SetActive (true);
+		trafficCar_Body.SetActive (true);
 		showingCarBody = true;
 	}
 	
 	public virtual void  hideCarBody ()
 	{	
-		trafficCar_Body.gameObject.SetActive (false);
+		trafficCar_Body.SetActive (false);
 		showingCarBody = false;
 	}
 	
@@ -425,7 +425,7 @@ public class TrafficScript : MonoBehaviour
 
 	public virtual void  hideLeftIndicators ()
 	{
-		left_indicator.gameObject.SetActive(false);
+		left_indicator.SetActive(false);
 
 	}
 
@@ -436,7 +436,7 @@ public class TrafficScript : MonoBehaviour
 
 	public virtual void  showLeftIndicators ()
 	{
-		left_indicator.gameObject.SetActive(true);		
+		left_indicator.SetActive(true);		
 	}
 
 	public virtual void  showRightIndicators ()

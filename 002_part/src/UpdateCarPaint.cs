@@ -70,10 +70,10 @@ public class UpdateCarPaint : UnityEngine.MonoBehaviour
             if (formulaOne_Wing != null) {
                 // The wing needs at least two materials, since its paint goes in slot 1 and slot 0
                 // is left as it is.
-                var materials_wing = formulaOne_Wing.gameObject.GetComponent<UnityEngine.Renderer>().materials;
+                var materials_wing = formulaOne_Wing.GetComponent<UnityEngine.Renderer>().materials;
                 materials_wing[1] = paint;
                 // The wing's array is a copy too, so it must be assigned back like the body's.
-                formulaOne_Wing.gameObject.GetComponent<UnityEngine.Renderer>().materials = materials_wing;
+                formulaOne_Wing.GetComponent<UnityEngine.Renderer>().materials = materials_wing;
             }
         }
     }
@@ -92,9 +92,9 @@ public class UpdateCarPaint : UnityEngine.MonoBehaviour
             // The tailgate is optional; it gets the body colour in its slot 1, never the trim
             // colour.
             if (tailgate != null) {
-                var materials_tailgate = tailgate.gameObject.GetComponent<UnityEngine.Renderer>().materials;
+                var materials_tailgate = tailgate.GetComponent<UnityEngine.Renderer>().materials;
                 materials_tailgate[1] = paint;
-                tailgate.gameObject.GetComponent<UnityEngine.Renderer>().materials = materials_tailgate;
+                tailgate.GetComponent<UnityEngine.Renderer>().materials = materials_tailgate;
             }
         }
     }
