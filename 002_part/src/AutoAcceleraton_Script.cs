@@ -42,12 +42,12 @@ public class AutoAcceleraton_Script : MonoBehaviour
 		car = GameObject.FindGameObjectWithTag ("Car");
 		car_RigidBody = car.GetComponent < Rigidbody > ();
 
-		brakeFactor = ((float)(CarControl_MyScript.carControl_Instance.brakeFactor));
+		brakeFactor = CarControl_MyScript.carControl_Instance.brakeFactor;
 		maxTorque = ((int)(CarControl_MyScript.carControl_Instance.maxTorque));
 		// Brake range is a fraction of the controller's brake factor, e.g. factor 30 gives min 1
 		// and max 10.
-		minBrake = ((float)(brakeFactor / 30));
-		maxBrake = ((float)(brakeFactor / 3));
+		minBrake = brakeFactor / 30;
+		maxBrake = brakeFactor / 3;
 
 
 		var accelerateImgSize = Screen.height / 10;
@@ -74,7 +74,7 @@ public class AutoAcceleraton_Script : MonoBehaviour
 	{
 		// Speed is frozen at its last value once the car is dead.
 		if (!CarControl_MyScript.carControl_Instance.death) {	
-			carSpeed = ((float)CarControl_MyScript.carControl_Instance.currentSpeed);
+			carSpeed = CarControl_MyScript.carControl_Instance.currentSpeed;
 		}
 	}
 	
@@ -191,7 +191,7 @@ public class AutoAcceleraton_Script : MonoBehaviour
 	
 	public virtual void checkCondition ()
 	{
-		carSpeed = ((float)(CarControl_MyScript.carControl_Instance.currentSpeed));
+		carSpeed = CarControl_MyScript.carControl_Instance.currentSpeed;
 	}
 	
 	public virtual void noBrakesApplied ()

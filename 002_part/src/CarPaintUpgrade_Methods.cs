@@ -51,7 +51,7 @@ public class CarPaintUpgrade_Methods : UnityEngine.MonoBehaviour {
     public virtual void checkAndUnlockPaint(string carname) {
         this.selectedCar = carname;
         int gap = 0;
-        for (int i = 0; (i < ((System.Array)(this.paintCoinsText)).Length); ++i) {
+        for (int i = 0; (i < this.paintCoinsText.Length); ++i) {
             // Coin labels and lock icons are indexed from 0 but paint numbers start at 3, so entry
             // 0 maps to paint 3 and paintButtons[3]; paintButtons must hold at least
             // paintCoinsText.Length + 3 entries.
@@ -60,14 +60,14 @@ public class CarPaintUpgrade_Methods : UnityEngine.MonoBehaviour {
             // "true"; a missing key counts as locked.
             string paintPurchased = UnityEngine.PlayerPrefs.GetString((((this.selectedCar + "_paint") + gap) + "_purchased"), "false");
             if ((paintPurchased == "true")) {
-                ((UnityEngine.Component)(this.paintCoinsText[i])).gameObject.SetActive(false);
+                this.paintCoinsText[i].gameObject.SetActive(false);
                 this.paintButtons[gap].interactable = true;
-                ((UnityEngine.Component)(this.paintLockButtons[i])).gameObject.SetActive(false);
+                this.paintLockButtons[i].gameObject.SetActive(false);
             }
             else {
-                ((UnityEngine.Component)(this.paintCoinsText[i])).gameObject.SetActive(true);
+                this.paintCoinsText[i].gameObject.SetActive(true);
                 this.paintButtons[gap].interactable = false;
-                ((UnityEngine.Component)(this.paintLockButtons[i])).gameObject.SetActive(true);
+                this.paintLockButtons[i].gameObject.SetActive(true);
             }
         }
     }
@@ -78,7 +78,7 @@ public class CarPaintUpgrade_Methods : UnityEngine.MonoBehaviour {
     /// </summary>
     public virtual void updatePaintTiles() {
         int selPaint = UnityEngine.PlayerPrefs.GetInt((this.selectedCar + "_color"), 0);
-        for (int i = 0; (i < ((System.Array)(this.paintButtons)).Length); i++) {
+        for (int i = 0; (i < this.paintButtons.Length); i++) {
             if ((i == selPaint)) {
                 this.paintButtons[i].image.sprite = this.selectedimages[i];
             }

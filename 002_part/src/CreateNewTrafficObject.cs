@@ -293,7 +293,7 @@ public class CreateNewTrafficObject : MonoBehaviour
 			float maxTemp;
 			// Traffic runs at 30% of the player's speed, at least 30, plus up to 20: at speed 200
 			// the range is 60 to 80.
-			maxTemp = ((float)CarControl_MyScript.carControl_Instance.currentSpeed) * 0.3f;
+			maxTemp = CarControl_MyScript.carControl_Instance.currentSpeed * 0.3f;
 			if (maxTemp < 30) {
 				maxTemp = 30;
 			}
@@ -350,7 +350,7 @@ public class CreateNewTrafficObject : MonoBehaviour
 			trafficScript = traffic1.GetComponent<TrafficScript>();
 			trafficScript.currentTrack_Axis = track_pos;
 			float maxTemp;
-			maxTemp = ((float)CarControl_MyScript.carControl_Instance.currentSpeed) * 0.3f;
+			maxTemp = CarControl_MyScript.carControl_Instance.currentSpeed * 0.3f;
 			if (maxTemp < 30) {
 				maxTemp = 30;
 			}

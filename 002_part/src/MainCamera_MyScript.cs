@@ -37,11 +37,11 @@ public class MainCamera_MyScript : MonoBehaviour
 
     public MainCamera_MyScript()
     {
-        this.distance = (float)10;
-        this.height = (float)5;
-        this.heightDamping = (float)2;
-        this.rotationDamping = (float)3;
-        this.damping = (float)6;
+        this.distance = 10f;
+        this.height = 5f;
+        this.heightDamping = 2f;
+        this.rotationDamping = 3f;
+        this.damping = 6f;
         this.smooth = true;
         // Fixed X the camera is pinned to before the car-relative X is applied in LateUpdate.
         this.CENTER_XAXIS = 52.98f;
@@ -106,14 +106,14 @@ public class MainCamera_MyScript : MonoBehaviour
             {
                 this.stopCamera = true;
                 this.endpoint = this.transform.position;
-                this.endpoint.z = this.endpoint.z + (float)35;
+                this.endpoint.z = this.endpoint.z + 35f;
             }
             else
                 if (this.timeTrialDeath && !this.stopCamera)
                 {
                     this.stopCamera = true;
                     this.endpoint = this.transform.position;
-                    this.endpoint.z = this.endpoint.z + (float)35;
+                    this.endpoint.z = this.endpoint.z + 35f;
                 }
                 else
                     if (!this.playerDeath && !this.stopCamera)
@@ -126,7 +126,7 @@ public class MainCamera_MyScript : MonoBehaviour
                         // t = 0.05, so each frame covers 5% of the remaining angle.
                         currentAngle = Mathf.LerpAngle(currentAngle, wantedAngle, this.rotationDamping * Time.deltaTime);
                         currentHeight = wantedHeight;
-                        currentRotation = Quaternion.Euler((float)0, currentAngle, (float)0);
+                        currentRotation = Quaternion.Euler(0f, currentAngle, 0f);
                         // Start at the car, pin X, then back off by distance along the eased
                         // heading. For Buick_GNX on angle 1, distance is 0.4 + 0.1 = 0.5, which
                         // puts the camera 0.5 units behind at heading 0.
@@ -157,10 +157,10 @@ public class MainCamera_MyScript : MonoBehaviour
         if (this.myParticleEmitter != null)
         {
             particleVelocity = this.myParticleEmitter.localVelocity;
-            particleVelocity.z = Mathf.Lerp((float)(-40), (float)50, CarControl_MyScript.carControl_Instance.speed_factor);
+            particleVelocity.z = Mathf.Lerp(-40f, 50f, CarControl_MyScript.carControl_Instance.speed_factor);
             this.myParticleEmitter.localVelocity = particleVelocity;
             particlePosition = this.particle_GO.transform.localPosition;
-            particlePosition.z = Mathf.Lerp((float)1274, (float)1574, CarControl_MyScript.carControl_Instance.speed_factor);
+            particlePosition.z = Mathf.Lerp(1274f, 1574f, CarControl_MyScript.carControl_Instance.speed_factor);
             this.particle_GO.transform.localPosition = particlePosition;
         }
         // Vector3.zero means "no endpoint", so an endpoint exactly at the origin would never be
@@ -252,7 +252,7 @@ public class MainCamera_MyScript : MonoBehaviour
             cameraRotation.eulerAngles = cameraEulerAngles;
             this.transform.rotation = cameraRotation;
             this.lookAtVector.z = this.target.position.z + this.lookAtDistance;
-            Camera.main.fieldOfView = (float)50;
+            Camera.main.fieldOfView = 50f;
             Camera.main.nearClipPlane = 0.05f;
             // Padding depends only on the car, not on the angle.
             this.cameraXaxisPadding = this.getCameraPadding();
@@ -279,7 +279,7 @@ public class MainCamera_MyScript : MonoBehaviour
                 cameraRotation1.eulerAngles = cameraEulerAngles1;
                 this.transform.rotation = cameraRotation1;
                 this.lookAtVector.z = this.target.position.z + this.lookAtDistance;
-                Camera.main.fieldOfView = (float)50;
+                Camera.main.fieldOfView = 50f;
                 Camera.main.nearClipPlane = 0.05f;
                 this.cameraXaxisPadding = this.getCameraPadding();
             }
@@ -304,7 +304,7 @@ public class MainCamera_MyScript : MonoBehaviour
                 cameraRotation2.eulerAngles = cameraEulerAngles2;
                 this.transform.rotation = cameraRotation2;
                 this.lookAtVector.z = this.target.position.z + this.lookAtDistance;
-                Camera.main.fieldOfView = (float)50;
+                Camera.main.fieldOfView = 50f;
                 Camera.main.nearClipPlane = 0.05f;
                 this.cameraXaxisPadding = this.getCameraPadding();
             }
@@ -323,10 +323,10 @@ public class MainCamera_MyScript : MonoBehaviour
         if (selectedCar == "Sports_Bike")
             return 0;
         if (selectedCar == "Formula1")
-            return (float)-0.19;
+            return -0.19f;
         if (selectedCar == "Hummer_H1_Alpha")
             return 0.1f;
-        return (float)0;
+        return 0f;
     }
 
     /// <summary>
@@ -401,8 +401,8 @@ public class MainCamera_MyScript : MonoBehaviour
         if (selectedCar == "Bugatti")
             return -0.46f;
         if (selectedCar == "Formula1")
-            return (float)-0.14;
-        return (float)0;
+            return -0.14f;
+        return 0f;
     }
 
     /// <summary>
@@ -478,7 +478,7 @@ public class MainCamera_MyScript : MonoBehaviour
             return 0.6f;
         if (selectedCar == "Formula1")
             return 0.501f;
-        return (float)0;
+        return 0f;
     }
 
     /// <summary>
@@ -552,8 +552,8 @@ public class MainCamera_MyScript : MonoBehaviour
         if (selectedCar == "Bugatti")
             return -0.46f;
         if (selectedCar == "Formula1")
-            return (float)-0.14;
-        return (float)0;
+            return -0.14f;
+        return 0f;
     }
 
     /// <summary>
@@ -627,8 +627,8 @@ public class MainCamera_MyScript : MonoBehaviour
         if (selectedCar == "Bugatti")
             return -0.46f;
         if (selectedCar == "Formula1")
-            return (float)-0.14;
-        return (float)0;
+            return -0.14f;
+        return 0f;
     }
 
     public virtual void Main()

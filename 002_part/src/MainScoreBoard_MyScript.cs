@@ -27,7 +27,7 @@ public class MainScoreBoard_MyScript : MonoBehaviour
         this.overtakeComboScore = 0;
         this.instance = this;
         this.findPlayerCarScript();
-        this.score = (float)0;
+        this.score = 0f;
     }
 
     /// <summary>
@@ -154,7 +154,7 @@ public class MainScoreBoard_MyScript : MonoBehaviour
 
     public virtual IEnumerator pauseASec()
     {
-        yield return new WaitForSeconds((float)1);
+        yield return new WaitForSeconds(1f);
     }
 
     public virtual void Main()

@@ -16,9 +16,9 @@ public class PlayerControls : MonoBehaviour
     {
         // Bottom eighth of the screen, half its width. For example, a 1080-high screen gives y 945
         // and height 135.
-        int screenY = Screen.height - (int)(Screen.height / (int)8);
-        int screenHeight = (int)(Screen.height / (int)8);
-        int screenWidth = (int)(Screen.width / (int)2);
+        int screenY = Screen.height - Screen.height / 8;
+        int screenHeight = Screen.height / 8;
+        int screenWidth = Screen.width / 2;
         this.leftTurn_Rect = new Rect(0, screenY, screenWidth, screenHeight);
         this.rightTurn_Rect = new Rect(screenWidth, screenY, screenWidth, screenHeight);
     }

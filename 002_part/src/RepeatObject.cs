@@ -16,7 +16,7 @@ public class RepeatObject : MonoBehaviour
 
     public RepeatObject()
     {
-        this.destroyAfter = (float)10;
+        this.destroyAfter = 10f;
         this.objectSize = 15;
         this.numOfObjects = 10;
     }
@@ -24,7 +24,7 @@ public class RepeatObject : MonoBehaviour
     public virtual void Start()
     {
         this.axistoRepeat = 122.3798f;
-        this.timer = (float)0;
+        this.timer = 0f;
     }
 
     /// <summary>

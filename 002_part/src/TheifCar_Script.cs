@@ -54,7 +54,7 @@ public class TheifCar_Script : MonoBehaviour
     public virtual void Awake()
     {
         theifCar_Rigidbody = this.gameObject.GetComponent<Rigidbody>();
-        theifCar_Transform = ((Transform)this.gameObject.transform);
+        theifCar_Transform = this.gameObject.transform;
         rightColliderScript = rightCollider.GetComponent<RightTrafficCheck>();
         leftColliderScript = leftCollider.GetComponent<LeftTrafficCheck>();
     }
