@@ -234,10 +234,9 @@ public class CarControl_OppoScript : MonoBehaviour
 			}
 		}
 		float gearMin = 0;
-		float gearMax = 0;
 		if (gear == 0) gearMin = 0;
 		else gearMin = gearRatio[gear - 1];
-		gearMax = gearRatio[gear];
+		float gearMax = gearRatio[gear];
 		// Only an upshift starts the nitro flash, which lasts 0.2 s, and the 0.5 s gear-shift
 		// tilt. Downshifts start neither. Real time is used, so timeScale does not stretch them.
 		if (previousGear < gear)
@@ -290,30 +289,31 @@ public class CarControl_OppoScript : MonoBehaviour
 
 	public virtual void rotateCarBody()
 	{
-		float xRotation = default(float);
-		float zRotation = default(float);
-		int turnSpeed = default(int);
-		// The body settles faster (14 against 9) while the vertical animation state is gear-shift.
+		float xRotation;
+		float zRotation = 0;
+		int turnSpeed;
+		// carZAnimation only ever holds a turn state, never GEARSHIFT_ANIM, so the body always
+		// settles at rate 9.
 		if (carZAnimation == GEARSHIFT_ANIM) turnSpeed = 14;
 		else turnSpeed = 9;
-		float val = 0;
+		float tiltInput = 0;
 		// Mobile uses the accelerometer plus the stored offset, scaled by 10. Desktop uses the
 		// horizontal axis scaled by 20, which gives ±20°.
-		if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer) val = 10 * (inputAcceleration_X + Input.acceleration.x);
-		else val = 20 * Input.GetAxis("Horizontal");
+		if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer) tiltInput = 10 * (inputAcceleration_X + Input.acceleration.x);
+		else tiltInput = 20 * Input.GetAxis("Horizontal");
 		if (carZAnimation == TURNLEFT_ANIM)
 		{
 			// In a left turn, the roll follows the input unless it would reach -6 or below. In
 			// that case the roll stays at 0. Turning right mirrors this.
-			if (!(val <= -6)) zRotation = val;
+			if (!(tiltInput <= -6)) zRotation = tiltInput;
 		}
 		else if (carZAnimation == TURNRIGHT_ANIM)
 		{
-			if (!(val >= 6)) zRotation = val;
+			if (!(tiltInput >= 6)) zRotation = tiltInput;
 		}
 		else zRotation = 0;
-		// Pitch: nose up under braking (+3), slightly up on a shift (+2), down under acceleration
-		// (-3).
+		// Pitch (a positive X angle tips the nose down): down under braking (+3), slightly down on
+		// a shift (+2), up under acceleration (-3).
 		if (carXAnimation == BRAKE_ANIM) xRotation = 3.0f;
 		else if (carXAnimation == GEARSHIFT_ANIM) xRotation = 2.0f;
 		else if (carXAnimation == ACCELERATING_ANIM) xRotation = -3.0f;
@@ -363,9 +363,8 @@ public class CarControl_OppoScript : MonoBehaviour
 
 	public virtual void setCarPropertiesFromPreference()
 	{
-		CarUpgradeLevel_SetandGet upgradeLevel_Script = null;
 		GameObject setgetobj = GameObject.FindGameObjectWithTag("SetterAndGetter");
-		upgradeLevel_Script = setgetobj.GetComponent<CarUpgradeLevel_SetandGet>();
+		CarUpgradeLevel_SetandGet upgradeLevel_Script = setgetobj.GetComponent<CarUpgradeLevel_SetandGet>();
 		// Upgrade levels are scaled into physics units: acceleration ×100 gives force, handling
 		// ×14 gives lateral rate, brake ×750 gives braking force.
 		maxTorque = upgradeLevel_Script.getAcceleration(selectedCar) * 100;
@@ -377,11 +376,11 @@ public class CarControl_OppoScript : MonoBehaviour
 		MAXOVERTAKE_SCORE = upgradeLevel_Script.getMaxOvertakeScore(selectedCar);
 		// The gear thresholds are fifths of topSpeed. The top gear gets +15 so its band reaches
 		// above topSpeed. Example: 200 gives 40, 80, 120, 160, 215.
-		float distance = topSpeed / 5;
+		float gearStep = topSpeed / 5;
 		for (int i = 0; i < gearRatio.Length; ++i)
 		{
-			if (i == 4) gearRatio[i] = (int)((i + 1) * distance + 15);
-			else gearRatio[i] = (int)((i + 1) * distance);
+			if (i == 4) gearRatio[i] = (int)((i + 1) * gearStep + 15);
+			else gearRatio[i] = (int)((i + 1) * gearStep);
 		}
 	}
 
@@ -392,7 +391,6 @@ public class CarControl_OppoScript : MonoBehaviour
 
 	public virtual void testingControls()
 	{
-		bool isTrue = true;
 		// Below bottomSpeed (20), a strong push (maxTorque·10) always runs first, whatever the
 		// input. The cruise branches below take over only after that.
 		if (!(currentSpeed >= bottomSpeed))
@@ -403,7 +401,7 @@ public class CarControl_OppoScript : MonoBehaviour
 			frontRight_wheel.brakeTorque = 0;
 			accelerationPressed = false;
 		}
-		else if (!(currentSpeed < topSpeed) && Input.GetKey("up") == isTrue)
+		else if (!(currentSpeed < topSpeed) && Input.GetKey("up"))
 		{
 			//max speed
 			currentSpeed = topSpeed;
@@ -416,8 +414,8 @@ public class CarControl_OppoScript : MonoBehaviour
 		else if (accelerationPressed && !(currentSpeed >= topSpeed))
 		{
 			//increase speed
-			float xnew = Mathf.Lerp(maxTorque * 5, maxTorque, speed_factor);
-			GetComponent<Rigidbody>().AddForce(Vector3.forward * xnew);
+			float accelerationForce = Mathf.Lerp(maxTorque * 5, maxTorque, speed_factor);
+			GetComponent<Rigidbody>().AddForce(Vector3.forward * accelerationForce);
 			frontLeft_wheel.brakeTorque = 0;
 			frontRight_wheel.brakeTorque = 0;
 			moveBodyUp();
@@ -430,12 +428,12 @@ public class CarControl_OppoScript : MonoBehaviour
 			checkDirectionsToTurn();
 			// The braking force grows with speed, from brakeFactor/10 at rest to brakeFactor/5 at
 			// top speed.
-			float add = Mathf.Lerp(brakeFactor / 10, brakeFactor / 5, speed_factor);
-			GetComponent<Rigidbody>().AddForce(Vector3.back * add);
+			float brakeForce = Mathf.Lerp(brakeFactor / 10, brakeFactor / 5, speed_factor);
+			GetComponent<Rigidbody>().AddForce(Vector3.back * brakeForce);
 		}
 		else
 		{
-			resetBodyRotaion();
+			resetBodyRotation();
 			rearLeft_wheel.motorTorque = 0;
 			rearRight_wheel.motorTorque = 0;
 			// When coasting, there is a gentle drag, but not within 2 of bottomSpeed, so the car
@@ -446,13 +444,10 @@ public class CarControl_OppoScript : MonoBehaviour
 		// gives 3.6°.
 		float new_Y = maxSteeringAngle_testing * InputAxis * Time.deltaTime * 100;
 		steeringangle = new_Y * 0.2f;
-		float addZ = InputAxis * Time.deltaTime * 100;
-		if (!(addZ >= 0)) addZ *= -1;
-		float handling = 500 * InputAxis * Time.deltaTime;
-		float lerpvalue = InputAxis * handlingFactor * 2 * Time.deltaTime;
+		float lateralStep = InputAxis * handlingFactor * 2 * Time.deltaTime;
 		// The forward nudge uses the absolute lateral step, so steering either way adds a little
 		// forward motion, scaled by speed.
-		float zValue = lerpvalue >= 0 ? lerpvalue : lerpvalue * -1;
+		float zValue = lateralStep >= 0 ? lateralStep : lateralStep * -1;
 		// Lane limits on X, from 47.13 to 58.8. Past a limit and still steering outward, the car
 		// and body are squared up and no lateral move is made. Steering back inward falls through
 		// to the normal branches.
@@ -470,11 +465,11 @@ public class CarControl_OppoScript : MonoBehaviour
 			boundaryCollided = true;
 			carZAnimation = IDLE_ANIM;
 		}
-		else if (turnLeft == isTrue)
+		else if (turnLeft)
 		{
 			// Translate is in local space, so after the yaw is applied the lateral step is
 			// slightly off-axis.
-			transform.Translate(new Vector3(lerpvalue, 0, zValue * speed_factor));
+			transform.Translate(new Vector3(lateralStep, 0, zValue * speed_factor));
 			Vector3 leftEuler = new Vector3(0, steeringangle, 0);
 			Quaternion leftRotation = GetComponent<Rigidbody>().transform.rotation;
 			leftRotation.eulerAngles = leftEuler;
@@ -482,10 +477,10 @@ public class CarControl_OppoScript : MonoBehaviour
 			carZAnimation = TURNLEFT_ANIM;
 			boundaryCollided = false;
 		}
-		else if (turnRight == isTrue)
+		else if (turnRight)
 		{
 			carZAnimation = TURNRIGHT_ANIM;
-			transform.Translate(new Vector3(lerpvalue, 0, zValue * speed_factor));
+			transform.Translate(new Vector3(lateralStep, 0, zValue * speed_factor));
 			Vector3 rightEuler = new Vector3(0, steeringangle, 0);
 			Quaternion rightRotation = GetComponent<Rigidbody>().transform.rotation;
 			rightRotation.eulerAngles = rightEuler;
@@ -495,7 +490,7 @@ public class CarControl_OppoScript : MonoBehaviour
 		else
 		{
 			carZAnimation = STRAIGHT_ANIM;
-			transform.Translate(new Vector3(lerpvalue, 0, zValue * speed_factor));
+			transform.Translate(new Vector3(lateralStep, 0, zValue * speed_factor));
 			Vector3 straightEuler = new Vector3(0, steeringangle, 0);
 			Quaternion straightRotation = GetComponent<Rigidbody>().transform.rotation;
 			straightRotation.eulerAngles = straightEuler;
@@ -540,7 +535,7 @@ public class CarControl_OppoScript : MonoBehaviour
 		if (carXAnimation != BRAKE_ANIM) carXAnimation = BRAKE_ANIM;
 	}
 
-	public virtual void resetBodyRotaion()
+	public virtual void resetBodyRotation()
 	{
 		if (carXAnimation != IDLE_ANIM) carXAnimation = IDLE_ANIM;
 	}
@@ -578,12 +573,11 @@ public class CarControl_OppoScript : MonoBehaviour
 	{
 		var mainCameraObj = GameObject.FindGameObjectWithTag("MainCamera");
 		var mainCameraScript = mainCameraObj.GetComponent<MainCamera_MyScript>();
-		Vector3 pos = Vector3.zero;
-		pos = startingPosition;
+		Vector3 pos = startingPosition;
 		pos.x = transform.position.x;
 		// The car respawns 40 units ahead of the camera in its current lane, at the original Y.
 		// The camera is released and the car is given its starting push again.
-		pos.z = mainCameraObj.gameObject.transform.position.z + 40;
+		pos.z = mainCameraObj.transform.position.z + 40;
 		transform.position = pos;
 		mainCameraScript.stopCamera = false;
 		setInitialSpeed();
