@@ -16,7 +16,7 @@ public class BlastTrafficIfTrigered : MonoBehaviour
 		var trafficPos = traffic_GO.transform.position;
 		// The explosion spawns 5 units ahead of the traffic car along z.
 		trafficPos.z = trafficPos.z + 5;
-		var explosionInstance = Instantiate (bombExplosionEffect, trafficPos, Quaternion.identity);
+		Instantiate (bombExplosionEffect, trafficPos, Quaternion.identity);
 		// Assumes every "Traffic"-tagged collider carries a TrafficScript, otherwise this throws
 		// before the score is added.
 		TrafficScript trafficScript = traffic_GO.GetComponent<TrafficScript>();

@@ -134,10 +134,9 @@ public class Challenge_ScoreBoard : MonoBehaviour
 
         if (gameMusicStatus == 1)
         {
-            GameObject[] popup;
-            popup = GameObject.FindGameObjectsWithTag("MenuMusic");
+            GameObject[] allMusic = GameObject.FindGameObjectsWithTag("MenuMusic");
             // Menu music is created only if none exists, so the tracks do not stack.
-            if (popup.Length < 1)
+            if (allMusic.Length < 1)
             {
                 Instantiate(menu_music, new Vector3(0, 0, 0), Quaternion.identity);
             }

@@ -54,15 +54,13 @@ public class ExtraLife_Script : MonoBehaviour {
 	}
 
 	public void showGameOverScreen (){
-		GameObject gos = Instantiate(gameover_GO,new Vector3(66,0.4761617f,8.419454f),Quaternion.identity);
-		GameOver_ScoreBoard scriptTemp = null;
-		scriptTemp = gos.GetComponent<GameOver_ScoreBoard>();
-		scriptTemp.GetAndShowResult(gametype);
+		GameObject scoreBoard_GO = Instantiate(gameover_GO,new Vector3(66,0.4761617f,8.419454f),Quaternion.identity);
+		GameOver_ScoreBoard gameover_Script = scoreBoard_GO.GetComponent<GameOver_ScoreBoard>();
+		gameover_Script.GetAndShowResult(gametype);
 		
 		GameObject player_object = GameObject.FindGameObjectWithTag("Player");
-		PlayerCar_MyScript playerScriptTemp = null;
-		playerScriptTemp = player_object.GetComponent<PlayerCar_MyScript>();
-		playerScriptTemp.createCameraAndShareGameObject();
+		PlayerCar_MyScript playerCar_Script = player_object.GetComponent<PlayerCar_MyScript>();
+		playerCar_Script.createCameraAndShareGameObject();
 		Destroy(this.transparent_backTemp);
 		Destroy(this.gameObject);
 	}

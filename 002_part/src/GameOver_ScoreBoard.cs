@@ -201,23 +201,22 @@ public virtual IEnumerator addCoinsToTotalCoins ( string highScorePrefName  )
 public virtual void checkAndUpdateBonusCashPref ()
 {
 	// Scaled by a million before saving. Int overflow wraps once bonus cash goes past 2147.
-	int bonuscash_Temp = bonuscash*1000000;
+	int scaledBonusCash = bonuscash*1000000;
 	
-	if( PlayerPrefs.GetInt("DailyBonus_HighCash",0) < bonuscash_Temp){
+	if( PlayerPrefs.GetInt("DailyBonus_HighCash",0) < scaledBonusCash){
 		
-		PlayerPrefs.SetInt("DailyBonus_HighCash",bonuscash_Temp);
+		PlayerPrefs.SetInt("DailyBonus_HighCash",scaledBonusCash);
 	}
 	
 	// Written every time a bonus is earned, even when it is lower than the stored best.
-	PlayerPrefs.SetInt("DailyBonus_HighCash_CurrentGame",bonuscash_Temp);
+	PlayerPrefs.SetInt("DailyBonus_HighCash_CurrentGame",scaledBonusCash);
 }
 
 public virtual void setTotalScore ()
 {
-	MainScoreBoard_MyScript scoreScript =null;
 	GameObject scoreBoardObj = GameObject.FindGameObjectWithTag("ScoreBoard");
 
-	scoreScript = scoreBoardObj.GetComponent<MainScoreBoard_MyScript>();
+	MainScoreBoard_MyScript scoreScript = scoreBoardObj.GetComponent<MainScoreBoard_MyScript>();
 	// Rounded to the nearest integer, so 12.5 rounds to 12 (Mathf.Round rounds halves to even).
 	totalscore = (int) Mathf.Round(scoreScript.score);
 	updateTotalScore();
@@ -230,9 +229,8 @@ public virtual void updateTotalScore ()
 
 public virtual void setDistance ()
 {
-	CarControl_MyScript carScript =null;
 	GameObject carContrl= GameObject.FindGameObjectWithTag("Car");
-	carScript = carContrl.GetComponent<CarControl_MyScript>();
+	CarControl_MyScript carScript = carContrl.GetComponent<CarControl_MyScript>();
 	distance =carScript.distance.ToString("F2");
 	
 	// With multiplier 0 and no double cash, distance pays 100 per unit. At multiplier 0.5 with
@@ -249,13 +247,11 @@ public virtual void setDistance ()
 
 public virtual void setOvertakes ()
 {
-	AddOvertakeScore_Left overTakeLeftScript =null;
-	AddOvertakeScore_Right overTakeRightScript = null;
 	GameObject overTakeLeft= GameObject.FindGameObjectWithTag("OvertakeDetectLeft");
 	GameObject overTakeRight = GameObject.FindGameObjectWithTag("OvertakeDetectRight");
 
-	overTakeLeftScript = overTakeLeft.GetComponent<AddOvertakeScore_Left>();
-	overTakeRightScript = overTakeRight.GetComponent<AddOvertakeScore_Right>();
+	AddOvertakeScore_Left overTakeLeftScript = overTakeLeft.GetComponent<AddOvertakeScore_Left>();
+	AddOvertakeScore_Right overTakeRightScript = overTakeRight.GetComponent<AddOvertakeScore_Right>();
 	
 	int count_overtakes_left = overTakeLeftScript.overtakesCount;
 	int count_overtakes_right = overTakeRightScript.overtakesCount;
@@ -274,10 +270,9 @@ public virtual void setOvertakes ()
 
 public virtual void setOppositeDirectionTime ()
 {
-	CarControl_MyScript carScript =null;
 	GameObject carCtrl= GameObject.FindGameObjectWithTag("Car");
 	
-	carScript = carCtrl.GetComponent<CarControl_MyScript>();
+	CarControl_MyScript carScript = carCtrl.GetComponent<CarControl_MyScript>();
 	
 	float multy_f = 10 + 10*gameModeCashMutiplier;
 	int multy = (int) (multy_f*doubleCashMutiplier);
@@ -290,10 +285,9 @@ public virtual void setOppositeDirectionTime ()
 
 public virtual void setHighSpeedTime ()
 {
-	CarControl_MyScript carScript =null;
 	GameObject carCtrl= GameObject.FindGameObjectWithTag("Car");
 	
-	carScript = carCtrl.GetComponent<CarControl_MyScript>();
+	CarControl_MyScript carScript = carCtrl.GetComponent<CarControl_MyScript>();
 	
 	float multy_f = 10 + 10*gameModeCashMutiplier;
 	int multy = (int) (multy_f*doubleCashMutiplier);
@@ -306,10 +300,9 @@ public virtual void setHighSpeedTime ()
 
 public virtual void setBonusCash ()
 {
-	CarControl_MyScript carScript =null;
 	GameObject carCtrl= GameObject.FindGameObjectWithTag("Car");
 	
-	carScript = carCtrl.GetComponent<CarControl_MyScript>();
+	CarControl_MyScript carScript = carCtrl.GetComponent<CarControl_MyScript>();
 	bonuscash = Mathf.RoundToInt(carScript.bonusCash);
 
 }

@@ -52,8 +52,7 @@ public class MainScoreBoard_MyScript : MonoBehaviour
 
     public virtual void findPlayerCarScript()
     {
-        GameObject playerCarGameObject;
-        playerCarGameObject = GameObject.FindGameObjectWithTag("Car");
+        GameObject playerCarGameObject = GameObject.FindGameObjectWithTag("Car");
         if (playerCarGameObject != null)
             this.carControlScript = playerCarGameObject.GetComponent<CarControl_MyScript>();
     }
@@ -76,14 +75,12 @@ public class MainScoreBoard_MyScript : MonoBehaviour
         {
             // At speed 120 with multiplier 1, this adds 3 per call, versus 0.8 on the slower rate.
             this.score = this.score + scoreMultiplier * carSpeed / 40;
-            Text text = this.scoretext_Text;
-            text.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, Mathf.RoundToInt(this.score));
+            this.scoretext_Text.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, Mathf.RoundToInt(this.score));
         }
         else
         {
             this.score = this.score + scoreMultiplier * carSpeed / 150;
-            Text text1 = this.scoretext_Text;
-            text1.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, Mathf.RoundToInt(this.score));
+            this.scoretext_Text.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, Mathf.RoundToInt(this.score));
         }
         // fivelack_entered limits the 100k record to once per run.
         if (this.score > 100000 && !this.fivelack_entered)

@@ -139,7 +139,7 @@ public class OneOnOne_Script : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("GameMusic", 1) == 1)
         {
-            GameObject[] checkMusic; checkMusic = GameObject.FindGameObjectsWithTag("MenuMusic");
+            GameObject[] checkMusic = GameObject.FindGameObjectsWithTag("MenuMusic");
 
             // Menu music is created only if no object tagged MenuMusic already exists, which stops
             // the music being doubled after each race.

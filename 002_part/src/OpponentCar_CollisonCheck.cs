@@ -9,7 +9,7 @@ public class OpponentCar_CollisonCheck : MonoBehaviour
 
     public virtual void Start()
     {
-        GameObject oppoCar; oppoCar = GameObject.FindGameObjectWithTag("OpponentCar");
+        GameObject oppoCar = GameObject.FindGameObjectWithTag("OpponentCar");
 
         this.oppoCar_Scrip = oppoCar.GetComponent<CarControl_OppoScript>();
     }

@@ -208,13 +208,13 @@ public class PlayerCar_MyScript : MonoBehaviour
 
 			pauseBtn_GO.GetComponent <Image>().enabled = false ;
 
-			deduceBetCoins();
+			deductBetCoins();
 		}else if(gameMode == "PoliceChase"){
 			this.destroyDistanceGO();
 		}
 
-		// This block runs after the mode branch above and again hides the power-up and nitro
-		// objects for TimeTrail and Endless, which is why the score board is switched on here.
+		// For TimeTrail and Endless the power-up and nitro objects are hidden again and the score
+		// board is switched on.
 		if (gameMode == "TimeTrail" || gameMode == "Endless")
 		{
 			showPowerUps = false;
@@ -267,7 +267,7 @@ public class PlayerCar_MyScript : MonoBehaviour
 	}
 
 
-	public virtual void  deduceBetCoins()
+	public virtual void  deductBetCoins()
 	{
 		int totalCoins = PlayerPrefs.GetInt("TotalCoins", 0);
 		// Coins are subtracted without any floor, so a bet larger than the saved total leaves a
@@ -525,16 +525,16 @@ public class PlayerCar_MyScript : MonoBehaviour
 
 	public virtual void  moveAllTrafficCars()
 	{
-		GameObject[] phantomVehicles = GameObject.FindGameObjectsWithTag("Traffic");
-		for (int i = 0; i < phantomVehicles.Length; i++)
+		GameObject[] trafficCars = GameObject.FindGameObjectsWithTag("Traffic");
+		for (int i = 0; i < trafficCars.Length; i++)
 		{
 			// Objects named "Collider" carry the Traffic tag but are left where they are. Every
 			// other traffic object is moved 100 units further along z.
-			if (phantomVehicles[i].gameObject.name != "Collider")
+			if (trafficCars[i].name != "Collider")
 			{
-				Vector3 vehiclePosition = phantomVehicles[i].gameObject.transform.position;
+				Vector3 vehiclePosition = trafficCars[i].transform.position;
 				vehiclePosition.z = vehiclePosition.z + 100;
-				phantomVehicles[i].gameObject.transform.position = vehiclePosition;
+				trafficCars[i].transform.position = vehiclePosition;
 			}
 		}
 	}
@@ -611,14 +611,14 @@ public class PlayerCar_MyScript : MonoBehaviour
 	{
 		// Every tagged traffic object except "Collider" gets an explosion and a blast score, even
 		// if it has no TrafficScript component.
-		GameObject[] phantomVehicles = GameObject.FindGameObjectsWithTag("Traffic");
-		for (int i = 0; i < phantomVehicles.Length; i++)
+		GameObject[] trafficCars = GameObject.FindGameObjectsWithTag("Traffic");
+		for (int i = 0; i < trafficCars.Length; i++)
 		{
-			if (phantomVehicles[i].gameObject.name != "Collider")
+			if (trafficCars[i].name != "Collider")
 			{
-				GameObject go_bombExplosion = Instantiate(bombExplosionEffect, phantomVehicles[i].gameObject.transform.position, Quaternion.identity);
+				Instantiate(bombExplosionEffect, trafficCars[i].transform.position, Quaternion.identity);
 
-				TrafficScript tCar_script = phantomVehicles[i].gameObject.GetComponent <TrafficScript>();
+				TrafficScript tCar_script = trafficCars[i].GetComponent <TrafficScript>();
 				if (tCar_script != null)
 					tCar_script.blastTrafficCar();
 
@@ -912,10 +912,9 @@ public class PlayerCar_MyScript : MonoBehaviour
 
 		oneOnOne_GO.SetActive(true);
 
-		OneOnOne_Script oneonone_GO_script = null;
-		oneonone_GO_script = oneOnOne_GO.GetComponent <OneOnOne_Script>();
+		OneOnOne_Script oneOnOne_Script = oneOnOne_GO.GetComponent <OneOnOne_Script>();
 
-		oneonone_GO_script.GetAndShowResult(leading, carnum);
+		oneOnOne_Script.GetAndShowResult(leading, carnum);
 	}
 
 
@@ -929,10 +928,9 @@ public class PlayerCar_MyScript : MonoBehaviour
 
 		policeChaseScreen_GO.SetActive(true);
 
-		PoliceChase_Screen policeChase_Screen_GO_script = null;
-		policeChase_Screen_GO_script = policeChaseScreen_GO.GetComponent <PoliceChase_Screen>();
+		PoliceChase_Screen policeChase_Script = policeChaseScreen_GO.GetComponent <PoliceChase_Screen>();
 
-		policeChase_Screen_GO_script.GetAndShowResult(theifCaptured);
+		policeChase_Script.GetAndShowResult(theifCaptured);
 	}
 
 
@@ -944,10 +942,9 @@ public class PlayerCar_MyScript : MonoBehaviour
 
 		challengeScreen_GO.SetActive(true);
 
-		Challenge_ScoreBoard CHallengeScoreBoard_GO = null;
-		CHallengeScoreBoard_GO = challengeScreen_GO.GetComponent <Challenge_ScoreBoard>();
+		Challenge_ScoreBoard challenge_Script = challengeScreen_GO.GetComponent <Challenge_ScoreBoard>();
 
-		CHallengeScoreBoard_GO.GetAndShowResult(challengeStatus);
+		challenge_Script.GetAndShowResult(challengeStatus);
 
 		createCameraAndShareGameObject();
 	}
@@ -961,10 +958,9 @@ public class PlayerCar_MyScript : MonoBehaviour
 
 		gameOverScreen_GO.SetActive(true);
 
-		GameOver_ScoreBoard GAMEOVER_GO_script = null;
-		GAMEOVER_GO_script = gameOverScreen_GO.GetComponent <GameOver_ScoreBoard>();
+		GameOver_ScoreBoard gameOver_Script = gameOverScreen_GO.GetComponent <GameOver_ScoreBoard>();
 
-		GAMEOVER_GO_script.GetAndShowResult(gameHighscoreName);
+		gameOver_Script.GetAndShowResult(gameHighscoreName);
 
 		createCameraAndShareGameObject();
 	}

@@ -15,16 +15,16 @@ public class ShowGameOverObject : MonoBehaviour {
 					"_Highscore";
 		
 		// The board is spawned at a fixed world position, so the scene must have its view there.
-		GameObject go_1 =  Instantiate ( gameover_GO , new Vector3 ( 66 , 0.4761617f , 8.419454f) , Quaternion.identity ) ;
-		go_1.SetActive(true);
+		GameObject scoreBoard_GO =  Instantiate ( gameover_GO , new Vector3 ( 66 , 0.4761617f , 8.419454f) , Quaternion.identity ) ;
+		scoreBoard_GO.SetActive(true);
 		
-		GameOver_ScoreBoard gameover_Script = go_1.GetComponent<GameOver_ScoreBoard>() ;
+		GameOver_ScoreBoard gameover_Script = scoreBoard_GO.GetComponent<GameOver_ScoreBoard>() ;
 		gameover_Script.GetAndShowResult(scoreKey);
 		
 		// Throws if no object tagged Player is in the scene.
 		GameObject playerGo = GameObject.FindGameObjectWithTag ( "Player" );
-		PlayerCar_MyScript ShareScript = playerGo.GetComponent<PlayerCar_MyScript>() ;
-		ShareScript.createCameraAndShareGameObject();
+		PlayerCar_MyScript playerCar_Script = playerGo.GetComponent<PlayerCar_MyScript>() ;
+		playerCar_Script.createCameraAndShareGameObject();
 		
 		Destroy (gameObject, 2) ;
 	}
