@@ -23,12 +23,8 @@ public class BGLooper_MyScript : MonoBehaviour
   {
     if (other.tag.Equals("Repeat"))
     {
-      var rx = other.transform.position.x;
-      var ry = other.transform.position.y;
       var rz = other.transform.position.z;
       var otherPosition = other.transform.position;
-      otherPosition.x = rx;
-      otherPosition.y = ry;
       // A "Repeat" object jumps ahead by 10 × 20 = 200 units, one full loop of twenty 10-unit
       // pieces.
       otherPosition.z = rz + (objectSize * numOfObjects);
@@ -36,12 +32,8 @@ public class BGLooper_MyScript : MonoBehaviour
     }
     else if (other.tag.Equals("Repeat_Static"))
     {
-      var rx = other.transform.position.x;
-      var ry = other.transform.position.y;
       var rz = other.transform.position.z;
       var otherPosition = other.transform.position;
-      otherPosition.x = rx;
-      otherPosition.y = ry;
       // A "Repeat_Static" object jumps a fixed 100 units ahead.
       otherPosition.z = rz + 100;
       other.transform.position = otherPosition;

@@ -16,10 +16,8 @@ public class BoundaryScript_Left : MonoBehaviour
     // At speed 0 the angle is 10. From speed 5 up, Lerp clamps to 1. The angle is scaled by 0.9,
     // so the push is positive.
     var revertFactor = car.GetComponent<Rigidbody>().velocity.magnitude / lowestSteerAtSpeed;
-    float steerAngle = 0;
     var newSteerAngle = Mathf.Lerp(lowSteeringAngle, highSteeringAngle, revertFactor);
-    steerAngle += 0.9f;
-    newSteerAngle *= steerAngle;
+    newSteerAngle *= 0.9f;
     frontLeft_wheel.steerAngle = newSteerAngle;
     frontRight_wheel.steerAngle = newSteerAngle;
   }

@@ -16,10 +16,8 @@ public class BoundaryScript_Right : MonoBehaviour
     // The same curve as the left boundary, scaled by -1.9 to steer the other way and more
     // strongly, for example 10 × -1.9 = -19 when stopped.
     var revertFactor = car.GetComponent<Rigidbody>().velocity.magnitude / lowestSteerAtSpeed;
-    float steerAngle = 0;
     var newSteerAngle = Mathf.Lerp(lowSteeringAngle, highSteeringAngle, revertFactor);
-    steerAngle -= 1.9f;
-    newSteerAngle *= steerAngle;
+    newSteerAngle *= -1.9f;
     frontLeft_wheel.steerAngle = newSteerAngle;
     frontRight_wheel.steerAngle = newSteerAngle;
   }

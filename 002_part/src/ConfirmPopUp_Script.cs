@@ -154,9 +154,8 @@ public class ConfirmPopUp_Script : MonoBehaviour
 	{
 		// Requires an AudioSource on this same object whenever sound is on.
 		if (this.soundEnabled == 1) {
-			AudioSource audio_temp;
-			audio_temp = (AudioSource)this.GetComponent<AudioSource> ();
-			audio_temp.Play ();
+			AudioSource audio = this.GetComponent<AudioSource> ();
+			audio.Play ();
 		}
 	}
 }

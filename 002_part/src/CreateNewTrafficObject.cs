@@ -63,8 +63,7 @@ public class CreateNewTrafficObject : MonoBehaviour
 
 	public virtual void checkAndSetPowerUpAvailable ()
 	{
-		string gameMode;
-		gameMode = PlayerPrefs.GetString ("GameMode", "Endless");
+		string gameMode = PlayerPrefs.GetString ("GameMode", "Endless");
 		// Power-ups only in Endless and TimeTrail.
 		if (gameMode == "Endless" || gameMode == "TimeTrail") {
 			this.showPowerUps = true;
@@ -93,18 +92,16 @@ public class CreateNewTrafficObject : MonoBehaviour
 
 	public virtual void createNewTheifCar (float track_pos, float currentTrafficPosition)
 	{
-		float distance_temp;
 		// The integer overload of Random.Range, so the gap ahead of the player is a whole number
 		// from 100 to 149.
-		distance_temp = UnityEngine.Random.Range (100, 150);
-		float distance;
-		distance = distance_temp + CarControl_MyScript.carControl_Instance.playerCar_Transform.position.z;
+		float gapAhead = UnityEngine.Random.Range (100, 150);
+		float distance = gapAhead + CarControl_MyScript.carControl_Instance.playerCar_Transform.position.z;
 		this.theifCar_GO.transform.position = new Vector3 (track_pos, -1.4f, distance);
 		this.theifCar_GO.SetActive (true);
 		this.theifCar_Script.setInitialSpeed ();
 		this.createTheifCar = false;
 		// A traffic car is also placed 50 beyond the getaway car in the same lane.
-		this.createExtraTraffic (distance_temp, track_pos, currentTrafficPosition);
+		this.createExtraTraffic (gapAhead, track_pos, currentTrafficPosition);
 	}
 
 	public virtual void createTrafficCar (float track_pos, float currentTrafficPosition)
@@ -117,19 +114,13 @@ public class CreateNewTrafficObject : MonoBehaviour
 			this.carindex = this.trafficCars_GO.Length;
 		}
 		this.carindex--;
-		int carindex;
-		carindex = this.carindex;
-		float distanceValue;
-		distanceValue = this.checkAndGetNewTrafficDistance (currentTrafficPosition);
-		Vector3 newPos;
-		newPos = this.checkAndGetNewTrafficPosition (track_pos, this.track_y, distanceValue);
-		GameObject traffic1;
-		traffic1 = null;
-		traffic1 = this.trafficCars_GO [carindex];
-		traffic1.SetActive (true);
-		traffic1.transform.position = newPos;
-		traffic1.GetComponent<Rigidbody> ().rotation = Quaternion.identity;
-		this.checkAndUpdateTrafficCarProperties (traffic1, track_pos, distanceValue, currentTrafficPosition);
+		float distanceValue = this.checkAndGetNewTrafficDistance (currentTrafficPosition);
+		Vector3 newPos = this.checkAndGetNewTrafficPosition (track_pos, this.track_y, distanceValue);
+		GameObject trafficCar = this.trafficCars_GO [this.carindex];
+		trafficCar.SetActive (true);
+		trafficCar.transform.position = newPos;
+		trafficCar.GetComponent<Rigidbody> ().rotation = Quaternion.identity;
+		this.checkAndUpdateTrafficCarProperties (trafficCar, track_pos, distanceValue, currentTrafficPosition);
 	}
 
 	/// <summary>
@@ -166,40 +157,34 @@ public class CreateNewTrafficObject : MonoBehaviour
 	/// Places a second object in the same lane ahead of a just-placed one, taking the next pool
 	/// slot.
 	/// </summary>
-	public virtual void createExtraTraffic (float distance_temp, float track, float currentTrafficPosition)
+	public virtual void createExtraTraffic (float leadDistance, float track, float currentTrafficPosition)
 	{
 		this.trafficCount++;
 		if (this.carindex <= 0) {
 			this.carindex = this.trafficCars_GO.Length;
 		}
 		this.carindex--;
-		int carindex;
-		carindex = this.carindex;
-		float distanceValue;
-		distanceValue = this.checkAndGetExtraTrafficDistance (distance_temp, currentTrafficPosition);
-		Vector3 newPos;
-		newPos = this.checkAndGetNewTrafficPosition (track, this.track_y, distanceValue);
-		GameObject traffic1;
-		traffic1 = null;
-		traffic1 = this.trafficCars_GO [carindex];
-		traffic1.SetActive (true);
-		traffic1.transform.position = newPos;
-		traffic1.GetComponent<Rigidbody> ().rotation = Quaternion.identity;
-		this.checkAndUpdateExtraTrafficCarProperties (traffic1, track);
+		float distanceValue = this.checkAndGetExtraTrafficDistance (leadDistance, currentTrafficPosition);
+		Vector3 newPos = this.checkAndGetNewTrafficPosition (track, this.track_y, distanceValue);
+		GameObject trafficCar = this.trafficCars_GO [this.carindex];
+		trafficCar.SetActive (true);
+		trafficCar.transform.position = newPos;
+		trafficCar.GetComponent<Rigidbody> ().rotation = Quaternion.identity;
+		this.checkAndUpdateExtraTrafficCarProperties (trafficCar, track);
 	}
 
 	public virtual void checkAndInstantiateTrafficCarsPrefabs ()
 	{
 		if (this.gameType == "Offline") {
-			for (int i1 = 0; i1 < this.trafficCars_Prefabs.Length; i1++) {
-				this.trafficCars_GO [i1] = Instantiate (this.trafficCars_Prefabs [i1], Vector3.zero, Quaternion.identity);
-				this.trafficCars_GO [i1].SetActive (false);
+			for (int i = 0; i < this.trafficCars_Prefabs.Length; i++) {
+				this.trafficCars_GO [i] = Instantiate (this.trafficCars_Prefabs [i], Vector3.zero, Quaternion.identity);
+				this.trafficCars_GO [i].SetActive (false);
 			}
 		} else {
 			// Any game type other than Offline fills all 46 slots with road barriers.
-			for (int i1 = 0; i1 < 46; i1++) {
-				this.trafficCars_GO [i1] = Instantiate (this.roadBarrier_Prefabs, Vector3.zero, Quaternion.identity);
-				this.trafficCars_GO [i1].SetActive (false);
+			for (int i = 0; i < this.trafficCars_GO.Length; i++) {
+				this.trafficCars_GO [i] = Instantiate (this.roadBarrier_Prefabs, Vector3.zero, Quaternion.identity);
+				this.trafficCars_GO [i].SetActive (false);
 			}
 		}
 	}
@@ -217,7 +202,6 @@ public class CreateNewTrafficObject : MonoBehaviour
 	public virtual float checkAndGetNewTrafficDistance (float currentTrafficPos)
 	{
 		float distanceValue;
-		distanceValue = default(float);
 		if (this.gameType == "Online") {
 			// Online positions are absolute along z and fixed: lane start plus 200, for example 60
 			// + 200 = 260.
@@ -232,7 +216,6 @@ public class CreateNewTrafficObject : MonoBehaviour
 	public virtual Vector3 checkAndGetNewTrafficPosition (float track_pos, float track_y, float distance)
 	{
 		Vector3 newPos;
-		newPos = default(Vector3);
 		if (this.gameType == "Online") {
 			newPos.x = track_pos;
 			newPos.y = track_y;
@@ -245,17 +228,16 @@ public class CreateNewTrafficObject : MonoBehaviour
 		return newPos;
 	}
 
-	public virtual float checkAndGetExtraTrafficDistance (float distance_temp, float currentTrafficPosition)
+	public virtual float checkAndGetExtraTrafficDistance (float leadDistance, float currentTrafficPosition)
 	{
 		float distanceValue;
-		distanceValue = default(float);
 		if (this.gameType == "Online") {
 			// Online the extra object sits at lane start plus 440, for example 0 + 440 = 440, 240
 			// past the first one.
 			distanceValue = currentTrafficPosition + 440;
 		} else {
 			// Offline the extra object is 50 beyond the distance it follows.
-			distanceValue = distance_temp + 50;
+			distanceValue = leadDistance + 50;
 		}
 		return distanceValue;
 	}
@@ -263,7 +245,6 @@ public class CreateNewTrafficObject : MonoBehaviour
 	public virtual Vector3 checkAndGetNewExtraTrafficPosition (float track_pos, float track_y, float distance)
 	{
 		Vector3 newPos;
-		newPos = default(Vector3);
 		if (this.gameType == "Online") {
 			newPos.x = track_pos;
 			newPos.y = track_y;
@@ -276,34 +257,30 @@ public class CreateNewTrafficObject : MonoBehaviour
 		return newPos;
 	}
 
-	public virtual void checkAndUpdateTrafficCarProperties (GameObject traffic1, float track_pos, float distance, float currentTrafficPosition)
+	public virtual void checkAndUpdateTrafficCarProperties (GameObject trafficCar, float track_pos, float distance, float currentTrafficPosition)
 	{
 		if (this.gameType == "Online") {
-			RoadBlocker_Script roadScript;
-			roadScript = traffic1.GetComponent<RoadBlocker_Script>();
+			RoadBlocker_Script roadScript = trafficCar.GetComponent<RoadBlocker_Script>();
 			roadScript.currentTrack_Axis = track_pos;
 			roadScript.createNewTrafficFront = true;
 			// Online every first blocker brings an extra one in the same lane, and that extra
 			// never chains another.
 			this.createExtraTraffic (distance, track_pos, currentTrafficPosition);
 		} else {
-			TrafficScript trafficScript;
-			trafficScript = traffic1.GetComponent<TrafficScript>();
+			TrafficScript trafficScript = trafficCar.GetComponent<TrafficScript>();
 			trafficScript.currentTrack_Axis = track_pos;
-			float maxTemp;
 			// Traffic runs at 30% of the player's speed, at least 30, plus up to 20: at speed 200
 			// the range is 60 to 80.
-			maxTemp = CarControl_MyScript.carControl_Instance.currentSpeed * 0.3f;
-			if (maxTemp < 30) {
-				maxTemp = 30;
+			float minSpeed = CarControl_MyScript.carControl_Instance.currentSpeed * 0.3f;
+			if (minSpeed < 30) {
+				minSpeed = 30;
 			}
-			this.carMinSpeed = maxTemp;
-			this.carMaxSpeed = maxTemp + 20;
-			float tempSpd;
-			tempSpd = UnityEngine.Random.Range (this.carMinSpeed, this.carMaxSpeed);
+			this.carMinSpeed = minSpeed;
+			this.carMaxSpeed = minSpeed + 20;
+			float trafficSpeed = UnityEngine.Random.Range (this.carMinSpeed, this.carMaxSpeed);
 			// Rounds to one decimal, for example 63.47 becomes 63.5.
-			tempSpd = Mathf.Round (tempSpd * 10) / 10;
-			trafficScript.topSpeed = tempSpd;
+			trafficSpeed = Mathf.Round (trafficSpeed * 10) / 10;
+			trafficScript.topSpeed = trafficSpeed;
 			// About half the cars get a follower placed ahead in the same lane.
 			if (UnityEngine.Random.Range (0, 10) < 5) {
 				trafficScript.createNewTrafficFront = false;
@@ -311,8 +288,7 @@ public class CreateNewTrafficObject : MonoBehaviour
 				trafficScript.createNewTrafficFront = true;
 				this.createExtraTraffic (distance, track_pos, currentTrafficPosition);
 			}
-			int drivingDir;
-			drivingDir = PlayerPrefs.GetInt ("DriveDirections", 2);
+			int drivingDir = PlayerPrefs.GetInt ("DriveDirections", 2);
 			if (drivingDir == 2) {
 				// Exact float comparison works because track_pos is always one of these same
 				// fields passed through unchanged.
@@ -338,32 +314,27 @@ public class CreateNewTrafficObject : MonoBehaviour
 		}
 	}
 
-	public virtual void checkAndUpdateExtraTrafficCarProperties (GameObject traffic1, float track_pos)
+	public virtual void checkAndUpdateExtraTrafficCarProperties (GameObject trafficCar, float track_pos)
 	{
 		if (this.gameType == "Online") {
-			RoadBlocker_Script roadScript;
-			roadScript = traffic1.GetComponent<RoadBlocker_Script>();
+			RoadBlocker_Script roadScript = trafficCar.GetComponent<RoadBlocker_Script>();
 			roadScript.currentTrack_Axis = track_pos;
 			roadScript.createNewTrafficFront = false;
 		} else {
-			TrafficScript trafficScript;
-			trafficScript = traffic1.GetComponent<TrafficScript>();
+			TrafficScript trafficScript = trafficCar.GetComponent<TrafficScript>();
 			trafficScript.currentTrack_Axis = track_pos;
-			float maxTemp;
-			maxTemp = CarControl_MyScript.carControl_Instance.currentSpeed * 0.3f;
-			if (maxTemp < 30) {
-				maxTemp = 30;
+			float minSpeed = CarControl_MyScript.carControl_Instance.currentSpeed * 0.3f;
+			if (minSpeed < 30) {
+				minSpeed = 30;
 			}
-			this.carMinSpeed = maxTemp;
-			this.carMaxSpeed = maxTemp + 20;
-			float tempSpd;
-			tempSpd = UnityEngine.Random.Range (this.carMinSpeed, this.carMaxSpeed);
-			tempSpd = Mathf.Round (tempSpd * 10) / 10;
-			trafficScript.topSpeed = tempSpd;
+			this.carMinSpeed = minSpeed;
+			this.carMaxSpeed = minSpeed + 20;
+			float trafficSpeed = UnityEngine.Random.Range (this.carMinSpeed, this.carMaxSpeed);
+			trafficSpeed = Mathf.Round (trafficSpeed * 10) / 10;
+			trafficScript.topSpeed = trafficSpeed;
 			// An extra car never spawns a follower, which keeps the chain to two cars.
 			trafficScript.createNewTrafficFront = false;
-			int drivingDir;
-			drivingDir = PlayerPrefs.GetInt ("DriveDirections", 2);
+			int drivingDir = PlayerPrefs.GetInt ("DriveDirections", 2);
 			if (drivingDir == 2) {
 				if (track_pos == this.track1_x || track_pos == this.track2_x) {
 					trafficScript.carforwarddirection_vector = Vector3.back;

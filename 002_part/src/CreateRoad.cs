@@ -30,10 +30,8 @@ public class CreateRoad : MonoBehaviour
 	public virtual void createNewRoad ()
 	{
 		this.newpos.z = this.newpos.z + this.roadlength;
-		GameObject road_go;
-		road_go = Instantiate (this.road, this.newpos, Quaternion.identity);
-		DestroyRoadOnCarPass destroy_road_script;
-		destroy_road_script = road_go.GetComponent<DestroyRoadOnCarPass>();
+		GameObject road_go = Instantiate (this.road, this.newpos, Quaternion.identity);
+		DestroyRoadOnCarPass destroy_road_script = road_go.GetComponent<DestroyRoadOnCarPass>();
 		// The material is handed to the road piece's own script, which applies it.
 		destroy_road_script.roadMaterial = this.getRoadMaterial ();
 	}

@@ -35,9 +35,9 @@ public class CreateTerrian_MyScript : MonoBehaviour
 	private GameObject[] desert_tunnels_Pooled;
 
 	private GameObject fencing_Pooled;
-	private GameObject temp_Environment;
+	private GameObject currentEnvironment;
 
-	private int tree1_env_index;
+	private int house_env_index;
 	private int tree2_env_index;
 	private int buildings_env_index;
 
@@ -240,14 +240,14 @@ public class CreateTerrian_MyScript : MonoBehaviour
 	public virtual void createDefaultTerrian()
 	{
 		if (gameAtmosphere == "Day")
-			temp_Environment = getDayEnvironment();
+			currentEnvironment = getDayEnvironment();
 		else if (gameAtmosphere == "Desert")
-			temp_Environment = getDesertEnvironment();
+			currentEnvironment = getDesertEnvironment();
 		else if (gameAtmosphere == "Snow")
-			temp_Environment = getSnowEnvironment();
+			currentEnvironment = getSnowEnvironment();
 		
-		temp_Environment.transform.position = newpos;
-		temp_Environment.SetActive(true);
+		currentEnvironment.transform.position = newpos;
+		currentEnvironment.SetActive(true);
 	}
 
 	/// <summary>
@@ -256,114 +256,114 @@ public class CreateTerrian_MyScript : MonoBehaviour
 	/// </summary>
 	public virtual GameObject getDayEnvironment()
 	{
-		GameObject temp_Environment;
+		GameObject environment;
 		if (terrianCount < 11)
 		{
-			temp_Environment = getDayHousesEnv();
+			environment = getDayHousesEnv();
 		}
 		else if (terrianCount < 12)
 		{
-			temp_Environment = getDayTunnelEnv();
+			environment = getDayTunnelEnv();
 		}
 		else if (terrianCount < 23)
 		{
-			temp_Environment = getDayHousesEnv();
+			environment = getDayHousesEnv();
 		}
 		else if (terrianCount < 24)
 		{
-			temp_Environment = getDayBridgesEnv();
+			environment = getDayBridgesEnv();
 		}
 		else
 		{
 			terrianCount = 0;
-			temp_Environment = getDayHousesEnv();
+			environment = getDayHousesEnv();
 		}
 
-		return temp_Environment;
+		return environment;
 	}
 
 	public virtual GameObject getSnowEnvironment()
 	{
-		GameObject temp_Environment;
+		GameObject environment;
 		if (terrianCount < 11)
 		{
-			temp_Environment = getSnowHousesEnv();
+			environment = getSnowHousesEnv();
 		}
 		else if (terrianCount < 12)
 		{
-			temp_Environment = getSnowTunnelEnv();
+			environment = getSnowTunnelEnv();
 		}
 		else if (terrianCount < 23)
 		{
-			temp_Environment = getSnowHousesEnv();
+			environment = getSnowHousesEnv();
 		}
 		else if (terrianCount < 24)
 		{
-			temp_Environment = getSnowBridgesEnv();
+			environment = getSnowBridgesEnv();
 		}
 		else
 		{
 			terrianCount = 0;
-			temp_Environment = getSnowHousesEnv();
+			environment = getSnowHousesEnv();
 		}
 		
-		return temp_Environment;
+		return environment;
 	}
 
 	public virtual GameObject getDesertEnvironment()
 	{
-		GameObject temp_Environment;
+		GameObject environment;
 		if (terrianCount < 11)
 		{
-			temp_Environment = getDesertHousesEnv();
+			environment = getDesertHousesEnv();
 		}
 		else if (terrianCount < 12)
 		{
-			temp_Environment = getDesertTunnelEnv();
+			environment = getDesertTunnelEnv();
 		}
 		else if (terrianCount < 23)
 		{
-			temp_Environment = getDesertHousesEnv();
+			environment = getDesertHousesEnv();
 		}
 		else if (terrianCount < 24)
 		{
-			temp_Environment = getDesertBridgesEnv();
+			environment = getDesertBridgesEnv();
 		}
 		else
 		{
 			terrianCount = 0;
-			temp_Environment = getDesertHousesEnv();
+			environment = getDesertHousesEnv();
 		}
 		
-		return temp_Environment;
+		return environment;
 	}
 
 	/// <summary>
 	/// The four houses are handed out round-robin, 0 to 3, so the same house moves again four
-	/// houses later. tree1_env_index is shared by all three atmospheres.
+	/// houses later. house_env_index is shared by all three atmospheres.
 	/// </summary>
 	public virtual GameObject getDayHousesEnv()
 	{
 		GameObject env;
 		
-		if (tree1_env_index == 0)
+		if (house_env_index == 0)
 		{
-			tree1_env_index = 1;
+			house_env_index = 1;
 			env = day_houses_Pooled[0];
 		}
-		else if (tree1_env_index == 1)
+		else if (house_env_index == 1)
 		{
-			tree1_env_index = 2;
+			house_env_index = 2;
 			env = day_houses_Pooled[1];
 		}
-		else if (tree1_env_index == 2)
+		else if (house_env_index == 2)
 		{
-			tree1_env_index = 3;
+			house_env_index = 3;
 			env = day_houses_Pooled[2];
 		}
 		else
 		{
-			tree1_env_index = 0;
+			house_env_index = 0;
 			env = day_houses_Pooled[3];
 		}
 
@@ -374,24 +374,24 @@ public class CreateTerrian_MyScript : MonoBehaviour
 	{
 		GameObject env;
 		
-		if (tree1_env_index == 0)
+		if (house_env_index == 0)
 		{
-			tree1_env_index = 1;
+			house_env_index = 1;
 			env = desert_houses_Pooled[0];
 		}
-		else if (tree1_env_index == 1)
+		else if (house_env_index == 1)
 		{
-			tree1_env_index = 2;
+			house_env_index = 2;
 			env = desert_houses_Pooled[1];
 		}
-		else if (tree1_env_index == 2)
+		else if (house_env_index == 2)
 		{
-			tree1_env_index = 3;
+			house_env_index = 3;
 			env = desert_houses_Pooled[2];
 		}
 		else
 		{
-			tree1_env_index = 0;
+			house_env_index = 0;
 			env = desert_houses_Pooled[3];
 		}
 		
@@ -402,24 +402,24 @@ public class CreateTerrian_MyScript : MonoBehaviour
 	{
 		GameObject env;
 		
-		if (tree1_env_index == 0)
+		if (house_env_index == 0)
 		{
-			tree1_env_index = 1;
+			house_env_index = 1;
 			env = snow_houses_Pooled[0];
 		}
-		else if (tree1_env_index == 1)
+		else if (house_env_index == 1)
 		{
-			tree1_env_index = 2;
+			house_env_index = 2;
 			env = snow_houses_Pooled[1];
 		}
-		else if (tree1_env_index == 2)
+		else if (house_env_index == 2)
 		{
-			tree1_env_index = 3;
+			house_env_index = 3;
 			env = snow_houses_Pooled[2];
 		}
 		else
 		{
-			tree1_env_index = 0;
+			house_env_index = 0;
 			env = snow_houses_Pooled[3];
 		}
 		
@@ -483,15 +483,13 @@ public class CreateTerrian_MyScript : MonoBehaviour
 	{
 		fencing_Pooled.transform.position = newpos;
 		
-		float temp = fencing_Pooled.transform.position.z - 45;
-		Vector3 tempTransform = fencing_Pooled.transform.position;
-		tempTransform.z = temp;
-		fencing_Pooled.transform.position = tempTransform;
+		Vector3 fencePosition = fencing_Pooled.transform.position;
+		fencePosition.z = fencing_Pooled.transform.position.z - 45;
+		fencing_Pooled.transform.position = fencePosition;
 		
-		temp = 0.1f;
-		tempTransform = fencing_Pooled.transform.position;
-		tempTransform.y = temp;
-		fencing_Pooled.transform.position = tempTransform;
+		fencePosition = fencing_Pooled.transform.position;
+		fencePosition.y = 0.1f;
+		fencing_Pooled.transform.position = fencePosition;
 		
 		fencing_Pooled.SetActive(true);
 	}

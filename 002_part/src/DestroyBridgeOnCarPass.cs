@@ -10,8 +10,7 @@ public class DestroyBridgeOnCarPass : MonoBehaviour
 	{
 		camera_obj = GameObject.FindGameObjectWithTag("MainCamera");
 
-		GameObject CreateTerrianScript = GameObject.FindGameObjectWithTag("CreateTerrian");
-		terrian_script = CreateTerrianScript.GetComponent<CreateTerrian_MyScript>();
+		terrian_script = GameObject.FindGameObjectWithTag("CreateTerrian").GetComponent<CreateTerrian_MyScript>();
 	}
 
 	/// <summary>

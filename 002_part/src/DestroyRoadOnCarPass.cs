@@ -49,10 +49,9 @@ public class DestroyRoadOnCarPass : MonoBehaviour
 		// segment at z 100 moves to 190 when the camera passes 105.
 		if (camera_obj.transform.position.z > (transform.position.z + 5))
 		{
-			float temp = transform.position.z + 90;
-			Vector3 tempTransform = transform.position;
-			tempTransform.z = temp;
-			transform.position = tempTransform;
+			Vector3 position = transform.position;
+			position.z = transform.position.z + 90;
+			transform.position = position;
 		}
 	}
 }

@@ -20,27 +20,23 @@ public class DestroyTerrianOnCarPass : MonoBehaviour
 			{
 				// These are world-space z values. The two cars swap sides with the OppositeTraffic
 				// setting.
-				float temp = 1.81f;
-				Vector3 tempTransform = trafficCar1.transform.position;
-				tempTransform.z = temp;
-				trafficCar1.transform.position = tempTransform;
+				Vector3 position = trafficCar1.transform.position;
+				position.z = 1.81f;
+				trafficCar1.transform.position = position;
 
-				temp = -1.63f;
-				tempTransform = trafficCar2.transform.position;
-				tempTransform.z = temp;
-				trafficCar2.transform.position = tempTransform;
+				position = trafficCar2.transform.position;
+				position.z = -1.63f;
+				trafficCar2.transform.position = position;
 			}
 			else
 			{
-				float temp = -1.48f;
-				Vector3 tempTransform = trafficCar1.transform.position;
-				tempTransform.z = temp;
-				trafficCar1.transform.position = tempTransform;
+				Vector3 position = trafficCar1.transform.position;
+				position.z = -1.48f;
+				trafficCar1.transform.position = position;
 
-				temp = 1.76f;
-				tempTransform = trafficCar2.transform.position;
-				tempTransform.z = temp;
-				trafficCar2.transform.position = tempTransform;
+				position = trafficCar2.transform.position;
+				position.z = 1.76f;
+				trafficCar2.transform.position = position;
 			}
 
 			// Car shadows are turned off in Snow and Night.
@@ -53,8 +49,7 @@ public class DestroyTerrianOnCarPass : MonoBehaviour
 		
 		camera_obj = GameObject.FindGameObjectWithTag("MainCamera");
 		
-		GameObject CreateTerrianScript = GameObject.FindGameObjectWithTag("CreateTerrian");
-		terrian_script = CreateTerrianScript.GetComponent<CreateTerrian_MyScript>();
+		terrian_script = GameObject.FindGameObjectWithTag("CreateTerrian").GetComponent<CreateTerrian_MyScript>();
 	}
 
 	public virtual void Update()

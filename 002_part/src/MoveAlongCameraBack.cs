@@ -15,9 +15,9 @@ public class MoveAlongCameraBack : MonoBehaviour {
 		
 		float zvalue = camera_GO.transform.position.z-215;
 		
-		Vector3 temp = gameObject.transform.position;
-		temp.z =zvalue;
-		gameObject.transform.position =temp;
+		Vector3 position = gameObject.transform.position;
+		position.z =zvalue;
+		gameObject.transform.position =position;
 		
 		
 	}

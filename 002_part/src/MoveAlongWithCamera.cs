@@ -15,10 +15,10 @@ public class MoveAlongWithCamera : MonoBehaviour {
 		float zvalue = camera_GO.transform.position.z+480;
 
 
-		Vector3 temp = gameObject.transform.position;
+		Vector3 position = gameObject.transform.position;
 		
-		temp.z =zvalue;
-		gameObject.transform.position =temp;
+		position.z =zvalue;
+		gameObject.transform.position =position;
 		
 		
 		

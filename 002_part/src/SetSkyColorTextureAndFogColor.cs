@@ -61,7 +61,7 @@ public class SetSkyColorTextureAndFogColor : MonoBehaviour {
 		// Keeps the sky a fixed distance ahead of the camera on z; x and y stay as placed.
 		float newZPos = camera_GO.transform.position.z + distance;
 		Vector3 currentPos = gameObject.transform.position;
-		currentPos.z = newZPos* 1;
+		currentPos.z = newZPos;
 		gameObject.transform.position = currentPos;
 	}
 	public void Main(){}

@@ -119,9 +119,8 @@ public class TrafficScript : MonoBehaviour
 		
 		if (this.carforwarddirection_vector == Vector3.forward) {
 			traffic_RigidBody.velocity = new Vector3 (0, 0, topSpeed * 0.5f);
-			float a = -0.15f;
 			Vector3 pos_shadow = car_shadow.localPosition;
-			pos_shadow.x = a;
+			pos_shadow.x = -0.15f;
 			car_shadow.localPosition = pos_shadow;
 			
 		} else if (carforwarddirection_vector == Vector3.back) {
@@ -129,9 +128,8 @@ public class TrafficScript : MonoBehaviour
 			// each reuse, so the halving never piles up.
 			topSpeed = topSpeed / 2;
 			traffic_RigidBody.velocity = new Vector3 (0, 0, -topSpeed * 0.5f);
-			float a1 = 0.15f;
 			Vector3 pos_shadow1 = car_shadow.localPosition;
-			pos_shadow1.x = a1;
+			pos_shadow1.x = 0.15f;
 			car_shadow.localPosition = pos_shadow1;
 		}
 	
@@ -272,14 +270,14 @@ public class TrafficScript : MonoBehaviour
 	{
 		// Random.Range with int arguments excludes the upper bound, so this gives 0 or 1 with
 		// equal chance.
-		int randomOOne = Random.Range (0, 2);
-		return randomOOne != 0 ? track3_x : track1_x;
+		int zeroOrOne = Random.Range (0, 2);
+		return zeroOrOne != 0 ? track3_x : track1_x;
 	}
 	
 	public virtual float getRandomTrackForThird ()
 	{
-		int randomOOne = Random.Range (0, 2);
-		return randomOOne != 0 ? track4_x : track2_x;
+		int zeroOrOne = Random.Range (0, 2);
+		return zeroOrOne != 0 ? track4_x : track2_x;
 	}
 	
 	public virtual void  turnCar ()
@@ -308,9 +306,8 @@ public class TrafficScript : MonoBehaviour
 			}
 
 		} else {
-			float a = temp_xposition;
 			Vector3 pos = trafficTransform.position;
-			pos.x = a;
+			pos.x = temp_xposition;
 			trafficTransform.position = pos;
 		}	
 
@@ -357,9 +354,8 @@ public class TrafficScript : MonoBehaviour
 				traffic_RigidBody.AddForce (carforwarddirection_vector * accel_factor);
 		}
 		// Height and rotation are forced every step so collisions cannot lift or spin the car.
-		float y = y_pos;
 		Vector3 pos = this.transform.position;
-		pos.y = y;
+		pos.y = y_pos;
 		this.transform.position = pos;
 
 		trafficTransform.rotation = rotation_traffic;
@@ -488,13 +484,11 @@ public class TrafficScript : MonoBehaviour
 			traffic_RigidBody.velocity = 0.9f * traffic_brake.oppositeCarSpeed;
 	}
 	
-	public virtual void  createNewTraffic (object currentPosition)
+	public virtual void  createNewTraffic (float currentPosition)
 	{  
 		GameObject theCreator = GameObject.FindGameObjectWithTag("CreateTraffic");
-		CreateNewTrafficObject newTraffic;
-		newTraffic = theCreator.GetComponent<CreateNewTrafficObject>();
-		 // The position arrives boxed and must hold a float for UnboxSingle to succeed.
-		 newTraffic.createNewTraffic (currentTrack_Axis, Boo.Lang.Runtime.RuntimeServices.UnboxSingle (currentPosition));
+		CreateNewTrafficObject trafficCreator = theCreator.GetComponent<CreateNewTrafficObject>();
+		 trafficCreator.createNewTraffic (currentTrack_Axis, currentPosition);
 	}
 	
 	public virtual void  destroyGameObject ()

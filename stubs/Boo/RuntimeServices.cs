@@ -1,7 +1,5 @@
 // Stands in for the Boo runtime (Boo.Lang.dll) and UnityScript.Lang.dll, left over from the
 // UnityScript-to-C# conversion: only the members the converted scripts call.
-using System;
-using System.Globalization;
 
 namespace Boo.Lang.Runtime
 {
@@ -23,25 +21,6 @@ namespace Boo.Lang.Runtime
 		public static string op_Addition(object lhs, string rhs)
 		{
 			return ToText(lhs) + (rhs ?? string.Empty);
-		}
-
-		/// <summary>Unboxes a float, or converts another boxed number, to float.</summary>
-		public static float UnboxSingle(object o)
-		{
-			if (o is float)
-			{
-				return (float)o;
-			}
-			if (o == null)
-			{
-				throw new InvalidCastException("Cannot unbox null to float.");
-			}
-			IConvertible convertible = o as IConvertible;
-			if (convertible == null)
-			{
-				throw new InvalidCastException("Cannot convert " + o.GetType().FullName + " to float.");
-			}
-			return convertible.ToSingle(CultureInfo.InvariantCulture);
 		}
 
 		private static string ToText(object o)
