@@ -50,7 +50,6 @@ public class AutoAcceleraton_Script : MonoBehaviour
 		maxBrake = brakeFactor / 3;
 
 
-		var accelerateImgSize = Screen.height / 10;
 		var image = this.GetComponent<GUITexture> ();
 		// Pixel inset is relative to the texture's anchor, so negative offsets pull the image left
 		// and down: it spans full width, half height, starting 0.7 screen heights below.
@@ -84,7 +83,6 @@ public class AutoAcceleraton_Script : MonoBehaviour
 	/// </summary>
 	public virtual Texture getNitroTexture (float nitroleft)
 	{
-		Texture nitroTexture;
 		if (nitroleft > 0) {
 			if (nitroleft >= 5) {
 				if (nitroleft >= 10) {
@@ -105,87 +103,66 @@ public class AutoAcceleraton_Script : MonoBehaviour
 																			if (nitroleft >= 85) {
 																				if (nitroleft >= 90) {
 																					if (nitroleft >= 95) {
-																						nitroTexture = nitroImages [20];
-																						return nitroTexture;
+																						return nitroImages [20];
 																					} else {
-																						nitroTexture = nitroImages [19];
-																						return nitroTexture;
+																						return nitroImages [19];
 																					}
 																				} else {
-																					nitroTexture = nitroImages [18];
-																					return nitroTexture;
+																					return nitroImages [18];
 																				}
 																			} else {
-																				nitroTexture = nitroImages [17];
-																				return nitroTexture;
+																				return nitroImages [17];
 																			}
 																		} else {
-																			nitroTexture = nitroImages [16];
-																			return nitroTexture;
+																			return nitroImages [16];
 																		}
 																	} else {
-																		nitroTexture = nitroImages [15];
-																		return nitroTexture;
+																		return nitroImages [15];
 																	}
 																} else {
-																	nitroTexture = nitroImages [14];
-																	return nitroTexture;
+																	return nitroImages [14];
 																}
 															} else {
-																nitroTexture = nitroImages [13];
-																return nitroTexture;
+																return nitroImages [13];
 															}
 														} else {
-															nitroTexture = nitroImages [12];
-															return nitroTexture;
+															return nitroImages [12];
 														}
 													} else {
-														nitroTexture = nitroImages [11];
-														return nitroTexture;
+														return nitroImages [11];
 													}
 												} else {
-													nitroTexture = nitroImages [10];
-													return nitroTexture;
+													return nitroImages [10];
 												}
 											} else {
-												nitroTexture = nitroImages [9];
-												return nitroTexture;
+												return nitroImages [9];
 											}
 										} else {
-											nitroTexture = nitroImages [8];
-											return nitroTexture;
+											return nitroImages [8];
 										}
 									} else {
-										nitroTexture = nitroImages [7];
-										return nitroTexture;
+										return nitroImages [7];
 									}
 								} else {
-									nitroTexture = nitroImages [6];
-									return nitroTexture;
+									return nitroImages [6];
 								}
 							} else {
-								nitroTexture = nitroImages [5];
-								return nitroTexture;
+								return nitroImages [5];
 							}
 						} else {
-							nitroTexture = nitroImages [4];
-							return nitroTexture;
+							return nitroImages [4];
 						}
 					} else {
-						nitroTexture = nitroImages [3];
-						return nitroTexture;
+						return nitroImages [3];
 					}
 				} else {
-					nitroTexture = nitroImages [2];
-					return nitroTexture;
+					return nitroImages [2];
 				}
 			} else {
-				nitroTexture = nitroImages [1];
-				return nitroTexture;
+				return nitroImages [1];
 			}
 		} else {
-			nitroTexture = nitroImages [0];
-			return nitroTexture;
+			return nitroImages [0];
 		}
 	}
 	

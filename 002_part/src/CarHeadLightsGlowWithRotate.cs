@@ -15,11 +15,11 @@ public class CarHeadLightsGlowWithRotate : UnityEngine.MonoBehaviour {
     
     public virtual void Update() {
         // Brightness only rises within 0.6 units of the camera; Mathf.Lerp clamps its factor, so
-        // at 0.3 units away glare is 1.5, and at 0.6 or farther it is 0.
-        float dist1 = (0.6f - UnityEngine.Vector3.Distance(this.tr.position, this.lf_1.transform.position));
-        float dist2 = (0.6f - UnityEngine.Vector3.Distance(this.tr.position, this.lf_2.transform.position));
-        this.lf_1.brightness = UnityEngine.Mathf.Lerp(0, 3, dist1);
-        this.lf_2.brightness = UnityEngine.Mathf.Lerp(0, 3, dist2);
+        // at 0.3 units away brightness is 0.9, and at 0.6 or farther it is 0.
+        float closeness1 = (0.6f - UnityEngine.Vector3.Distance(this.tr.position, this.lf_1.transform.position));
+        float closeness2 = (0.6f - UnityEngine.Vector3.Distance(this.tr.position, this.lf_2.transform.position));
+        this.lf_1.brightness = UnityEngine.Mathf.Lerp(0, 3, closeness1);
+        this.lf_2.brightness = UnityEngine.Mathf.Lerp(0, 3, closeness2);
     }
     
     public virtual void Main() {

@@ -40,8 +40,8 @@ public class CarPaintUpgrade_Methods : UnityEngine.MonoBehaviour {
         this.confirmPopUp_Script = this.PopUp_GO.GetComponent<ConfirmPopUp_Script>();
         // Needs an object tagged SelectedCar carrying CarUpgradeScreen_MyScript so coin totals can
         // be refreshed after a purchase.
-        UnityEngine.GameObject game = UnityEngine.GameObject.FindGameObjectWithTag("SelectedCar");
-        this.carupgrade = game.GetComponent<CarUpgradeScreen_MyScript>();
+        UnityEngine.GameObject selectedCar_GO = UnityEngine.GameObject.FindGameObjectWithTag("SelectedCar");
+        this.carupgrade = selectedCar_GO.GetComponent<CarUpgradeScreen_MyScript>();
     }
     
     /// <summary>
@@ -51,7 +51,7 @@ public class CarPaintUpgrade_Methods : UnityEngine.MonoBehaviour {
     public virtual void checkAndUnlockPaint(string carname) {
         this.selectedCar = carname;
         int gap = 0;
-        for (int i = 0; (i < this.paintCoinsText.Length); ++i) {
+        for (int i = 0; (i < ((System.Array)(this.paintCoinsText)).Length); ++i) {
             // Coin labels and lock icons are indexed from 0 but paint numbers start at 3, so entry
             // 0 maps to paint 3 and paintButtons[3]; paintButtons must hold at least
             // paintCoinsText.Length + 3 entries.
@@ -60,14 +60,14 @@ public class CarPaintUpgrade_Methods : UnityEngine.MonoBehaviour {
             // "true"; a missing key counts as locked.
             string paintPurchased = UnityEngine.PlayerPrefs.GetString((((this.selectedCar + "_paint") + gap) + "_purchased"), "false");
             if ((paintPurchased == "true")) {
-                this.paintCoinsText[i].gameObject.SetActive(false);
+                ((UnityEngine.Component)(this.paintCoinsText[i])).gameObject.SetActive(false);
                 this.paintButtons[gap].interactable = true;
-                this.paintLockButtons[i].gameObject.SetActive(false);
+                ((UnityEngine.Component)(this.paintLockButtons[i])).gameObject.SetActive(false);
             }
             else {
-                this.paintCoinsText[i].gameObject.SetActive(true);
+                ((UnityEngine.Component)(this.paintCoinsText[i])).gameObject.SetActive(true);
                 this.paintButtons[gap].interactable = false;
-                this.paintLockButtons[i].gameObject.SetActive(true);
+                ((UnityEngine.Component)(this.paintLockButtons[i])).gameObject.SetActive(true);
             }
         }
     }

@@ -21,10 +21,10 @@ public class CarUpgrade_Methods : MonoBehaviour
 
         // Start expects one object tagged "SetterAndGetter" and one tagged "SelectedCar" in the
         // scene; without them the GetComponent calls fail.
-        GameObject g = GameObject.FindGameObjectWithTag("SetterAndGetter");
-        setterAndGetter = g.GetComponent<CarUpgradeLevel_SetandGet>();
-        GameObject g2 = GameObject.FindGameObjectWithTag("SelectedCar");
-        carupgrade = g2.GetComponent<CarUpgradeScreen_MyScript>();
+        GameObject setterAndGetter_GO = GameObject.FindGameObjectWithTag("SetterAndGetter");
+        setterAndGetter = setterAndGetter_GO.GetComponent<CarUpgradeLevel_SetandGet>();
+        GameObject selectedCar_GO = GameObject.FindGameObjectWithTag("SelectedCar");
+        carupgrade = selectedCar_GO.GetComponent<CarUpgradeScreen_MyScript>();
     }
 
     public void accelerationUpgradeConfirm()

@@ -37,8 +37,8 @@ public class CarWheelUpgrade_Methods : MonoBehaviour
     {
         soundEnabled = PlayerPrefs.GetInt("GameSound",1);
 		confirmPopUp_Script = PopUp_GO.GetComponent<ConfirmPopUp_Script>();
-		GameObject g2 = GameObject.FindGameObjectWithTag("SelectedCar");
-        carupgrade = g2.GetComponent<CarUpgradeScreen_MyScript>();
+		GameObject selectedCar_GO = GameObject.FindGameObjectWithTag("SelectedCar");
+        carupgrade = selectedCar_GO.GetComponent<CarUpgradeScreen_MyScript>();
     }
 	
 	/// <summary>

@@ -113,10 +113,10 @@ public class CustomizeOppoentCar_Script : MonoBehaviour
 	{
 		if (num.Length > 6)
 		{
-			int idx = num.Length - 6;
-			string str1 = num.Substring(0, 6);
-			string str2 = num.Substring(6, idx);
-			num = (str1 + "\n") + str2;
+			int length = num.Length - 6;
+			string first = num.Substring(0, 6);
+			string second = num.Substring(6, length);
+			num = (first + "\n") + second;
 		}
 
 		return num;

@@ -13,14 +13,14 @@ public virtual void Start ()
 {
 	// Integer division, so a 1080 px height gives 520. This puts the text 20 px short of the
 	// centre on each axis.
-	int height = Screen.height/2 - 20;
+	int offsetY = Screen.height/2 - 20;
 	Vector2 offset = GetComponent<GUIText>().pixelOffset;
-	offset.y = height;
+	offset.y = offsetY;
 	GetComponent<GUIText>().pixelOffset = offset;
 
-	int width = Screen.width/2 - 20;
+	int offsetX = Screen.width/2 - 20;
 	offset = GetComponent<GUIText>().pixelOffset;
-	offset.x = width;
+	offset.x = offsetX;
 	GetComponent<GUIText>().pixelOffset = offset;
 
 }

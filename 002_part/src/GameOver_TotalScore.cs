@@ -14,9 +14,8 @@ public virtual void Start ()
 	// Font size is 8 percent of height, and the text sits a quarter of the height above the
 	// anchor.
 	GetComponent<GUIText>().fontSize= (int) (Screen.height*0.08f);	
-	int height = Screen.height/4;
 	Vector2 offset = GetComponent<GUIText>().pixelOffset;
-	offset.y = height;
+	offset.y = Screen.height/4;
 	GetComponent<GUIText>().pixelOffset = offset;
 }
 

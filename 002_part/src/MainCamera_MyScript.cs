@@ -206,49 +206,25 @@ public class MainCamera_MyScript : MonoBehaviour
     /// </summary>
     public virtual void updateCameraValues()
     {
-        int camerapositionheight;
-        Vector3 heightPosition;
-        float camerapositionz;
-        Vector3 depthPosition;
-        int camerarotation;
-        Quaternion cameraRotation;
-        Vector3 cameraEulerAngles;
-        int camerapositionheight1;
-        Vector3 heightPosition1;
-        float camerapositionz1;
-        Vector3 depthPosition1;
-        int camerarotation1;
-        Quaternion cameraRotation1;
-        Vector3 cameraEulerAngles1;
-        int camerapositionheight2;
-        Vector3 heightPosition2;
-        float camerapositionz2;
-        Vector3 depthPosition2;
-        int camerarotation2;
-        Quaternion cameraRotation2;
-        Vector3 cameraEulerAngles2;
         if (this.cameraAngle == 1)
         {
             CarControl_MyScript.carControl_Instance.cameraAngleOneSelected();
             this.lookAtDistance = 10;
             // The table value plus 0.1 gives the distance. For example, Dodge_Ram_SRT10 gives
-            // -0.29 + 0.1 = 0.19. Negative table entries shrink the offset.
+            // -0.29 + 0.1 = -0.19. Negative table entries shrink the offset.
             this.distance = this.getCameraDistance() + 0.1f;
             this.height = this.getCameraHeight();
             // While following, LateUpdate rewrites the whole position every frame. So this
             // placement lasts only until the next follow frame.
-            camerapositionheight = 15;
-            heightPosition = this.transform.position;
-            heightPosition.y = camerapositionheight;
+            Vector3 heightPosition = this.transform.position;
+            heightPosition.y = 15;
             this.transform.position = heightPosition;
-            camerapositionz = this.target.position.z - 18;
-            depthPosition = this.transform.position;
-            depthPosition.z = camerapositionz;
+            Vector3 depthPosition = this.transform.position;
+            depthPosition.z = this.target.position.z - 18;
             this.transform.position = depthPosition;
-            camerarotation = 0;
-            cameraRotation = this.transform.rotation;
-            cameraEulerAngles = cameraRotation.eulerAngles;
-            cameraEulerAngles.x = camerarotation;
+            Quaternion cameraRotation = this.transform.rotation;
+            Vector3 cameraEulerAngles = cameraRotation.eulerAngles;
+            cameraEulerAngles.x = 0;
             cameraRotation.eulerAngles = cameraEulerAngles;
             this.transform.rotation = cameraRotation;
             this.lookAtVector.z = this.target.position.z + this.lookAtDistance;
@@ -264,20 +240,17 @@ public class MainCamera_MyScript : MonoBehaviour
                 this.lookAtDistance = 10;
                 this.distance = this.getCameraTwoDistance() + 0.1f;
                 this.height = this.getCameraHeight();
-                camerapositionheight1 = 15;
-                heightPosition1 = this.transform.position;
-                heightPosition1.y = camerapositionheight1;
-                this.transform.position = heightPosition1;
-                camerapositionz1 = this.target.position.z - 18;
-                depthPosition1 = this.transform.position;
-                depthPosition1.z = camerapositionz1;
-                this.transform.position = depthPosition1;
-                camerarotation1 = 0;
-                cameraRotation1 = this.transform.rotation;
-                cameraEulerAngles1 = cameraRotation1.eulerAngles;
-                cameraEulerAngles1.x = camerarotation1;
-                cameraRotation1.eulerAngles = cameraEulerAngles1;
-                this.transform.rotation = cameraRotation1;
+                Vector3 heightPosition = this.transform.position;
+                heightPosition.y = 15;
+                this.transform.position = heightPosition;
+                Vector3 depthPosition = this.transform.position;
+                depthPosition.z = this.target.position.z - 18;
+                this.transform.position = depthPosition;
+                Quaternion cameraRotation = this.transform.rotation;
+                Vector3 cameraEulerAngles = cameraRotation.eulerAngles;
+                cameraEulerAngles.x = 0;
+                cameraRotation.eulerAngles = cameraEulerAngles;
+                this.transform.rotation = cameraRotation;
                 this.lookAtVector.z = this.target.position.z + this.lookAtDistance;
                 Camera.main.fieldOfView = 50f;
                 Camera.main.nearClipPlane = 0.05f;
@@ -289,20 +262,17 @@ public class MainCamera_MyScript : MonoBehaviour
                 this.lookAtDistance = 10;
                 this.distance = this.getCameraThreeDistance() + 0.1f;
                 this.height = this.getCameraHeight();
-                camerapositionheight2 = 15;
-                heightPosition2 = this.transform.position;
-                heightPosition2.y = camerapositionheight2;
-                this.transform.position = heightPosition2;
-                camerapositionz2 = this.target.position.z - 18;
-                depthPosition2 = this.transform.position;
-                depthPosition2.z = camerapositionz2;
-                this.transform.position = depthPosition2;
-                camerarotation2 = 0;
-                cameraRotation2 = this.transform.rotation;
-                cameraEulerAngles2 = cameraRotation2.eulerAngles;
-                cameraEulerAngles2.x = camerarotation2;
-                cameraRotation2.eulerAngles = cameraEulerAngles2;
-                this.transform.rotation = cameraRotation2;
+                Vector3 heightPosition = this.transform.position;
+                heightPosition.y = 15;
+                this.transform.position = heightPosition;
+                Vector3 depthPosition = this.transform.position;
+                depthPosition.z = this.target.position.z - 18;
+                this.transform.position = depthPosition;
+                Quaternion cameraRotation = this.transform.rotation;
+                Vector3 cameraEulerAngles = cameraRotation.eulerAngles;
+                cameraEulerAngles.x = 0;
+                cameraRotation.eulerAngles = cameraEulerAngles;
+                this.transform.rotation = cameraRotation;
                 this.lookAtVector.z = this.target.position.z + this.lookAtDistance;
                 Camera.main.fieldOfView = 50f;
                 Camera.main.nearClipPlane = 0.05f;

@@ -29,24 +29,18 @@ public class PlayerControls : MonoBehaviour
     /// </summary>
     public virtual void OnGUI()
     {
-        float xpos;
-        Vector3 leftPosition;
-        float xpos1;
-        Vector3 rightPosition;
         if (GUI.Button(new Rect(0, Screen.height - 100,
             Screen.width / 2, 100), "Left"))
         {
-            xpos = this.car.transform.position.x - 2;
-            leftPosition = this.car.transform.position;
-            leftPosition.x = xpos;
+            Vector3 leftPosition = this.car.transform.position;
+            leftPosition.x = leftPosition.x - 2;
             this.car.transform.position = leftPosition;
         }
         if (GUI.Button(new Rect(Screen.width / 2, Screen.height - 100,
             Screen.width / 2, 100), "Right"))
         {
-            xpos1 = this.car.transform.position.x + 2;
-            rightPosition = this.car.transform.position;
-            rightPosition.x = xpos1;
+            Vector3 rightPosition = this.car.transform.position;
+            rightPosition.x = rightPosition.x + 2;
             this.car.transform.position = rightPosition;
         }
     }

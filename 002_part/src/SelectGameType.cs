@@ -89,13 +89,13 @@ public class SelectGameType : MonoBehaviour {
 	}
 	
 	public void setBackPosition(){
-		int tempValue = Screen.width / 6;
+		int backWidth = Screen.width / 6;
 		int heightValue = Screen.height /12;
 		back_text.GetComponent<GUIText>().fontSize = (int)(Screen.width * 0.0225f);
 		back_text.GetComponent<GUIText>().text = Language.Get("BACK");
 		// Back area is a sixth of the width by 1.1 twelfths of the height, e.g. 1920x1080 gives
 		// 320 x 99.
-		back_back.GetComponent<GUITexture>().pixelInset = new Rect (0, 0, tempValue, 1.1f * heightValue);	
+		back_back.GetComponent<GUITexture>().pixelInset = new Rect (0, 0, backWidth, 1.1f * heightValue);	
 	}
 
 	public void  backButtonClicked(){

@@ -20,9 +20,6 @@ public class SelectModeTextAndFontSize : MonoBehaviour {
 	// Use this for initialization
 	void  Start(){	
 		
-		// Value is unused; the labels come from Language.Get calls.
-		string language = string.Empty + Language.CurrentLanguage();
-		
 		title.text = Language.Get("SELECT_MODE"); 
 		
 		endless_select.text = Language.Get("SELECT");

@@ -153,8 +153,6 @@ public class SelectMode_MyScript: MonoBehaviour {
 
 
 	public void setChallengePreferences(){
-		float speed_level_7 = 210f;
-		float speed_level_14 = 390f;
 		
 		
 		// The atmosphere cycles every five levels: level 1 is Day, 2 Desert, 3 Rain, 4 Snow, 5
@@ -198,11 +196,11 @@ public class SelectMode_MyScript: MonoBehaviour {
 		if(challenge_level== 1){
 			challenge_time = 120;			
 		}else if(challenge_level == 2)
-			challenge_time = (int)speed_level_7;
+			challenge_time = 210;
 		else if(challenge_level == 3)
 			challenge_time = 300;
 		else if(challenge_level == 4)
-			challenge_time = (int)speed_level_14;
+			challenge_time = 390;
 		else if(challenge_level == 5)
 			challenge_time = 420;
 		else 

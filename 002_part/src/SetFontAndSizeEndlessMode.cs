@@ -23,9 +23,9 @@ public class SetFontAndSizeEndlessMode : MonoBehaviour {
 	public string getStringInFormat(string str)
 	{
 		// Upper-cases only the first character; an empty string throws on str[0].
-		string temp = "" + str[0];
-		temp = "" + temp.ToUpper();
-		return temp + str.Substring(1,str.Length - 1);		
+		string first_letter = "" + str[0];
+		first_letter = "" + first_letter.ToUpper();
+		return first_letter + str.Substring(1,str.Length - 1);		
 	}
 	public void Main(){}
 }

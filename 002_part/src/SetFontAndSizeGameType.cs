@@ -10,8 +10,6 @@ public class SetFontAndSizeGameType : MonoBehaviour {
 
 	public void Start ()
 	{
-		// This size is computed but never applied to any text here.
-		float font_size = 0.0225F * Screen.width;
 		title.text = Language.Get ("SELECT_MODE");
 		freeCash_Text.text = Language.Get("FREE_CASH");
 		// Fills the mode buttons with translated labels once at startup.
@@ -22,9 +20,9 @@ public class SetFontAndSizeGameType : MonoBehaviour {
 	{
 		// Capitalises the first character and keeps the rest unchanged; needs at least one
 		// character.
-		string temp = "" + str[0];
-		temp = "" + temp.ToUpper();
-		return temp + str.Substring(1,str.Length - 1);		
+		string first_letter = "" + str[0];
+		first_letter = "" + first_letter.ToUpper();
+		return first_letter + str.Substring(1,str.Length - 1);		
 	}
 	public void Main(){}
 }

@@ -24,9 +24,9 @@ public class SetFontAndSizeMultiPlayer : MonoBehaviour {
 	}
 	public string getStringInFormat(string str)
 	{
-		string temp = "" + str[0];
-		temp = "" + temp.ToUpper();
-		return temp + str.Substring(1,str.Length - 1);		
+		string first_letter = "" + str[0];
+		first_letter = "" + first_letter.ToUpper();
+		return first_letter + str.Substring(1,str.Length - 1);		
 	}
 	public void setModeBackground()
 	{
@@ -36,14 +36,14 @@ public class SetFontAndSizeMultiPlayer : MonoBehaviour {
 		texture_rect = row_texture.GetComponent<GUITexture>().pixelInset;
 		
 		// Spans the full width centred on the anchor, starting half a screen to the left.
-		texture_rect.x =  texture_rect.x = -Screen.width / 2;
+		texture_rect.x = -Screen.width / 2;
 		row_texture.GetComponent<GUITexture>().pixelInset = texture_rect;
 		
 		texture_rect = row_texture.GetComponent<GUITexture>().pixelInset;
 		
 		// Band sits 14% of screen height below the anchor and is 12% of height tall; at 1080 px
 		// that is y = -151.2, height 129.6.
-		texture_rect.y =  texture_rect.y = -Screen.height * 0.14F;
+		texture_rect.y = -Screen.height * 0.14F;
 		row_texture.GetComponent<GUITexture>().pixelInset = texture_rect;
 		
 		texture_rect = row_texture.GetComponent<GUITexture>().pixelInset;

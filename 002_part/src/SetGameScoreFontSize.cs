@@ -5,8 +5,7 @@ public class SetGameScoreFontSize : MonoBehaviour {
 
 	public void Start ()
 	{
-		float fontSizeEndless = 0.03F * Screen.height;
-		GetComponent<GUIText>().fontSize = (int)fontSizeEndless;
+		GetComponent<GUIText>().fontSize = (int)(0.03F * Screen.height);
 		// The starting text depends on the object's name; other objects keep their own text.
 		if(gameObject.name == "DailyBonus_Cash")
 			GetComponent<GUIText>().text = Language.Get("SPEED_CASH")+"\n0";

@@ -8,9 +8,8 @@ public class SetSplashScreenFontSize : MonoBehaviour {
 	public void Start()
 	{
 		// Text starts fully transparent before fading in.
-		int temp = 0;
 		Color color = GetComponent<GUIText>().color;
-		color.a = temp;
+		color.a = 0;
 		GetComponent<GUIText>().color = color;
 		GetComponent<GUIText>().fontSize = (int)(Screen.width * 0.05F);
 	}
@@ -21,17 +20,15 @@ public class SetSplashScreenFontSize : MonoBehaviour {
 		if(alphafull)
 		{
 		alphavalue-= 0.01f;
-		float val = alphavalue;
 		Color color1 = GetComponent<GUIText>().color;
-		color1.a = val;
+		color1.a = alphavalue;
 		GetComponent<GUIText>().color = color1;
 		}
 		else
 		{
 		alphavalue+= 0.01f;
-		float val2 = alphavalue;
 		Color color2 = GetComponent<GUIText>().color;
-		color2.a = val2;
+		color2.a = alphavalue;
 		GetComponent<GUIText>().color = color2;
 		}
 		// Reaching 1 reverses the fade; dropping below 0 after that loads HomeScreen, which can

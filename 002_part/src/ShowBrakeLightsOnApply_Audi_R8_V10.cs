@@ -27,8 +27,8 @@ public class ShowBrakeLightsOnApply_Audi_R8_V10 : MonoBehaviour {
 	{
 		
 		// Paint index is read from the key SelectedCar + "_color" and must lie within carPaints.
-		string paintName = PlayerPrefs.GetString("SelectedCar","Cenzo_CR200");
-		int paintIndex = PlayerPrefs.GetInt(paintName + "_color",0);
+		string carName = PlayerPrefs.GetString("SelectedCar","Cenzo_CR200");
+		int paintIndex = PlayerPrefs.GetInt(carName + "_color",0);
 		// Body and its temp renderer get the same paint so both match.
 		carBody_Renderer.material = carPaints[paintIndex];
 		carBodyTemp_Renderer.material = carPaints[paintIndex];

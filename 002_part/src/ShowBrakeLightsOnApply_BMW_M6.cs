@@ -26,8 +26,8 @@ public class ShowBrakeLightsOnApply_BMW_M6 : MonoBehaviour {
 	{
 		
 		// Falls back to Cenzo_CR200 when no car is selected; the index must be within carPaints.
-		string paintName = PlayerPrefs.GetString("SelectedCar","Cenzo_CR200");
-		int paintIndex = PlayerPrefs.GetInt(paintName + "_color",0);
+		string carName = PlayerPrefs.GetString("SelectedCar","Cenzo_CR200");
+		int paintIndex = PlayerPrefs.GetInt(carName + "_color",0);
 		// Both body renderers must get the same paint so they match.
 		carBody_Renderer.material = carPaints[paintIndex];
 		carBodyTemp_Renderer.material = carPaints[paintIndex];

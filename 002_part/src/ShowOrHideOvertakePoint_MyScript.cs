@@ -65,10 +65,9 @@ public class ShowOrHideOvertakePoint_MyScript : MonoBehaviour {
 		}
 		
 		// Alpha resets to full so a reused pop-up does not start already faded.
-		var textAlpha = 1 ;
 		var tempColor = tm.color ;
 		
-		tempColor.a = textAlpha ;
+		tempColor.a = 1 ;
 		tm.color = tempColor ;
 		
 		showPoint = true ;
@@ -92,10 +91,9 @@ public class ShowOrHideOvertakePoint_MyScript : MonoBehaviour {
 			GetComponent<AudioSource>().mute = true ;
 		}
 		
-		var textAlpha = 1 ;
 		var tempColor = tm.color ;
 		
-		tempColor.a = textAlpha ;
+		tempColor.a = 1 ;
 		tm.color = tempColor ;
 		
 		showPoint = true ;

@@ -27,7 +27,7 @@ public class ShowTheifMissedText : MonoBehaviour {
 		// Indexing the string gives a char; appending "" turns it into a string so it can be
 		// uppercased.
 		string formatted = str [0] + "";
-		formatted = formatted.ToUpper () + "";
+		formatted = formatted.ToUpper ();
 		return formatted + str.Substring (1, str.Length - 1);
 	}
 	

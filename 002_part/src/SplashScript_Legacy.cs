@@ -16,9 +16,9 @@ public class SplashScript_Legacy : MonoBehaviour
       // set to zero.
       if (particles[i].energy > GetComponent<ParticleEmitter>().maxEnergy)
       {
-        var splash2 = Instantiate(splash, particles[i].position, Quaternion.identity);
+        var splashCopy = Instantiate(splash, particles[i].position, Quaternion.identity);
         particles[i].energy = 0;
-        Destroy(splash2.gameObject, 0.5f);
+        Destroy(splashCopy.gameObject, 0.5f);
       }
     }
     GetComponent<ParticleEmitter>().particles = particles;

@@ -40,8 +40,7 @@ public class TouchButtonRight_Script : MonoBehaviour
 		
 		
 		nitroTexture = nitro_GO.GetComponent<GUITexture>();
-		float size1 = Screen.height / 7;
-		Rect rectCoord1 = new Rect (Screen.width / 2 - size1 ,-size1, size1, size1);
+		Rect rectCoord1 = new Rect (Screen.width / 2 - size ,-size, size, size);
 		nitroTexture.pixelInset = rectCoord1;
 		nitroPercent_Text = nitroPercent_GO.GetComponent<GUIText>();
 		// Making the font 3% of the screen height keeps the label in proportion across devices.

@@ -26,7 +26,7 @@ public class Wheels_Script : MonoBehaviour
 	public virtual void  WheelPosition ()
 	{
 		RaycastHit hit = new RaycastHit();
-		Vector3 temp_pos = new Vector3();
+		Vector3 wheelCentre = new Vector3();
 		abc = wheelCollider.radius;
 		// Casts down along the object's own down axis, as far as the wheel radius plus the full
 		// suspension travel.
@@ -34,14 +34,14 @@ public class Wheels_Script : MonoBehaviour
 		{
 			// On a hit, the wheel centre sits one radius above the contact point so the rim
 			// touches the surface.
-			temp_pos = hit.point + transform.up * wheelCollider.radius;
+			wheelCentre = hit.point + transform.up * wheelCollider.radius;
 		}
 		else
 		{
 			// With no ground in reach, the wheel hangs at full suspension extension.
-			temp_pos = transform.position - (transform.up * wheelCollider.suspensionDistance);     
+			wheelCentre = transform.position - (transform.up * wheelCollider.suspensionDistance);     
 		}
-		wheelTransform.position = temp_pos;
+		wheelTransform.position = wheelCentre;
 	}
 
 	public virtual void Main ()
