@@ -18,11 +18,10 @@ public class CalibrationPopUp_Script : MonoBehaviour
 	
 	public virtual void saveCalibrationValues ()
 	{
-		// X is stored negated, so readers must undo the sign when applying the offset; Y is stored
-		// as is.
+		// X is stored negated, so readers add it to Input.acceleration.x to cancel the resting
+		// tilt; Y is stored as is.
 		PlayerPrefs.SetFloat ("InputAcceleration_X", -Input.acceleration.x);
 		PlayerPrefs.SetFloat ("InputAcceleration_Y", Input.acceleration.y);
-		// Values are saved before closing so the popup only closes after a successful write call.
 		hidePopUp ();
 	}
 	

@@ -62,8 +62,9 @@ public class CarControl_MyScript : CarControl_OppoScript
 	public override void carControls()
 	{
 		// The arrow buttons win; otherwise the tilt on a phone and the keyboard axis elsewhere. The
-		// online twin's handling is a tenth of this one's (x1.4 against x14), so the input is
-		// scaled to a tenth to steer as fast. The touch accelerator pushes the car itself.
+		// handling of VehicleController_OnlineScript is a tenth of this one's (x1.4 against x14),
+		// so the input is scaled to a tenth to steer as fast. The touch accelerator pushes the car
+		// itself.
 		float input = 0;
 		if (turnDirection == "Left") input = -1;
 		else if (turnDirection == "Right") input = 1;
@@ -94,8 +95,8 @@ public class CarControl_MyScript : CarControl_OppoScript
 	public virtual void updateRunValues()
 	{
 		// Distance in km from the speed in km/h. Within 3 of top speed counts as high speed, as in
-		// the online twin. Two-way runs count the time in the oncoming lanes, x below 53 with the
-		// traffic on the left side, above it on the right, and score it double.
+		// VehicleController_OnlineScript. Two-way runs count the time in the oncoming lanes, x
+		// below 53 with the traffic on the left side, above it on the right, and score it double.
 		distance += currentSpeed * Time.deltaTime / 3600;
 		bool highspeedReached = currentSpeed >= topSpeed - 3;
 		if (highspeedReached) highSpeedTime += Time.deltaTime;
@@ -118,8 +119,9 @@ public class CarControl_MyScript : CarControl_OppoScript
 
 	public virtual void updateOpponentDistance()
 	{
-		// As in the online twin: the gap is the distance doubled and rounded, leading is being
-		// further down +Z, and a gap over 500 ends the race; the HUD shows it, minus when behind.
+		// As in VehicleController_OnlineScript: the gap is the distance doubled and rounded,
+		// leading is being further down +Z, and a gap over 500 ends the race; the HUD shows it,
+		// minus when behind.
 		opponentDistance = Mathf.RoundToInt(Vector3.Distance(transform.position, opponentCar_Transform.position) * 2);
 		leading = transform.position.z > opponentCar_Transform.position.z;
 		playercar_Script.opponentDist_GO.GetComponent<GUIText>().text = Language.Get("OPPONENT") + "\n" + (leading ? "+" : "-") + opponentDistance;

@@ -15,8 +15,8 @@ public class ExitGamePopUp : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		// AndroidMode defaults to "Google". Amazon Android builds hide both promo buttons because
-		// the store links below follow the same mode.
+		// AndroidMode defaults to "Google". On Android in Amazon mode both promo buttons are
+		// hidden.
 		androidMode = PlayerPrefs.GetString("AndroidMode", "Google");
 		soundEnabled = PlayerPrefs.GetInt("GameSound", 1);
 

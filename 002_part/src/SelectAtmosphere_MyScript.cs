@@ -34,7 +34,7 @@ public class SelectAtmosphere_MyScript : MonoBehaviour
 		// Picks the store path used by buyCashClicked. It defaults to "Google" when unset.
 		androidMode = PlayerPrefs.GetString ("AndroidMode","Google");
 		soundEnabled = PlayerPrefs.GetInt ("GameSound",1);
-		// PopUp_GO must carry a ConfirmPopUp_Script, or this cast yields null.
+		// PopUp_GO must carry a ConfirmPopUp_Script, or this lookup yields null.
 		confirmPopUp_Script = PopUp_GO.GetComponent<ConfirmPopUp_Script>();
 
 		//Localization Code

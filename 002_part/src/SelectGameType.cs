@@ -129,7 +129,7 @@ public class SelectGameType : MonoBehaviour {
 		int btn_width = Screen.width / 6;
 		// Integer division happens before the float conversion, so 320 / 3 gives 106, not 106.67.
 		float btn_height = btn_width / 3;
-		// Placed at a fifth of a button width from the left, with its top 10% of the height minus
+		// Placed at a fifth of a button width from the left, with its top 10% of the height plus
 		// width/24 above the bottom.
 		if(GUI.Button(new Rect(btn_width/5, (Screen.height * 0.9f) - Screen.width/24, btn_width, (1.5f*btn_height)), empty_texture)){	
 			playClickSound();

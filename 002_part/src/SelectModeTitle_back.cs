@@ -5,7 +5,7 @@ public class SelectModeTitle_back : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		// Integer division before negation: an odd width like 1281 gives -640.
+		// Integer division truncates toward zero: an odd width like 1281 gives -640.
 		float xValue = - Screen.width / 2;
 		Rect inset = GetComponent<GUITexture>().pixelInset;
 		inset.x = xValue;

@@ -15,7 +15,7 @@ public class Time_CountDown_MyScript : MonoBehaviour
     private string seconds;
     public virtual void Start()
     {
-        // Endless keeps 100; Challenge reads its stored time, 60 by default; PoliceChase uses 30.
+        // Challenge reads its stored time, 60 by default; PoliceChase uses 30; other modes keep 100.
         if (PlayerPrefs.GetString("GameMode", "Endless") == "Challenge")
             timecount = PlayerPrefs.GetInt("Challenge_Time", 60);
         else if (PlayerPrefs.GetString("GameMode", "Endless") == "PoliceChase")

@@ -190,8 +190,8 @@ public class TouchButtonRight_Script : MonoBehaviour
 	
 	public virtual void  decreaseSpeedSlowly ()
 	{
-		// The 2-unit margin above the bottom speed keeps the slowing force from pushing the car
-		// below the bottom speed.
+		// The slowing force is set only above the bottom speed plus 2; once set, it stays in
+		// addForce until another branch replaces it.
 		if (carSpeed > (bottomSpeed + 2)) {
 			
 			addForce = Vector3.back * maxTorque / 3;

@@ -76,7 +76,7 @@ public class TrafficScript : MonoBehaviour
 		setLeftIndicatorOFF ();
 		setRightIndicatorOFF ();
 		// Drive force is the torque split by the drive-direction setting, rounded. It defaults to
-		// 2, which gives 1000. A stored value of 0 would divide by zero.
+		// 2, which gives 1000. A stored value of 0 would make the force infinite.
 		force = (float)System.Math.Round (maxTorque / driveDirection);
 	}
 
@@ -184,8 +184,8 @@ public class TrafficScript : MonoBehaviour
 	public virtual void blastTrafficCar() {
 		if (!blastCar) {
 			blastCar = true;
-			// The guard keeps a repeated hit from starting a second timer. After 5 seconds the car
-			// respawns and hides.
+			// The guard keeps a repeated hit from starting a second timer. After 5 seconds
+			// disableBlast hides the car.
 			Invoke("disableBlast", 5f);
 		}
 	}
