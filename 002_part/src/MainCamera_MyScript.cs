@@ -1,7 +1,5 @@
 using System;
-using UnityScript.Lang;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Chase camera for the object tagged "Car". Each frame it either follows the car, or after a death

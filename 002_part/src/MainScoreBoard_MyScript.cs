@@ -1,9 +1,7 @@
 using System;
-using UnityScript.Lang;
 using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Tracks the run score, the overtake combo and the time to 100,000 points. Scoring stops once the
@@ -75,12 +73,12 @@ public class MainScoreBoard_MyScript : MonoBehaviour
         {
             // At speed 120 with multiplier 1, this adds 3 per call, versus 0.8 on the slower rate.
             this.score = this.score + scoreMultiplier * carSpeed / 40;
-            this.scoretext_Text.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, Mathf.RoundToInt(this.score));
+            this.scoretext_Text.text = string.Empty + Mathf.RoundToInt(this.score);
         }
         else
         {
             this.score = this.score + scoreMultiplier * carSpeed / 150;
-            this.scoretext_Text.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, Mathf.RoundToInt(this.score));
+            this.scoretext_Text.text = string.Empty + Mathf.RoundToInt(this.score);
         }
         // fivelack_entered limits the 100k record to once per run.
         if (this.score > 100000 && !this.fivelack_entered)

@@ -1,7 +1,5 @@
 using System;
-using UnityScript.Lang;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class PlayerControls : MonoBehaviour

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -73,16 +72,15 @@ public class PoliceChase_Screen : MonoBehaviour
 
   public virtual void addCoinsToTotalCoins(int killed)
   {
-    var coins_to_be_added = 0;
     // Each kill is worth 250 coins times the multiplier, for example 3 kills with double cash
     // gives 2 × 250 × 3 = 1500.
-    coins_to_be_added = doubleCashMutiplier * 250 * killed;
+    int coins_to_be_added = doubleCashMutiplier * 250 * killed;
     PoliceChase_cash_GO.SetActive(true);
-    PoliceChase_cash.text = RuntimeServices.op_Addition(string.Empty, coins_to_be_added);
-    PoliceChaseStatus_titile.text = RuntimeServices.op_Addition(Language.Get("TIME_UP"), " !!!");
-    PoliceChase_mess.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("★★★ ", Language.Get("CASH_WON")), " ★★★");
+    PoliceChase_cash.text = string.Empty + coins_to_be_added;
+    PoliceChaseStatus_titile.text = Language.Get("TIME_UP") + " !!!";
+    PoliceChase_mess.text = "★★★ " + Language.Get("CASH_WON") + " ★★★";
     totalcoins += coins_to_be_added;
-    gameover_totalgamecoins.text = RuntimeServices.op_Addition(totalcoins, " ");
+    gameover_totalgamecoins.text = totalcoins + " ";
     // The new total is written back so it persists across scenes.
     PlayerPrefs.SetInt("TotalCoins", totalcoins);
   }

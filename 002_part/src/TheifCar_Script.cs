@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Fleeing car that weaves between the outer lanes, brakes or swerves on its trigger flags, and
