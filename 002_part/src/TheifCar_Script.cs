@@ -164,9 +164,9 @@ public class TheifCar_Script : MonoBehaviour
             theifCar_Rigidbody.AddForce(Vector3.forward * 1500);
             theifCar_Rigidbody.AddForce(Vector3.back * 0);
         }
-        else if (((CarControl_MyScript.carControl_Instance.playerCar_Transform).transform.position.z - theifCar_Transform.position.z) > 30)
+        else if ((CarControl_MyScript.carControl_Instance.playerCar_Transform.position.z - theifCar_Transform.position.z) > 30)
             createNewTheifAndDestroy();
-        else if (((CarControl_MyScript.carControl_Instance.playerCar_Transform).transform.position.z + 350) < theifCar_Transform.position.z)
+        else if ((CarControl_MyScript.carControl_Instance.playerCar_Transform.position.z + 350) < theifCar_Transform.position.z)
         {
             applySuddenBrake();
             showIndicator = false;
