@@ -24,11 +24,11 @@ public class RotateCarSteeringWheel_Script : MonoBehaviour {
         // 1 gives 30.
         rotateSpeed = Mathf.Lerp(1f, 30f, horiz);
 
-        rotation_Steer = steeringWheel.transform.rotation.eulerAngles;
+        rotation_Steer = steeringWheel.rotation.eulerAngles;
         rotation_Steer.z = -90 * (vehicleScript.horizontal * 2.0f);
         // Full lock is reached at a horizontal of 1/3: an input of 0.5 gives -90, which is clamped
         // to -60.
         rotation_Steer.z = Mathf.Clamp(rotation_Steer.z, -60, 60);
-        steeringWheel.transform.rotation = Quaternion.Lerp(steeringWheel.transform.rotation, Quaternion.Euler(rotation_Steer), Time.deltaTime * rotateSpeed);
+        steeringWheel.rotation = Quaternion.Lerp(steeringWheel.rotation, Quaternion.Euler(rotation_Steer), Time.deltaTime * rotateSpeed);
     }
 }
